@@ -1,0 +1,651 @@
+using MySql.Data.MySqlClient;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Allafen.MYSQL
+{
+    internal class MYSQL_connect
+    {
+        private MySqlCommand command;
+        private MySqlConnection connection;
+        private MySqlDataReader Reader;
+
+        public ArrayList Bean = new ArrayList();
+
+        public ArrayList retrieveAll(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+
+        public ArrayList retrieveAllJobsJustCartage(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT rands_cartage FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+
+        public ArrayList retrieveOutstandingStockOrders(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT stockName FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+        public int getCountOforders(object obj, string queryString)
+        {
+            int countOfCurrentOrders = 0;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT COUNT(*) FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                countOfCurrentOrders = Convert.ToInt32(command.ExecuteScalar());
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return countOfCurrentOrders;
+        }
+
+        public ArrayList retrieveAllJobsGrossProfit(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT rands_labour FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+        public ArrayList retrieveAllGrossProfit(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT id, profit, extra_cartage, extra_brick_added, payment_due, completion_date, total_com, override_amount, first_names, allocated_to, surname, sale_price, contract_price FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+        public ArrayList retrieveAllSuppliers(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT id, supplier_name FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+        public ArrayList retrieveAllStock(object obj, string queryString)
+        {
+            var result = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT stock_code, `type`, colour, size, name, price_at_0, price_at_5, price_at_10, price_at_15, comm_price, special, brick_only_special, special_expires FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return result;
+        }
+
+        public ArrayList retrieveEfile(object obj, string queryString)
+        {
+            var results = Bean;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+
+                var type = obj.GetType();
+
+                command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
+
+                connection.Open(); //open connection
+                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                results = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                connection.Close(); // close the connection
+            } //end of trycatch 
+            return results;
+        }
+
+        public object save(object obj) //save changes to retrieved or otherwise populated object object
+        {
+            object result = null;
+
+            //get the object type
+            var objType = obj.GetType();
+
+            //the property of the object 
+            var propertyInfo = objType.GetProperties()
+                           .Where(p => p.CanRead && p.CanWrite);
+
+            //foreach of the ptoperties saved in the class
+            foreach (var bean in propertyInfo)
+            {
+                if (bean.Name == "id") //determine if we are updating or inserting
+                {
+                    if (Convert.ToInt32(bean.GetValue(obj, null)) == 0)
+                    {
+                        result = write(obj);
+
+                        break;
+                    }
+                    else
+                    {
+                        result = obj;
+
+                        update(obj);
+                        break;
+                    }
+                }
+            } //end for each bean in properties
+
+            return result;
+        } //end if save
+
+
+        public object write(object obj) //insert a new populated object
+        {
+            object result = null;
+            try
+            {
+                //get the object type
+                var objType = obj.GetType();
+
+                //generate timestamp
+                var ymdTime = DateTime.Now;
+                var epoch = long.Parse(ymdTime.ToString("yyyyMMddHHmmssfff"));
+
+                connection = openConnection(); //must open a connection everytime
+                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                connection.Close(); //make sure the connection is closed
+                connection.Open(); //open connection
+
+                var command_string = "INSERT INTO `" + objType.Name.ToLower() + "` VALUES(";
+
+                //the property of the object 
+                var m_s = obj.GetType().GetProperties()
+                               .Where(p => p.CanRead && p.CanWrite);
+
+                //build the insert statements
+                command_string = command_string + "@id, @created, @modified, @deleted ";
+                foreach (var cmd in m_s)
+                {
+                    switch (cmd.Name)
+                    {
+                        case "id":
+                        case "modified":
+                        case "created":
+                        case "deleted":
+                            break;
+
+                        default:
+                            command_string = command_string + ", @" + cmd.Name;
+                            break;
+
+                    } //end switch 
+                } //end fo each
+                command_string = command_string + ")"; //close the command string
+
+                //set the command and prepare 
+                command.CommandText = command_string;
+                command.Prepare();
+
+                //loop threw the props and set the parameter variables
+                foreach (var prop in m_s)
+                {
+                    var formatValue = "";
+
+                    try
+                    {
+                        formatValue = prop.GetValue(obj, null).ToString();
+                    }
+                    catch { }
+
+                    switch (prop.Name)
+                    {
+                        case "created":
+                        case "modified":
+                            formatValue = epoch.ToString();
+                            break;
+
+                    } //end switb
+
+                    if (prop.GetValue(obj, null) == null)
+                    {
+                        command.Parameters.AddWithValue("@" + prop.Name.ToString(), formatValue);                         
+                    }
+                    else
+                    {
+                        switch (prop.Name)
+                        {
+                            case "created":
+                            case "modified":
+                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), formatValue);
+                                break;
+
+                            default:
+                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), prop.GetValue(obj, null));
+                                break;
+                        } //end switchh
+                    } //end if
+
+                } //end of foeach
+
+                //execute the script
+                command.ExecuteNonQuery();
+                connection.Close(); //close the connection
+
+                result = retrieveAll(obj, "ORDER BY id DESC LIMIT 1")[0];
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("ERROR ON SAVE!\nPlease contact support");
+            }
+            finally
+            {
+                connection.Close(); //close the connection
+            }
+
+            return result;
+        }
+
+        public void update(object obj)
+        {
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                connection.Close(); //make sure the connection is closed
+                connection.Open(); //open
+                command = (MySqlCommand)connection.CreateCommand(); // alwaya create a command when a connection is open
+
+                //get the object type
+                var type = obj.GetType();
+
+                //generate timestamp
+                var ymdTime = DateTime.Now;
+                var epoch = long.Parse(ymdTime.ToString("yyyyMMddHHmmssfff"));
+
+                //build the update
+                var update_string = "UPDATE " + type.Name.ToString().ToLower() + " SET ";
+
+                //the property of the object 
+                IList<PropertyInfo> props = new List<PropertyInfo>(type.GetProperties());
+
+                var properties = "";
+                int propsCount = props.Count, propsCounter = 0;
+                var id = "";
+
+                foreach (PropertyInfo prop in props) //build the columns 
+                {
+                    propsCounter++;
+
+                    Console.WriteLine(prop.Name); //output to console
+
+                    if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
+                    {
+                        var propObj = prop.GetValue(obj, null);
+                        var propName = prop.Name.ToString();
+
+                        properties = "@" + propName;
+
+                        update_string = update_string + "`" + propName + "` = " + properties + " ";
+                    }
+
+                    if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified") && (propsCounter != propsCount))
+                    {
+                        update_string = update_string + ", ";
+                    }
+
+                    if (prop.Name == "id") //ge the incremental id
+                    {
+                        id = prop.GetValue(obj, null).ToString();
+                    } //end if
+
+                } //end of foreach
+
+                update_string = update_string + ", modified = " + epoch + " WHERE id = " + id;
+
+                //set the command and prepare it...
+                foreach (PropertyInfo prop in props) //loop threw the props and set the parameter variables
+                {
+                    command.CommandText = update_string;
+                    command.Prepare();
+
+                    if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
+                    {
+                        var propObj = prop.GetValue(obj, null);
+                        var propName = prop.Name.ToString();
+
+                        properties = "@" + propName;
+
+                        try
+                        {
+                            if (propObj == null)
+                            {
+                                command.Parameters.AddWithValue("@" + propName, null);
+                            }
+                            else
+                            {
+                                command.Parameters.AddWithValue(properties, propObj);
+                            }
+                        }
+                        catch
+                        {
+                            command.Parameters.AddWithValue(properties, propObj.ToString());
+                        }
+
+                    } //end if
+                } //end of foeach
+
+                command.ExecuteNonQuery();
+                return;
+
+            } //end of try
+            catch (Exception er)
+            {
+                MessageBox.Show("ERROR ON SAVE!\nPlease contact support");
+            }
+            finally
+            {
+                connection.Close(); //close the connection
+            }
+        } //end of update
+
+        public MySqlConnection openConnection()
+        {
+            try
+            {
+                var server = Application.UserAppDataRegistry.GetValue("SERVER", "") + "";
+                var connectionString = "SERVER = db.example; DATABASE = allafen; UID = DB_USER; PASSWORD = DB_PASSWORD";
+
+                connection = new MySqlConnection(connectionString);
+            }            
+            catch
+            {
+                closeConnection();
+            }
+            
+            return connection;
+        } //end of open connection
+
+        public void closeConnection()
+        {
+            connection.Close();
+        } //end of close connection
+
+        public ArrayList returnObjectData(object obj, MySqlDataReader read)
+        {
+            //now allocated all the data to the objects
+            //we need to create an arraylist with all the properties of the datareader
+            var result = new ArrayList();
+            var objType = obj.GetType();
+
+            //loop threw our datareader
+            while (read.Read())
+            {
+                var newObject = Activator.CreateInstance(objType);
+
+                //the property of the object 
+                var propertyInfo = newObject.GetType()
+                               .GetProperties()
+                               .Where(p => p.CanRead && p.CanWrite);
+
+                //now read each individual row and parse the values to the object
+                for (var j = 0; j < read.FieldCount; j++)
+                {
+                    var fieldName = read.GetName(j);
+
+                    foreach (var propInfo in propertyInfo)
+                    {
+                        if (propInfo.Name == fieldName) //we have a match
+                        {
+                            switch (propInfo.Name)
+                            {
+                                case "created":
+                                case "modified":
+                                    try
+                                    {
+                                        var valueString = Convert.ToString(read[j]);
+                                        propInfo.SetValue(newObject, Convert.ToInt64(valueString), null); //set the value of that field
+                                    }
+                                    catch
+                                    {
+                                        break;
+                                    }
+                                    break;
+
+                                default:
+                                    propInfo.SetValue(newObject, read[j], null); //set the value of that field
+                                    break;
+                            } //end fo switch
+                            break; //we out of here! we want to try find the next value            
+                        } //end of if
+
+                    } //end of foreach propInfo
+                } //end of for loop 
+
+                result.Add(newObject); //add the result to the result array to be returned
+            }  //end of while
+
+            return result;
+        } //end of returnObjectData()     
+
+        public Boolean testConnection()
+        {
+            Boolean response = false;
+
+            try
+            {
+                connection = openConnection(); //must open a connection everytime
+                connection.Open(); //open connection
+
+            if (connection.State == System.Data.ConnectionState.Open)
+                {
+                    response = true;
+                }
+            }
+            catch (Exception er)
+            {
+            }
+            finally
+            {
+                connection.Close(); //close the connection
+            }; //end of trycatch 
+
+            return response;
+        }
+
+        //runupdates
+        public void RunUpdates(ArrayList lines)
+        {
+            try
+            {
+                foreach (string bean in lines)
+                {
+                    try
+                    {
+                        connection = openConnection(); //must open a connection everytime
+                        command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open                
+                        command.CommandText = bean; //set the commmand
+
+                        connection.Open(); //open connection
+                        command.ExecuteNonQuery(); //send out query
+                        closeConnection();
+                    }
+                    catch
+                    {
+                        closeConnection();
+                    }
+                }
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show(er.Message);
+            }
+            finally
+            {
+                closeConnection();
+            }
+        }
+    } //end of class    
+} //end of namespace

@@ -1,0 +1,824 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Allafen.Objects;
+using Allafen.Cache;
+using SELTEZA.Grid;
+using MySql.Data.MySqlClient;
+using Allafen.Construction;
+
+namespace Allafen.Orders
+{
+    public partial class OrderWindow : Form
+    {
+        /// <summary>
+        /// Columns are built once, so which ones appear depends on the employee's permissions at
+        /// the time this runs. Brick is always shown, the cost columns need can_view_order_info,
+        /// and profit needs can_view_profit.
+        /// </summary>
+        public void initialiseStockinOrderGrid()
+        {    
+            stockInOrderGrid.initialize("ResidentialStock");
+            SELTEZAColumnStyle fuIcon = stockInOrderGrid.addColumn("FU", 24);
+            fuIcon.fixedWidth = true;
+            // The FU column paints a tomato square for fu 1 and a transparent one otherwise.
+            fuIcon.DelegatePaint = delegate(ObjectWrapper wrap, System.Drawing.Graphics g, Rectangle bounds, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                Brush colour = System.Drawing.Brushes.Transparent;
+                if (job.fu == 1)
+                {
+                    colour = System.Drawing.Brushes.Tomato;
+                }
+                SELTEZAColumnStyle.paintSquareText(g, bounds, 6, colour, "", backBrush, foreBrush);
+            };
+            SELTEZAColumnStyle stockcode = stockInOrderGrid.addColumn("CODE", 250);
+            stockcode.fixedWidth = true;
+            // Every row returns the same empty sorting string, so sorting on this column leaves no
+            // meaningful order.
+            stockcode.DelegateToSortingString = delegate(ObjectWrapper wrap)
+            {
+                return "";
+            };
+            stockcode.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return job.stock_code.ToString();
+            };
+            SELTEZAColumnStyle quantity = stockInOrderGrid.addColumn("M2", 60);
+            quantity.fixedWidth = true;
+            quantity.DelegateToSortingString = delegate(ObjectWrapper wrap)
+            {
+                return "";
+            };
+            quantity.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return job.quantity.ToString() + "m2";
+            };
+            SELTEZAColumnStyle yw = stockInOrderGrid.addColumn("Wastage", 60);
+            yw.fixedWidth = true;
+            yw.DelegateToSortingString = delegate(ObjectWrapper wrap)
+            {
+                return "";
+            };
+            yw.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            { 
+                Jobs job = (Jobs)wrap.getObject();
+                return job.wastage_quantity.ToString() + "m2";
+            };
+            SELTEZAColumnStyle dc = stockInOrderGrid.addColumn("Discount %", 70);
+            dc.fixedWidth = true;
+            dc.DelegateToSortingString = delegate(ObjectWrapper wrap)
+            {
+                return "";
+            };
+            dc.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                string retString = "";
+                Jobs job = (Jobs)wrap.getObject();
+                retString = job.discount.ToString() + "%"; 
+                // fu rows show NA instead of a discount. The balanced percent and balanced price
+                // columns below do the same.
+                if (job.fu == 1)
+                {
+                    retString = "NA";
+                }
+                return retString;
+            };
+            SELTEZAColumnStyle balanceddc = stockInOrderGrid.addColumn("Bal DC%", 60);
+            balanceddc.fixedWidth = true;
+            balanceddc.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                string retString = job.balanced_to_percent.ToString() + "%";
+                if (job.fu == 1)
+                {
+                    retString = "NA";
+                }
+                return retString;
+            };
+
+            SELTEZAColumnStyle balancedP = stockInOrderGrid.addColumn("Balanced Price", 70);
+            balancedP.fixedWidth = true;
+            balancedP.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                string retString = "R" + job.balanced_to_new_job_price.ToString();
+                if (job.fu == 1)
+                {
+                    retString = "NA";
+                }
+                return retString;
+            };
+            SELTEZAColumnStyle sellingPriceM2 = stockInOrderGrid.addColumn("Per M2 R", 100);
+            sellingPriceM2.fixedWidth = true;
+            sellingPriceM2.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                // This shows the unit price passed through returnPriceInRands, while the next
+                // column shows the line total with an R prefix.
+                return AllafenCache.getCache().AllafenWrapper.returnPriceInRands(job.stock_to_order_price.ToString()).ToString();
+            };
+            SELTEZAColumnStyle sellingPrice = stockInOrderGrid.addColumn("Selling Price R", 70);
+            sellingPrice.fixedWidth = true;
+            sellingPrice.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return "R" + job.total_price.ToString();
+            };
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle labour = stockInOrderGrid.addColumn("Labour R", 60);
+                labour.fixedWidth = true;
+                labour.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_labour.ToString();
+                };
+            } 
+           SELTEZAColumnStyle brick = stockInOrderGrid.addColumn("Brick R", 60);
+                brick.fixedWidth = true;
+                brick.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_brick.ToString();
+                };
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle wastage = stockInOrderGrid.addColumn("Wastage R", 60);
+                wastage.fixedWidth = true;
+                wastage.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_wastage_amount_in_rands.ToString();
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle cartage = stockInOrderGrid.addColumn("Cartage R", 60);
+                cartage.fixedWidth = true;
+                cartage.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_cartage.ToString();
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle funds = stockInOrderGrid.addColumn("Funds R", 60);
+                funds.fixedWidth = true;
+                funds.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_funds.ToString();
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle cons = stockInOrderGrid.addColumn("Const R", 60);
+                cons.fixedWidth = true;
+                cons.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.rands_construction.ToString();
+                }; 
+            }
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle comm = stockInOrderGrid.addColumn("Comm R", 60);
+                comm.fixedWidth = true;
+                comm.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.actual_comm.ToString();
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle over = stockInOrderGrid.addColumn("Override R", 60);
+                over.fixedWidth = true;
+                over.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.actual_override.ToString();
+
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_profit == 1)
+            {
+                SELTEZAColumnStyle profit = stockInOrderGrid.addColumn("Prof R", 60);
+                profit.fixedWidth = true;
+                profit.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return "R" + job.actual_profit.ToString();
+                };
+            }
+             // This trailing column has zero width and always shows empty text.
+             SELTEZAColumnStyle remove = stockInOrderGrid.addColumn("", 0);
+            remove.fixedWidth = true;
+            remove.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+
+                return "";
+            };
+        }
+        private void initialiseExtraStockGrid()
+        {
+            ExtraStockInOrder_grid.initialize("ExtraStock");
+
+            SELTEZAColumnStyle fuIcon = ExtraStockInOrder_grid.addColumn("FU", 24);
+            fuIcon.fixedWidth = true;
+            fuIcon.DelegatePaint = delegate(ObjectWrapper wrap, System.Drawing.Graphics g, Rectangle bounds, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                Brush colour = System.Drawing.Brushes.Transparent;
+                if (job.fu == 1)
+                {
+                    colour = System.Drawing.Brushes.Tomato;
+                }
+                SELTEZAColumnStyle.paintSquareText(g, bounds, 6, colour, "", backBrush, foreBrush);
+            };
+
+            SELTEZAColumnStyle code = ExtraStockInOrder_grid.addColumn("Code", 200);
+            code.fixedWidth = true;
+            code.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return job.stock_code;
+            };
+
+            SELTEZAColumnStyle quantity = ExtraStockInOrder_grid.addColumn("Quantity", 50);
+            quantity.fixedWidth = true;
+            quantity.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return job.quantity.ToString();
+            };
+            SELTEZAColumnStyle sellingPriceM2 = ExtraStockInOrder_grid.addColumn("Per M2 R", 100);
+            sellingPriceM2.fixedWidth = true;
+            sellingPriceM2.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return AllafenCache.getCache().AllafenWrapper.returnPriceInRands(job.stock_to_order_price.ToString()).ToString();
+            };
+            SELTEZAColumnStyle sellingPrice = ExtraStockInOrder_grid.addColumn("Selling Price R", 100);
+            sellingPrice.fixedWidth = true;
+            sellingPrice.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                Jobs job = (Jobs)wrap.getObject();
+                return AllafenCache.getCache().AllafenWrapper.returnPriceInRands(job.rands_brick.ToString()).ToString();
+            };
+
+            // Labour appears only with can_view_order_info. Unlike the main grid, commission here
+            // depends on can_view_comm and reads rands_commission.
+            if (AllafenCache.getCache().employee.can_view_order_info == 1)
+            {
+                SELTEZAColumnStyle labour = ExtraStockInOrder_grid.addColumn("Labour R", 60);
+                labour.fixedWidth = true;
+                labour.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return job.rands_labour.ToString();
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_comm == 1)
+            {
+                SELTEZAColumnStyle funds = ExtraStockInOrder_grid.addColumn("Comm R", 60);
+                funds.fixedWidth = true;
+                funds.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return AllafenCache.getCache().AllafenWrapper.returnPriceInRands(job.rands_commission.ToString());
+                };
+            }
+            if (AllafenCache.getCache().employee.can_view_profit == 1)
+            {
+                SELTEZAColumnStyle comm = ExtraStockInOrder_grid.addColumn("Prof R", 60);
+                comm.fixedWidth = true;
+                comm.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+                {
+                    Jobs job = (Jobs)wrap.getObject();
+                    return AllafenCache.getCache().AllafenWrapper.returnPriceInRands(job.rands_profit.ToString());
+                };
+            }
+            SELTEZAColumnStyle remove = ExtraStockInOrder_grid.addColumn("", 60);
+            remove.fixedWidth = true;
+            remove.DelegateToDisplayString = delegate(ObjectWrapper wrap)
+            {
+                return "";
+            };
+        }
+        private void btn_add_Click(object sender, EventArgs e)
+        {
+            if (stockSelected == null)
+            {
+                return;
+            }
+            // AddStock receives 2 for "Residential" and 1 for any other street type text.
+            int street = 1;
+            if (cb_street_type.Text == "Residential")
+            {
+                street = 2;
+            }
+
+            if (stockSelected.special == 1 || stockSelected.brick_only_special == 1)
+            {
+               // Only expiry dates before today are blocked, so an item whose special expires
+               // today can still be added. Convert.ToDateTime throws on text it cannot parse.
+               if(Convert.ToDateTime(stockSelected.special_expires)<DateTime.Today)
+               {
+                   MessageBox.Show("This Item is on special and special has expired. Please change either expiry date or mark as not special anymore");
+                   return;
+               }
+            }
+            AddStock addstock = new AddStock(stockSelected, this, stockType, street);
+            addstock.ShowDialog();
+            // The summary boxes are refreshed once the dialog closes, whether or not a line was
+            // added.
+            tb_ovTotalExcl.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(TotalRtotalExl.ToString());
+            tb_ovTotalIncl.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(TotalRtotalInc.ToString());
+            tb_ovExtraR.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(TotalextraPrice.ToString());
+            tb_ovM2SoldAt.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(TotalmPrice.ToString());
+            tb_ovM2toPave.Text = TotalmtoPave.ToString();
+            tb_ovQuantityExtra.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(TotalextraQ.ToString());
+
+        }
+
+        public void setTheQuantityAndAddStock(double quantity, int stockType, double price, int fu)
+        {
+            // Every add resets buttonToflash to 0 and restarts the timer with a 500 ms interval.
+            buttonToflash = 0;
+            timer1.Stop();
+            timer1.Interval = 500;
+            timer1.Start();
+            ArrayList objectsToGrid = new ArrayList();
+            double actualQuantity = quantity;
+            double actualPrice = (double)price;
+            int actualDiscount = 0;
+            double outstanding_r=0;
+            decimal WQuantityDec;
+            // A line with the same stock id and the same quantity as an existing one needs
+            // confirmation. Answering No cancels the whole add. Answering Yes appends a dated line
+            // with the employee name and stock code to tb_comments, and the loop stops at the
+            // first match, so there is at most one warning per add.
+            foreach (Jobs job in jobs)
+            {
+                if (job.stock == stockSelected.id && job.quantity == quantity)
+                {
+                    DialogResult dialogResult = MessageBox.Show("There is already a stock item added for stock selected that has the same quantity\n\nAdd stock item?", "WARNING", MessageBoxButtons.YesNo,MessageBoxIcon.Warning);
+                    if (dialogResult == DialogResult.No)
+                    {
+                        return;
+                    }
+                    else
+                    {
+                        tb_comments.Text=tb_comments.Text+DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  WARNING ON DUPLICATE STOCK ITEM DISPLAYED WITH A YES "+stockSelected.stock_code+"\n";
+                        break;
+                    }
+                }
+            }
+            if (stockType == 1)
+            {
+                if (fu == 0)
+                {
+                    TotalmPrice = TotalmPrice + actualPrice;
+                }
+                
+                TotalmtoPave = TotalmtoPave + actualQuantity;
+                TotalRtotalExl = TotalRtotalExl + (double)actualPrice;
+                // returnVAT is used as a percentage. With a value of 15, a 1000 line adds 1000 to
+                // the exclusive total and 1150 to the inclusive total and the outstanding figure.
+                TotalRtotalInc = TotalRtotalInc + ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                outstanding_r += ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                Jobs job = new Jobs();
+                if (fu == 1)
+                {
+                    job.fu = 1;
+                }
+                else
+                {
+                    job.fu = 0;
+                }
+                job.stock = stockSelected.id;
+                job.stock_code = stockSelected.stock_code + "(" + stockSelected.type + " " + stockSelected.colour + " " + stockSelected.size + ")";
+                job.completed = 0;
+                job.stock_to_order_price = stockSelected.price_at_0;
+                ArrayList tempArray = priceCalculator.returnObjectsToGridForStock(stockSelected);
+                // squares_sold is the price measured in units of price_at_0, then increased by the
+                // stock's wastage percent. A price of 2000 at 100 gives 20, and 5% wastage makes
+                // it 21. If price_at_0 is zero the quotient is infinite or NaN, and the decimal
+                // cast throws.
+                decimal squares_sold = (decimal)(actualPrice / stockSelected.price_at_0);
+                job.squares_sold = Convert.ToDouble(squares_sold) + ((double)(((double)squares_sold) / 100 * stockSelected.wastage));
+                job.sold_at = stockSelected.rands_brick;
+                if (cb_street_type.Text == "Residential")
+                {
+                    try
+                    {
+                       double quantitySold = actualQuantity;
+                       double priceSold = actualPrice;
+                       double sqOrM2S = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockSelected.price_at_0.ToString())); 
+                       // The band comparisons below use the price after it passes through
+                       // returnPriceInRands, and total_price stores that value. The running totals
+                       // above were built from the price as passed in.
+                       actualPrice =  Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands(actualPrice.ToString()));
+                        if(stockType==1)
+                        {
+                            // Bands are tested from the full price downwards, and each later test
+                            // overwrites the one before. The last band the price still fits
+                            // decides the discount. A price strictly under a band's price moves
+                            // into the next band, while a price equal to it keeps that band. For
+                            // example, with per-m2 prices of 100, 95, 90 and 85 on 10 m2, a price
+                            // of 1000 gives 0, 960 and 950 give 5, 940 and 900 give 10, and 880
+                            // and 850 give 15. A price above price_at_0 times quantity leaves the
+                            // discount at 0.
+                            if (actualPrice <= Math.Round(stockSelected.price_at_0 * quantitySold, 2))
+                            {
+                                //at 0
+                                if (actualPrice < Math.Round(stockSelected.price_at_0 * quantitySold, 2))
+                                {
+                                    actualDiscount = 5;
+                                }
+                                else
+                                {
+                                    actualDiscount = 0;
+                                }
+                            }
+                            if (actualPrice <= Math.Round(stockSelected.price_at_5 * quantitySold, 2))
+                            {
+                                //at 5
+                                if (actualPrice < Math.Round(stockSelected.price_at_5 * quantitySold, 2))
+                                {
+                                    actualDiscount = 10;
+                                }
+                                else
+                                {
+                                    actualDiscount = 5;
+                                }
+                            }
+                            if (actualPrice <= Math.Round(stockSelected.price_at_10 * quantitySold, 2))
+                            {
+                                //at 10
+                                if (actualPrice < Math.Round(stockSelected.price_at_10 * quantitySold, 2))
+                                {
+                                    actualDiscount = 15;
+                                }
+                                else
+                                {
+                                    actualDiscount = 10;
+                                }
+                            }
+                            if (actualPrice <= Math.Round(stockSelected.price_at_15 * quantitySold, 2))
+                            {
+                                //at 15+
+                                actualDiscount = 15;
+
+
+                                // Under the 15 band, a line with fu 0 is refused and the method
+                                // returns before any job is created. A line with fu 1 is kept, but
+                                // its discount drops to 0.
+                                if (quantitySold * priceSold < Math.Round(stockSelected.price_at_15 * quantitySold, 2))
+                                {
+                                    if (fu == 0)
+                                    {
+                                        MessageBox.Show("Cannot add stock less than 15%");
+                                        return;
+                                    }
+                                    else
+                                    {
+                                        actualDiscount = 0;
+                                    }
+                                }
+                            }
+                            // Special stock always ends with discount 0, whatever band the price
+                            // fell into.
+                            if (stockSelected.special == 1)
+                            {
+                                actualDiscount = 0;
+                            }
+                        }
+                        // Discount rows are picked by position: 0, 5, 10 and 15 percent map to
+                        // rows 0 to 3. Any other value falls back to row 0.
+                        ArrayList discountsArray = (ArrayList)tempArray[1];
+                        int index = 0;
+                        if (actualDiscount == 5)
+                        {
+                            index = 1;
+                        }
+                        if (actualDiscount == 10)
+                        {
+                            index = 2;
+                        }
+                        if (actualDiscount == 15)
+                        {
+                            index = 3;
+                        }
+                        String[] discountPriceAtCorrectDiscount = (String[])discountsArray[index];
+                        job.rands_brick = Convert.ToDouble(discountPriceAtCorrectDiscount[3]) * actualQuantity;
+                        // For fu lines, cartage, commission, construction, funds, override and
+                        // profit keep whatever a new Jobs holds.
+                        if (fu == 0)
+                        {
+                            job.rands_cartage = Convert.ToDouble(discountPriceAtCorrectDiscount[5]) * actualQuantity;
+                            job.rands_commission = Convert.ToDouble(discountPriceAtCorrectDiscount[8]) * actualQuantity;
+                            job.rands_construction = Convert.ToDouble(discountPriceAtCorrectDiscount[7]) * actualQuantity;
+                            job.rands_funds = Convert.ToDouble(discountPriceAtCorrectDiscount[6]) * actualQuantity;
+                        }
+                        job.rands_labour = Convert.ToDouble(discountPriceAtCorrectDiscount[2]) * actualQuantity;
+                        if (fu == 0)
+                        {
+                            job.rands_override = Convert.ToDouble(discountPriceAtCorrectDiscount[9]) * actualQuantity;
+                            job.rands_profit = Convert.ToDouble(discountPriceAtCorrectDiscount[10]) * actualQuantity;
+                        }
+                        job.rands_wastage_amount_in_rands = Convert.ToDouble(discountPriceAtCorrectDiscount[4]) * actualQuantity;
+                        job.quantity = actualQuantity;
+                        job.total_price = actualPrice;
+                        job.stock_type = 1;
+                        job.discount = actualDiscount;
+                        job.quantity = actualQuantity;
+                        // Wastage is worked in decimal from the quantity as passed in. For
+                        // example, 10 m2 at 5% wastage gives 0.5.
+                        WQuantityDec = ((decimal)quantity * (decimal)stockSelected.wastage) / 100;
+                        job.wastage_quantity = ((Double)WQuantityDec);
+                        // rands_over is how far the line was priced above the band's sold-at
+                        // amount. For example, 950 charged against a sold-at of 90 per m2 on 10 m2
+                        // gives 50.
+                        job.rands_over = actualPrice - (Convert.ToDouble(discountPriceAtCorrectDiscount[1]) * actualQuantity);
+                        job.actual_sold_at = Convert.ToDouble(discountPriceAtCorrectDiscount[1]) * actualQuantity;
+                    }
+                    catch
+                    {
+                    }
+                }
+                else
+                {
+                    // Non-residential lines always use the first price row at discount 0, with no
+                    // band check and no special check.
+                    String[] discountPriceAtCorrectDiscount = (String[])((ArrayList)tempArray[0])[0];
+                    job.discount = 0;
+                    job.rands_brick = Convert.ToDouble(discountPriceAtCorrectDiscount[3]) * actualQuantity;
+                    // Unlike the residential path, the wastage rands are also skipped here for fu
+                    // lines.
+                    if (fu == 0)
+                    {
+                        job.rands_cartage = Convert.ToDouble(discountPriceAtCorrectDiscount[5]) * actualQuantity;
+                        job.rands_commission = Convert.ToDouble(discountPriceAtCorrectDiscount[8]) * actualQuantity;
+                        job.rands_construction = Convert.ToDouble(discountPriceAtCorrectDiscount[7]) * actualQuantity;
+                        job.rands_funds = Convert.ToDouble(discountPriceAtCorrectDiscount[6]) * actualQuantity;
+                    }
+                    job.rands_labour = Convert.ToDouble(discountPriceAtCorrectDiscount[2]) * actualQuantity;
+                    if (fu == 0)
+                    {
+                        job.rands_override = Convert.ToDouble(discountPriceAtCorrectDiscount[9]) * actualQuantity;
+                        job.rands_profit = Convert.ToDouble(discountPriceAtCorrectDiscount[10]) * actualQuantity;
+                        job.rands_wastage_amount_in_rands = Convert.ToDouble(discountPriceAtCorrectDiscount[4]) * actualQuantity;
+                    }
+                    job.quantity = actualQuantity;
+                    job.total_price = actualPrice;
+                    job.stock_type = 1;
+                    job.quantity = actualQuantity;
+                    job.wastage_quantity =  (actualQuantity * (double)stockSelected.wastage)/100;
+                    if (fu == 1)
+                    {
+                        job.fu = 1;
+                    }
+                    else
+                    {
+                        job.fu = 0;
+                    }
+                    job.rands_over = actualPrice - (Convert.ToDouble(discountPriceAtCorrectDiscount[1]) * actualQuantity);
+                }
+                jobs.Add(job);
+                // The grid is given every job of this stock type each time, not just the new one.
+                foreach (Jobs j in jobs)
+                {
+                    if (j.stock_type == 1)
+                    {
+                        objectsToGrid.Add(j);
+                    }
+
+                }
+                this.stockInOrderGrid.setObjects(objectsToGrid);
+                // The outstanding amount only grows for an existing order.
+                if (!newOrder)
+                {
+                    OutstandingAmount =OutstandingAmount + outstanding_r;
+                    // This copies whatever tb_ovTotalExcl holds at this moment. btn_add_Click
+                    // rewrites that box only after AddStock's dialog returns.
+                    tbBalancedTo.Text = tb_ovTotalExcl.Text.ToString();
+                }
+            }
+            if (stockType == 2)//extrastock
+            {
+                if (fu == 0)
+                {
+                    TotalextraPrice = TotalextraPrice + actualPrice;
+                }
+                TotalextraQ = TotalextraQ + actualQuantity;
+                TotalRtotalExl = TotalRtotalExl + (double)actualPrice;
+                TotalRtotalInc = TotalRtotalInc + ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                outstanding_r += ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                Jobs job = new Jobs();
+                if (fu == 1)
+                {
+                    job.fu = 1;
+                }
+                else
+                {
+                    job.fu = 0;
+                }
+                job.stock = stockSelected.id;
+                job.stock_code = stockSelected.stock_code + "(" + stockSelected.name + ")";
+                job.completed = 0;
+                // For extra stock, the per-unit price shown comes from the stock's rands_brick.
+                // The job's rands_brick is price_at_0 times quantity, and the extra grid's selling
+                // price column displays that value.
+                job.stock_to_order_price = stockSelected.rands_brick;
+                // Petrol items record extra_commission as a single petrol amount, not multiplied
+                // by quantity.
+                if (stockSelected.petrol == 1)
+                {
+                    job.petrol_amount = stockSelected.extra_commission;
+                }
+                job.discount = 0;
+                job.rands_brick = stockSelected.price_at_0 * actualQuantity;
+                job.rands_cartage = stockSelected.rands_cartage * actualQuantity;
+                // For fu lines, construction, profit and commission stay at the Jobs defaults.
+                // Cartage, funds and labour are set either way.
+                if (fu == 0)
+                {
+                    job.rands_construction = 0;
+                }
+                job.rands_funds = 0;
+                job.rands_labour = stockSelected.rands_labour * actualQuantity;
+                job.quantity = actualQuantity;
+                if (fu == 0)
+                {
+                    job.rands_profit = stockSelected.profit * actualQuantity;
+                }
+                job.total_price = actualPrice;
+                job.stock_type = 2;
+                if (fu == 0)
+                {
+                    job.rands_commission = stockSelected.extra_commission * actualQuantity;
+                }
+                job.sold_at = stockSelected.price_at_0;
+                job.actual_sold_at = job.total_price;
+                // When profit equals price_at_0, the over amount is forced to 0. Otherwise it is
+                // the price less brick, labour and profit per unit times quantity. For example,
+                // with brick 40, labour 20 and profit 30, five units priced at 500 give 50.
+                if (stockSelected.profit != stockSelected.price_at_0)
+                {
+                    job.rands_over = actualPrice - ((stockSelected.rands_brick + stockSelected.rands_labour + stockSelected.profit) * actualQuantity);
+                }
+                else
+                {
+                    job.rands_over = 0;
+                }
+
+                jobs.Add(job);
+                foreach (Jobs j in jobs)
+                {
+                    if (j.stock_type == 2)
+                    {
+                        objectsToGrid.Add(j);
+                    }
+
+                }
+                this.ExtraStockInOrder_grid.setObjects(objectsToGrid);
+                if (!newOrder)
+                {
+                    OutstandingAmount = OutstandingAmount + outstanding_r;
+                    tbBalancedTo.Text = tb_ovTotalExcl.Text.ToString();
+                }
+            }
+        }
+
+        private void treeView2_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            // Only second-level nodes stand for stock. Their Name is matched against stock_code,
+            // and the first match becomes the selection with stockType 2. An exception while
+            // scanning is swallowed and leaves the previous selection in place.
+            if (treeView2.SelectedNode.Level == 1)
+            {
+                try
+                {
+                    foreach (StockWrapper sw in AllafenCache.getCache().AllafenWrapper.Stock.Values)
+                    {
+                        if (sw.stock.stock_code == treeView2.SelectedNode.Name)
+                        {
+                            stockSelected = sw.stock;
+                            tb_search_code.Text = sw.stock.stock_code;
+                            stockType = 2;
+                            lblStockSelected.Text = "Stock selected: " + sw.stock.name + " " + sw.stock.type + " " + sw.stock.colour + " " + sw.stock.size;
+                            break;
+                        }
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+        private void tb_search_code_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Enter searches treeView1 first, then treeView2, looking only at second-level nodes,
+            // and the first exact name match wins. The selection label is updated only for a
+            // treeView1 hit.
+            if (e.KeyCode == Keys.Return)
+            {
+                bool found = false;
+                foreach (TreeNode tn in treeView1.Nodes)
+                {
+                    foreach (TreeNode sn in tn.Nodes)
+                    {
+                        if (sn.Name == tb_search_code.Text)
+                        {
+                            treeView1.Focus();
+                            treeView1.SelectedNode = sn;
+                            foreach (StockWrapper sw in AllafenCache.getCache().AllafenWrapper.Stock.Values)
+                            {
+                                if (sw.stock.stock_code == sn.Name)
+                                {
+                                    stockSelected = sw.stock;
+                                    lblStockSelected.Text = "Stock selected: " + sw.stock.name + " " + sw.stock.type + " " + sw.stock.colour + " " + sw.stock.size;
+                                    break;
+                                }
+                            }
+
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found == true)
+                    {
+                        break;
+                    }
+                }
+                if(found==false)
+                {
+                foreach(TreeNode tn in treeView2.Nodes)
+                {
+                    foreach(TreeNode sn in tn.Nodes)
+                    {
+                        if(sn.Name==tb_search_code.Text)
+                        {
+                            treeView2.Focus();
+                            treeView2.SelectedNode=sn;
+                            foreach(StockWrapper sw in AllafenCache.getCache().AllafenWrapper.Stock.Values)
+                            {
+                                if(sw.stock.stock_code==sn.Name)
+                                {
+                                    stockSelected=sw.stock;
+                                    break;
+                                }
+                            }
+                            found=true;
+                            break;
+                        }
+                    }
+                    if(found==true)
+                    {
+                        break;
+                    }
+                }
+                }
+                if (found == false)
+                {
+                    MessageBox.Show("Not found!");
+                }
+            }
+
+        }
+
+        private void btn_addBuilder_Click(object sender, EventArgs e)
+        {
+            ComboBoxItem cb = (ComboBoxItem)cb_builders.SelectedItem;
+            if (cb != null)
+            {
+                // Builders are looked up by the combo item's id. Nothing stops the same builder
+                // from being added twice.
+                EmployeeWrapper ew = (EmployeeWrapper)AllafenCache.getCache().AllafenWrapper.Employees[cb.id];
+                ListViewItem lvi = new ListViewItem(ew.employee.employee_name);
+                lvi.Tag = ew.employee;
+                listView1.Items.Add(lvi);
+            }
+        }
+
+        private void btn_add_comment_Click(object sender, EventArgs e)
+        {
+            if (tb_comment.Text != "")
+            {
+                // New comments go on top, so the list reads newest first. An empty comment is
+                // ignored, but the input box is cleared either way.
+                rtbActualComments.Text = tb_comment.Text + " : " + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + AllafenCache.getCache().employee.employee_name + " )" + Environment.NewLine + rtbActualComments.Text;
+            }
+            tb_comment.Text = "";
+        }
+    }
+}
