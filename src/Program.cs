@@ -41,10 +41,6 @@ namespace Allafen
                 connected = true;
             }
 
-            connected = true;
-
-            // Because connected is forced to true just above, this branch is always taken and the
-            // support message below is never shown.
             if (connected)
             {
                 Allafen.Login.Login login = new Allafen.Login.Login();

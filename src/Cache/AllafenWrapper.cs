@@ -40,7 +40,7 @@ namespace Allafen.Cache
         public int startingUp = 1;
         public string location = "";
         public string FranchiseName = "Q Clean";
-        public string FileLocations = @"C:\Solteren\Allafen";
+        public string FileLocations = @"C:\Solteren\Allafen\";
         public string subDirectory = @"Allafen\";
         public int VAT = 14;
         public int version;

@@ -516,7 +516,7 @@ namespace Allafen.MYSQL
             try
             {
                 var server = Application.UserAppDataRegistry.GetValue("SERVER", "") + "";
-                var connectionString = "SERVER = db.example; DATABASE = allafen; UID = DB_USER; PASSWORD = DB_PASSWORD";
+                var connectionString = "SERVER = " + server + "; DATABASE = allafen; UID = DB_USER; PASSWORD = DB_PASSWORD";
 
                 connection = new MySqlConnection(connectionString);
             }            

@@ -257,7 +257,7 @@ namespace Allafen.Reports
                     String am2 = "";
                     String sm2 = "";
                     String sc = "";
-                    DateTime builderstartdate;
+                    string builderstartdate;
 
                     if (jc != null)
                     {
@@ -273,12 +273,12 @@ namespace Allafen.Reports
                         am2 = jc.actual_metres.ToString();
                         sm2 = jc.salvage_metres.ToString();
 
-                        DateTime approvalDate = jc.approval_date;
-                        DateTime bricksonDate = jc.bricks_on_site_date;
+                        string approvalDate = jc.approval_date;
+                        string bricksonDate = jc.bricks_on_site_date;
 
-                        DateTime dateDue = jc.due_date;
+                        string dateDue = jc.due_date;
                         builderstartdate = jc.starting_date;
-                        DateTime pendingdate = jc.pending_until_date;
+                        string pendingdate = jc.pending_until_date;
 
                         sc = "";
 

@@ -13,7 +13,6 @@ using System.Reflection;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using Allafen.Properties;
-using Allafen.Lib;
 using Allafen.Cache;
 using Allafen.Objects;
 using Allafen.Orders;

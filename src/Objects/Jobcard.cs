@@ -1,0 +1,107 @@
+using System;
+
+namespace Allafen.Objects
+{
+    [Serializable]
+    public class Jobcard
+    {
+        public int id { get; set; }
+        public long created { get; set; }
+        public long modified { get; set; }
+        public string deleted { get; set; }
+        public string actual_comments { get; set; }
+        public double actual_metres { get; set; }
+        public string address { get; set; }
+        public string allocated_to { get; set; }
+        public int allocated_to_employee_id { get; set; }
+        public string approval_date { get; set; }
+        public double approved_extra_amount { get; set; }
+        public string area_m_to_pave { get; set; }
+        public string area_to_pave { get; set; }
+        public double balanced_remaining { get; set; }
+        public string bricks_on_site_date { get; set; }
+        public int builder_invoiced { get; set; }
+        public string builder_paid_date { get; set; }
+        public string builders { get; set; }
+        public double cartage_profit { get; set; }
+        public string cash_flow_comments { get; set; }
+        public string cell_tel { get; set; }
+        public string comment { get; set; }
+        public double company_metres { get; set; }
+        public string company_name { get; set; }
+        public int complete { get; set; }
+        public string completion_date { get; set; }
+        public string complex_name { get; set; }
+        public int construction_allocated_to { get; set; }
+        public int construction_paid { get; set; }
+        public string construction_paid_date { get; set; }
+        public string contract_date { get; set; }
+        public double contract_price { get; set; }
+        public string date_created { get; set; }
+        public double deposit { get; set; }
+        public double difference_metres { get; set; }
+        public double discount { get; set; }
+        public string due_date { get; set; }
+        public string email_address { get; set; }
+        public double est_actual_deposit { get; set; }
+        public double est_actual_final_payment { get; set; }
+        public string est_completion_date { get; set; }
+        public double est_completion_final_payment { get; set; }
+        public string est_start_date { get; set; }
+        public double est_start_deposit { get; set; }
+        public int extra_approved { get; set; }
+        public double extra_com { get; set; }
+        public double extra_total { get; set; }
+        public string first_names { get; set; }
+        public double fu_amount { get; set; }
+        public int funds_paid { get; set; }
+        public string funds_paid_date { get; set; }
+        public string guarantee_from_date { get; set; }
+        public string guarantee_to_date { get; set; }
+        public string home_tel { get; set; }
+        public string home_type { get; set; }
+        public int is_company { get; set; }
+        public int lead { get; set; }
+        public string lead_source { get; set; }
+        public string loaded_by { get; set; }
+        public int locked { get; set; }
+        public int manual_fu { get; set; }
+        public int new_order { get; set; }
+        public double over_quote_com { get; set; }
+        public double override_amount { get; set; }
+        public int override_paid { get; set; }
+        public string override_paid_date { get; set; }
+        public double paving_com { get; set; }
+        public double paving_total { get; set; }
+        public double payment_due { get; set; }
+        public double payment_made { get; set; }
+        public string pending_until_date { get; set; }
+        public int petrol_paid { get; set; }
+        public string petrol_paid_date { get; set; }
+        public double profit { get; set; }
+        public string residential_or_commercial { get; set; }
+        public double sale_price { get; set; }
+        public int sales_rep_invoiced { get; set; }
+        public string sales_rep_paid_date { get; set; }
+        public int salesrepid { get; set; }
+        public double salvage_metres { get; set; }
+        public int sign_off_apporved { get; set; }
+        public string starting_date { get; set; }
+        public string street_name { get; set; }
+        public string street_number { get; set; }
+        public string street_type { get; set; }
+        public string suburb { get; set; }
+        public string surname { get; set; }
+        public string title { get; set; }
+        public double total_com { get; set; }
+        public double total_construction { get; set; }
+        public double total_deductions { get; set; }
+        public double total_fu { get; set; }
+        public double total_funds { get; set; }
+        public string town { get; set; }
+        public double vat { get; set; }
+        public int vat_included { get; set; }
+        public string vat_number { get; set; }
+        public string work_tel { get; set; }
+    }
+}

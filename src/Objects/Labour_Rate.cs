@@ -1,0 +1,15 @@
+using System;
+
+namespace Allafen.Objects
+{
+    [Serializable]
+    public class Labour_Rate
+    {
+        public int id { get; set; }
+        public long created { get; set; }
+        public long modified { get; set; }
+        public string deleted { get; set; }
+        public string name { get; set; }
+        public double rate_res { get; set; }
+    }
+}

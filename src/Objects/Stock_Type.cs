@@ -1,0 +1,14 @@
+using System;
+
+namespace Allafen.Objects
+{
+    [Serializable]
+    public class Stock_Type
+    {
+        public int id { get; set; }
+        public long created { get; set; }
+        public long modified { get; set; }
+        public string deleted { get; set; }
+        public string name { get; set; }
+    }
+}
