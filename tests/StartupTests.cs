@@ -32,7 +32,7 @@ namespace Allafen.Tests
         {
             Application.UserAppDataRegistry.SetValue("SERVER", "127.0.0.2.invalid");
             Assert.False(new MYSQL.MYSQL_connect().testConnection());
-            Application.UserAppDataRegistry.SetValue("SERVER", "127.0.0.1");
+            Application.UserAppDataRegistry.SetValue("SERVER", TestDb.SERVER);
             Assert.True(new MYSQL.MYSQL_connect().testConnection());
         }
 

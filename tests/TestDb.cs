@@ -13,7 +13,10 @@ namespace Allafen.Tests
     /// </summary>
     internal static class TestDb
     {
-        public const string CONNECTION = "SERVER = 127.0.0.1; DATABASE = allafen; UID = DB_USER; PASSWORD = DB_PASSWORD";
+        /// <summary>This machine's MariaDB; ALLAFEN_DB_PORT picks another port than the default.</summary>
+        public static readonly string SERVER = "127.0.0.1"
+            + (Environment.GetEnvironmentVariable("ALLAFEN_DB_PORT") != null ? "; Port = " + Environment.GetEnvironmentVariable("ALLAFEN_DB_PORT") : "");
+        public static readonly string CONNECTION = "SERVER = " + SERVER + "; DATABASE = allafen; UID = DB_USER; PASSWORD = DB_PASSWORD";
 
         public static string RepoFile(string relative)
         {
@@ -28,7 +31,7 @@ namespace Allafen.Tests
         /// <summary>Empties every table, seeds it again and points the program at this machine.</summary>
         public static void Reset()
         {
-            Application.UserAppDataRegistry.SetValue("SERVER", "127.0.0.1");
+            Application.UserAppDataRegistry.SetValue("SERVER", SERVER);
             using (MySqlConnection c = new MySqlConnection(CONNECTION))
             {
                 c.Open();
