@@ -319,7 +319,7 @@ namespace SELTEZA.Grid
                         {
                             OrderWrapper ow = ((OrderWrapper)obj);
                             pop.setText("Order #: " + ow.order.id + "\nComments:(use mouse wheel to scoll)\n\n" + ow.order.actual_comments);
-                            pop.Location = point;
+                            pop.Location = PointToScreen(point);
                             pop.Size = new Size(250, 250);
                             pop.Show();
                         }
@@ -339,7 +339,7 @@ namespace SELTEZA.Grid
 							jobnumber++;
 						}
 						pop.setText(text);
-						pop.Location = point;
+						pop.Location = PointToScreen(point);
 						pop.Size = new Size(250,250);
 						pop.Show();
 					}
@@ -349,7 +349,7 @@ namespace SELTEZA.Grid
 						pop.setText(petrol_date);
 						point.X = e.X + 20;
 						point.Y = e.Y + 50;
-						pop.Location = point;
+						pop.Location = PointToScreen(point);
 						pop.Size = new Size(100,50);
 						pop.Show();
 					}
@@ -369,7 +369,7 @@ namespace SELTEZA.Grid
 						// opens to the left of the pointer.
 						point.X = e.X -370;
 						point.Y = e.Y + 50;
-						pop.Location = point;
+						pop.Location = PointToScreen(point);
 						pop.Size = new Size(300,150);
 						pop.Show();
 					}
@@ -515,8 +515,15 @@ namespace SELTEZA.Grid
         {
 					// With a modifier held, the base grid does not get the press, so it cannot
 					// change its own selection. Selection is applied in OnMouseUp.
+					string sort = this.DataSource is DataView ? ((DataView)this.DataSource).Sort : "";
 					if(!shiftOn && !controlOn)
 					base.OnMouseDown(e);
+					// Mono's grid sorts a header clicked again ascending again, so it is reversed here.
+					if(sort != "" && HitTest(e.X,e.Y).Type==DataGrid.HitTestType.ColumnHeader && ((DataView)this.DataSource).Sort == sort)
+					{
+						((DataView)this.DataSource).Sort = sort + " DESC";
+						Refresh();
+					}
 					if(selectable)
 					{
 						DataGrid.HitTestInfo hti = HitTest(new System.Drawing.Point(e.X,e.Y));
@@ -852,7 +859,7 @@ namespace SELTEZA.Grid
 					if(colStyle.ExcelSubcols == 0)
 					{
 						string s =  cellValue.ToDisplayString();
-                        if (s != "SELTEZA.grid.ObjectWrapper")
+                        if (s != "SELTEZA.Grid.ObjectWrapper")
                         {
                             oSheet.Cells[nextRow, nextCol] = s;
                         }

@@ -1,0 +1,76 @@
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Allafen.Objects;
+using SELTEZA.Grid;
+using Xunit;
+
+namespace Allafen.Tests
+{
+    public class GridTests
+    {
+        public GridTests()
+        {
+            TestDb.Reset();
+        }
+
+        private static void Press(SELTEZAGrid grid, Point p)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            Ui.Call(grid, "OnMouseDown", e);
+            Ui.Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
+        private static string Names(ArrayList cards)
+        {
+            string s = "";
+            foreach (Jobcard c in cards) s += c.surname + " ";
+            return s.Trim();
+        }
+
+        [Fact]
+        public void HeaderClicksSortBothWaysAndClicksSelectRows()
+        {
+            Form form = new Form();
+            SELTEZAGrid grid = new SELTEZAGrid();
+            grid.Dock = DockStyle.Fill;
+            form.Controls.Add(grid);
+            form.Show();
+            grid.initialize("TEST");
+            grid.addColumn("Client", 100).DelegateToDisplayString = w => ((Jobcard)w.getObject()).surname;
+            SELTEZAColumnStyle due = grid.addColumn("Due", 100);
+            due.DelegateToSortingString = w => string.Format("{0:0000}", ((Jobcard)w.getObject()).payment_due);
+            due.DelegateToDisplayString = w => "R" + ((Jobcard)w.getObject()).payment_due;
+            ArrayList cards = new ArrayList();
+            foreach (string s in new[] { "Brown:30", "Adams:500", "Cole:7" })
+            {
+                Jobcard c = new Jobcard();
+                c.surname = s.Split(':')[0];
+                c.payment_due = double.Parse(s.Split(':')[1]);
+                cards.Add(c);
+            }
+            grid.setObjects(cards);
+            int changes = 0;
+            grid.SelectionChanged += delegate { changes++; };
+            Application.DoEvents();
+
+            Rectangle cell = grid.getHeaderRect(1);
+            Point header = new Point(cell.X + 5, cell.Y - 5);
+            Press(grid, header);
+            Assert.Equal("Cole Brown Adams", Names(grid.getObjectsForPrintAllDetails()));
+            Press(grid, header);
+            Assert.Equal("Adams Brown Cole", Names(grid.getObjectsForPrintAllDetails()));
+
+            Rectangle row0 = grid.GetCellBounds(0, 0), row2 = grid.GetCellBounds(2, 0);
+            Press(grid, new Point(row2.X + 5, row2.Y + 5));
+            Assert.Equal("Cole", Names(grid.getSelectedObjects()));
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.ShiftKey));
+            Press(grid, new Point(row0.X + 5, row0.Y + 5));
+            Ui.Call(grid, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
+            Assert.Equal("Cole Brown Adams", Names(grid.getSelectedObjects()));
+            Assert.Equal(4, changes);
+            form.Close();
+        }
+    }
+}
