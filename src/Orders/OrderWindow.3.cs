@@ -24,9 +24,9 @@ namespace Allafen.Orders
 
             // builderTotal is cleared once printed, so the next footer starts its total from zero.
             this.builderTotal = 0;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 3]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].LineStyle =
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 3]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle =
                 Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 3]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].Weight =
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 3]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight =
                 Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
 
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Font.Bold = true;
@@ -225,9 +225,9 @@ namespace Allafen.Orders
             oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(this.lblTotalComm.Text) - Convert.ToDouble(this.lblDeductions.Text) - this.petrolAmount).ToString());
 
             this.salesRepTotal = 0;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].LineStyle =
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle =
                 Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].Weight =
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight =
                 Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
 
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 1]).Font.Bold = true;
@@ -366,8 +366,8 @@ namespace Allafen.Orders
             range.Font.Bold = true;
             range.MergeCells = true;
             oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(this.lblTotalOverride.Text) - Convert.ToDouble(this.lblDeductions.Text)).ToString());
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 1]).Font.Bold = true;
         }
 
@@ -504,8 +504,8 @@ namespace Allafen.Orders
             range.Font.Bold = true;
             range.MergeCells = true;
             oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((decimal)this.construction + (decimal)this.order.balanced_remaining).ToString());
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
-            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 1]).Font.Bold = true;
         }
     }
