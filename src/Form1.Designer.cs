@@ -12,6 +12,8 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem financialsToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
+        private System.Windows.Forms.ToolStripMenuItem newExtraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editExtraToolStripMenuItem;
 
         protected override void Dispose(bool disposing)
         {
@@ -35,6 +37,8 @@ namespace Allafen
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.financialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
+            this.newExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,8 +76,23 @@ namespace Allafen
             // 
             // stockToolStripMenuItem
             // 
+            this.stockToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newExtraToolStripMenuItem,
+            this.editExtraToolStripMenuItem});
             this.stockToolStripMenuItem.Name = "stockToolStripMenuItem";
             this.stockToolStripMenuItem.Text = "Stock";
+            // 
+            // newExtraToolStripMenuItem
+            // 
+            this.newExtraToolStripMenuItem.Name = "newExtraToolStripMenuItem";
+            this.newExtraToolStripMenuItem.Text = "New Extra";
+            this.newExtraToolStripMenuItem.Click += new System.EventHandler(this.newExtraToolStripMenuItem_Click);
+            // 
+            // editExtraToolStripMenuItem
+            // 
+            this.editExtraToolStripMenuItem.Name = "editExtraToolStripMenuItem";
+            this.editExtraToolStripMenuItem.Text = "Edit Extra";
+            this.editExtraToolStripMenuItem.Click += new System.EventHandler(this.editExtraToolStripMenuItem_Click);
             // 
             // schedulesToolStripMenuItem
             // 

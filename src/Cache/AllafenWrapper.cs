@@ -435,6 +435,7 @@ namespace Allafen.Cache
                 s1.supplier_code = "EXT";
                 s1.supplier_name = "Extra";
                 AllafenCache.getCache().connect.save(s1);
+                refreshSuppliers();
 
             }
 
@@ -967,7 +968,7 @@ namespace Allafen.Cache
             all.Reverse();
             foreach (SupplierWrapper sup in all)
             {
-                if (sup.supplier.supplier_id > 0)
+                if (sup.supplier.supplier_id > 0 || sup.supplier.supplier_name == "Extra")
                 {
                     Allafen.Orders.ComboBoxItem cbi = new Allafen.Orders.ComboBoxItem(sup.supplier.id, sup.supplier, sup.supplier.supplier_name);
                     cbi.tag = sup;

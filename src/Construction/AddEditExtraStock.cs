@@ -365,8 +365,7 @@ namespace Allafen.Construction
                 AllafenCache.getCache().connect.save(st);
             }
 
-            // Only an entry already in the cache is refreshed. When the lookup gives null, nothing
-            // is added.
+            // An entry already in the cache is replaced; a new item is added.
             var stw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[st.id];
 
             if (stw != null)
@@ -374,6 +373,10 @@ namespace Allafen.Construction
                 stw.stock = st;
                 AllafenCache.getCache().AllafenWrapper.Stock.Remove(stw.stock.id);
                 AllafenCache.getCache().AllafenWrapper.Stock.Add(stw.stock.id, stw);
+            }
+            else
+            {
+                AllafenCache.getCache().AllafenWrapper.Stock.Add(st.id, new StockWrapper(st));
             }
 
             this.Close();
