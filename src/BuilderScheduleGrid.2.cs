@@ -313,7 +313,7 @@ namespace Allafen
             // Grid indices count half-hours since midnight, so 12 is taken off to make 06:00
             // column 0.
             cellStart.X = cellStart.X-12;
-            cellEnd.X = cellEnd.X-11;
+            cellEnd.X = cellEnd.X-12;
             Rectangle dest = getCellRectangle(cellStart);
             // The width spans the start and end columns inclusively. A booking from 06:00 puts its
             // left edge at column 0.
@@ -377,8 +377,8 @@ namespace Allafen
                 // time of day. Bookings from other weeks therefore still match here.
                 DateTime start = alignDates(cell, Convert.ToDateTime(item.start_time));
                 DateTime end = alignDates(cell, Convert.ToDateTime(item.end_time));
-                // The end is exclusive. A booking with equal start and end matches any cell.
-                if ((cell.CompareTo(start) >= 0 && cell.CompareTo(end) < 0) || start == end)
+                // The end is exclusive.
+                if (cell.CompareTo(start) >= 0 && cell.CompareTo(end) < 0)
                 {
                     ret = item;
                 }
@@ -389,9 +389,9 @@ namespace Allafen
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics mainG = e.Graphics;
-            RectangleF dest = mainG.VisibleClipBounds;
-            // Layout is recalculated on every paint from the visible clip, so a resize needs no
-            // extra step.
+            RectangleF dest = this.ClientRectangle;
+            // Layout is recalculated on every paint from the whole client area, not the clip of a
+            // partial repaint, so a resize needs no extra step.
             Rectangle recto = new Rectangle((int)Math.Floor(dest.X), (int)Math.Floor(dest.Y), (int)Math.Floor(dest.Width), (int)Math.Floor(dest.Height));
             calculateLayout(recto);
             recMonSund = recto;
@@ -458,7 +458,7 @@ namespace Allafen
                                     // Times are stored as text in "yyyy-MM-dd HH:mm", which is the
                                     // format read back by Convert.ToDateTime when painting.
                                     i.start_time = start.ToString("yyyy-MM-dd HH:mm");
-                                    i.end_time = end.ToString("yyyy-MM-dd HH:mm");
+                                    i.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
                                     i.deleted = "no";
                                     i.builder_id = builder_id;
                                     i.order_id = card.id;
@@ -578,8 +578,9 @@ namespace Allafen
                     // A booking is never removed from storage. It is marked deleted with a
                     // timestamp and saved.
                     selectedItem.deleted = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-                    // The booked job loses its start date, and it is saved before the booking
-                    // itself.
+                    // The booking is saved first, so that populate() below no longer loads it.
+                    AllafenCache.getCache().connect.save(selectedItem);
+                    // The booked job loses its start date.
                     ArrayList hmm = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE id = " + selectedItem.order_id);
                     if (hmm.Count > 0)
                     {
@@ -589,7 +590,6 @@ namespace Allafen
                         AllafenCache.getCache().AllafenWrapper.refresh();
                         bs.populate();
                     }
-                    AllafenCache.getCache().connect.save(selectedItem);
                     
                 // The booking is removed from the in-memory list as well, so it disappears without
                 // a reload.

@@ -11,6 +11,9 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem schedulesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem financialsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem builderScheduleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem scheduleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem builderScheduleReportToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
 
         protected override void Dispose(bool disposing)
@@ -34,6 +37,9 @@ namespace Allafen
             this.schedulesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.financialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.builderScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.scheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.builderScheduleReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -77,8 +83,30 @@ namespace Allafen
             // 
             // schedulesToolStripMenuItem
             // 
+            this.schedulesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.builderScheduleToolStripMenuItem,
+            this.scheduleToolStripMenuItem,
+            this.builderScheduleReportToolStripMenuItem});
             this.schedulesToolStripMenuItem.Name = "schedulesToolStripMenuItem";
             this.schedulesToolStripMenuItem.Text = "Schedules";
+            // 
+            // builderScheduleToolStripMenuItem
+            // 
+            this.builderScheduleToolStripMenuItem.Name = "builderScheduleToolStripMenuItem";
+            this.builderScheduleToolStripMenuItem.Text = "Builder Schedule";
+            this.builderScheduleToolStripMenuItem.Click += new System.EventHandler(this.builderScheduleToolStripMenuItem_Click);
+            // 
+            // scheduleToolStripMenuItem
+            // 
+            this.scheduleToolStripMenuItem.Name = "scheduleToolStripMenuItem";
+            this.scheduleToolStripMenuItem.Text = "Schedule";
+            this.scheduleToolStripMenuItem.Click += new System.EventHandler(this.scheduleToolStripMenuItem_Click);
+            // 
+            // builderScheduleReportToolStripMenuItem
+            // 
+            this.builderScheduleReportToolStripMenuItem.Name = "builderScheduleReportToolStripMenuItem";
+            this.builderScheduleReportToolStripMenuItem.Text = "Builder Schedule Report";
+            this.builderScheduleReportToolStripMenuItem.Click += new System.EventHandler(this.builderScheduleReportToolStripMenuItem_Click);
             // 
             // reportsToolStripMenuItem
             // 

@@ -37,5 +37,20 @@ namespace Allafen
         {
             Close();
         }
+
+        private void builderScheduleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new BuilderSchedule.BuilderSchedule().Show();
+        }
+
+        private void scheduleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Scheduler.ScheduleWindow().Show();
+        }
+
+        private void builderScheduleReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.BuilderSCheduleReport().ShowDialog(this);
+        }
     }
 }

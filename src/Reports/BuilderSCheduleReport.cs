@@ -61,11 +61,6 @@ namespace Allafen.Reports
 
             currentSheetRow = printBody(wsh, currentSheetRow, oXL, oWB);
 
-            wsh.get_Range(wsh.Cells[1, 1], wsh.Cells[100, 100]).EntireColumn.AutoFit();
-            // wsh is the workbook's first sheet as created. The builder sheets added in printBody
-            // are other sheets, so this AutoFit and protection apply to wsh only.
-            // UserInterfaceOnly blocks edits from the user but not from code.
-            wsh.Protect(Password: "Prot3ctTh3C@rry0VerR3p0rt!*!", Contents: true, DrawingObjects: wsh.ProtectDrawingObjects, Scenarios: wsh.ProtectScenarios, UserInterfaceOnly: true);
             // Showing Excel and giving it UserControl hands the workbook to the user, so Excel
             // stays open after this method returns.
             oXL.Visible = true;
@@ -403,6 +398,10 @@ namespace Allafen.Reports
                     dataRange.EntireColumn.ColumnWidth = 6;
 
                     oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 1]).EntireColumn.ColumnWidth = 20;
+                    oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[100, 100]).EntireColumn.AutoFit();
+                    // Each builder sheet is fitted and protected. UserInterfaceOnly blocks edits
+                    // from the user but not from code.
+                    oSheet.Protect(Password: "Prot3ctTh3C@rry0VerR3p0rt!*!", Contents: true, DrawingObjects: oSheet.ProtectDrawingObjects, Scenarios: oSheet.ProtectScenarios, UserInterfaceOnly: true);
 
                 }
 

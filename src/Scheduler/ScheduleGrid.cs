@@ -176,7 +176,15 @@ namespace Allafen.Scheduler
             // are left out. The comparisons are strict, so an entry starting exactly at Monday
             // midnight is not matched.
             string queryBuilder = "WHERE start_time > '" + this.selectedRange.ToString("yyyy-MM-dd 00:00:00") + "' and deleted = 'no' AND start_time < '" + this.selectedRange.AddDays(6.0).ToString("yyyy-MM-dd 23:59:59") + "'";
-            builderScheduleList = AllafenCache.getCache().connect.retrieveAll<schedule>(new schedule(), queryBuilder);
+            builderScheduleList = new ArrayList();
+            foreach (schedule s in AllafenCache.getCache().connect.retrieveAll(new schedule(), queryBuilder))
+            {
+                // Only the shown builder's entries are kept.
+                if (s.builder_id == this.builder_id)
+                {
+                    builderScheduleList.Add(s);
+                }
+            }
             this.Refresh();
         }
 
@@ -527,7 +535,7 @@ namespace Allafen.Scheduler
         {
             //Get the drawing area and create a local bounding rectangle
             Graphics cg = e.Graphics;
-            RectangleF bounds = cg.VisibleClipBounds;
+            RectangleF bounds = this.ClientRectangle;
             Rectangle pBounds = new Rectangle((int)Math.Floor(bounds.X),
                 (int)Math.Floor(bounds.Y), (int)Math.Floor(bounds.Width),
                 (int)Math.Floor(bounds.Height));
@@ -658,7 +666,7 @@ namespace Allafen.Scheduler
                                             return;
                                         }
 
-                                        w.name = addSch.Text;
+                                        w.name = addSch.tbName.Text;
                                         w.color = addSch.color;
                                         w.start_time = start.ToString("yyyy-MM-dd HH:mm");
                                         w.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
