@@ -1,0 +1,163 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Allafen.Tests
+{
+    public class ScheduleTests
+    {
+        private readonly DateTime monday;
+        private readonly Form1 main;
+
+        public ScheduleTests()
+        {
+            TestDb.Reset();
+            TestDb.Scalar("INSERT INTO employee (id, employee_name, employee_role, password) VALUES (2, 'Bob', 'Builder', 'x'), (3, 'Sam', 'Builder', 'x')");
+            TestDb.Scalar("INSERT INTO jobcard (id, title, first_names, surname, suburb, payment_due, completion_date, deleted, starting_date) VALUES (7, 'Mr', 'John', 'Smith', 'Sandton', 100, '', 'no', '2030-01-01')");
+            DateTime today = DateTime.Today;
+            monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            TestDb.LoginAsAdmin();
+            main = new Form1();
+            main.Show();
+        }
+
+        private T Open<T>(string menuItem) where T : Form
+        {
+            Ui.Get<ToolStripMenuItem>(main, menuItem).PerformClick();
+            T form = Application.OpenForms.OfType<T>().Last();
+            Application.DoEvents();
+            return form;
+        }
+
+        private void Book(string table, int builder, string name, DateTime start, DateTime end)
+        {
+            TestDb.Scalar("INSERT INTO `" + table + "` (deleted, builder_id, name, order_id, start_time, end_time) VALUES ('no', @p0, @p1, 7, @p2, @p3)",
+                builder, name, start.ToString("yyyy-MM-dd HH:mm"), end.ToString("yyyy-MM-dd HH:mm"));
+        }
+
+        private static void Choose(Form form, string combo, int id)
+        {
+            ComboBox cb = Ui.Get<ComboBox>(form, combo);
+            cb.SelectedItem = cb.Items.Cast<Orders.ComboBoxItem>().First(i => i.id == id);
+            Application.DoEvents();
+        }
+
+        /// <summary>Moves the mouse to a cell of the grid (column from 06:00, row from Monday) and presses a button there.</summary>
+        private static void Press(Control grid, int col, int row, MouseButtons button = MouseButtons.Left)
+        {
+            Ui.Call(grid, "calculateLayout", grid.ClientRectangle);
+            Rectangle b = Ui.Get<Rectangle>(grid, "gridBounds");
+            int w = Ui.Get<int>(grid, "colWidth"), h = Ui.Get<int>(grid, "rowHeight");
+            Point p = new Point(b.X + col * w + w / 2, b.Y + row * h + h / 2);
+            Ui.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            Ui.Call(grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
+        }
+
+        [Fact]
+        public void TheBuilderScheduleWindowTurnsWeeksBooksAndDeletes()
+        {
+            Book("builder_schedule", 2, "next week", monday.AddDays(8).AddHours(8), monday.AddDays(8).AddHours(10));
+            Book("builder_schedule", 3, "other builder", monday.AddDays(8).AddHours(8), monday.AddDays(8).AddHours(10));
+            BuilderSchedule.BuilderSchedule win = Open<BuilderSchedule.BuilderSchedule>("builderScheduleToolStripMenuItem");
+            BuilderScheduleGrid grid = Ui.Get<BuilderScheduleGrid>(win, "builderScheduleGrid1");
+            Choose(win, "cbBuilder", 2);
+            Choose(win, "cbOrder", 7);
+            Ui.Click(win, "btnNext");
+            Assert.Equal(new[] { "next week" }, Ui.Get<ArrayList>(grid, "builderScheduleList").Cast<Objects.Builder_Schedule>().Select(b => b.name));
+            Ui.Click(win, "btnPrevious");
+            Assert.Empty(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+
+            // One cell on Tuesday 08:00, then 09:00 to 10:00 on the same day: the one-cell booking
+            // ends half an hour after it starts and doesn't stand in the way of the second.
+            Press(grid, 4, 1);
+            Press(grid, 4, 1);
+            Press(grid, 6, 1);
+            Press(grid, 8, 1);
+            string tuesday = monday.AddDays(1).ToString("yyyy-MM-dd ");
+            Assert.Equal(tuesday + "08:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "08:00"));
+            Assert.Equal(tuesday + "10:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "09:00"));
+            Assert.Equal(2, Ui.Get<ArrayList>(grid, "builderScheduleList").Count);
+
+            Press(grid, 7, 1);
+            Ui.Call(grid, "item_Click", null, EventArgs.Empty);
+            Assert.NotEqual("no", TestDb.Scalar("SELECT deleted FROM builder_schedule WHERE start_time = @p0", tuesday + "09:00"));
+            Assert.Equal("", TestDb.Scalar("SELECT starting_date FROM jobcard WHERE id = 7"));
+            Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+            win.Close();
+        }
+
+        [Fact]
+        public void TheScheduleGridCreatesMovesAndDeletesOneBuildersEntries()
+        {
+            Book("schedule", 3, "other builder", monday.AddHours(9), monday.AddHours(10));
+            Scheduler.ScheduleWindow win = Open<Scheduler.ScheduleWindow>("scheduleToolStripMenuItem");
+            Scheduler.ScheduleGrid grid = Ui.Get<Scheduler.ScheduleGrid>(win, "scheduleGrid1");
+            Choose(win, "cbBuilder", 2);
+            Assert.Empty(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+
+            // Wednesday 08:00 to 08:45 (quarter-hour cells), named and coloured in the dialog.
+            Press(grid, 8, 2);
+            Ui.Answering(() => Press(grid, 10, 2), f =>
+            {
+                Ui.Set(f, "tbName", "Site visit");
+                Ui.Get<ComboBox>(f, "cbColor").SelectedItem = "Green";
+                Ui.Click(f, "btnOk");
+            });
+            string wednesday = monday.AddDays(2).ToString("yyyy-MM-dd ");
+            Assert.Equal("Site visit|Green|2|" + wednesday + "08:00|" + wednesday + "08:45",
+                TestDb.Scalar("SELECT CONCAT_WS('|', name, color, builder_id, start_time, end_time) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
+            Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+
+            Press(grid, 9, 2);
+            Ui.Call(grid, "Item2_Click", null, EventArgs.Empty);
+            Press(grid, 16, 3);
+            Press(grid, 19, 3);
+            string thursday = monday.AddDays(3).ToString("yyyy-MM-dd ");
+            Assert.Equal(thursday + "10:00|" + thursday + "11:00",
+                TestDb.Scalar("SELECT CONCAT_WS('|', start_time, end_time) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
+            Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+
+            Press(grid, 17, 3);
+            grid.deleteItem();
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
+            Assert.Empty(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+            win.Close();
+        }
+
+        [Fact]
+        public void TheBuilderScheduleReportHasASheetPerBuilderWithItsBookings()
+        {
+            Book("builder_schedule", 2, "Bob job", monday.AddHours(8), monday.AddHours(10));
+            Book("builder_schedule", 3, "Sam job", monday.AddDays(1).AddHours(6), monday.AddDays(1).AddHours(7));
+            Book("builder_schedule", 3, "Sam later", monday.AddDays(9).AddHours(6), monday.AddDays(9).AddHours(7));
+            string output = Path.Combine(Path.GetTempPath(), "schedule-report");
+            if (Directory.Exists(output)) Directory.Delete(output, true);
+            Environment.SetEnvironmentVariable("OFFICE_OUTPUT", output);
+            try
+            {
+                Ui.Answering(() => Ui.Get<ToolStripMenuItem>(main, "builderScheduleReportToolStripMenuItem").PerformClick(), f =>
+                {
+                    Ui.Get<DateTimePicker>(f, "dtpFrom").Value = monday;
+                    Ui.Get<DateTimePicker>(f, "dtpTo").Value = monday.AddDays(1);
+                    Ui.Click(f, "btnReport");
+                    f.Close();
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("OFFICE_OUTPUT", null);
+            }
+            string[] sheets = File.ReadAllText(Directory.GetFiles(output, "excel-*.txt").Single()).Split(new[] { "Sheet: " }, StringSplitOptions.RemoveEmptyEntries);
+            string bob = sheets.Single(s => s.StartsWith("Bob")), sam = sheets.Single(s => s.StartsWith("Sam"));
+            Assert.Contains("Bob job", bob);
+            Assert.DoesNotContain("Sam", bob.Substring(3));
+            Assert.Contains("Sam job", sam);
+            Assert.DoesNotContain("Sam later", sam);
+            Assert.DoesNotContain("Bob job", sam);
+        }
+    }
+}
