@@ -29,8 +29,8 @@ namespace Allafen.Tests
             return s.Trim();
         }
 
-        [Fact]
-        public void HeaderClicksSortBothWaysAndClicksSelectRows()
+        /// <summary>A shown grid with a painted column, a client column and a due column sorted on padded amounts.</summary>
+        private static SELTEZAGrid ShownGrid()
         {
             Form form = new Form();
             SELTEZAGrid grid = new SELTEZAGrid();
@@ -38,6 +38,7 @@ namespace Allafen.Tests
             form.Controls.Add(grid);
             form.Show();
             grid.initialize("TEST");
+            grid.addColumn("FU", 24).DelegatePaint = (w, g, b, back, fore) => SELTEZAColumnStyle.paintSquareText(g, b, 6, Brushes.Tomato, "", back, fore);
             grid.addColumn("Client", 100).DelegateToDisplayString = w => ((Jobcard)w.getObject()).surname;
             SELTEZAColumnStyle due = grid.addColumn("Due", 100);
             due.DelegateToSortingString = w => string.Format("{0:0000}", ((Jobcard)w.getObject()).payment_due);
@@ -51,11 +52,18 @@ namespace Allafen.Tests
                 cards.Add(c);
             }
             grid.setObjects(cards);
+            Application.DoEvents();
+            return grid;
+        }
+
+        [Fact]
+        public void HeaderClicksSortBothWaysAndClicksSelectRows()
+        {
+            SELTEZAGrid grid = ShownGrid();
             int changes = 0;
             grid.SelectionChanged += delegate { changes++; };
-            Application.DoEvents();
 
-            Rectangle cell = grid.getHeaderRect(1);
+            Rectangle cell = grid.getHeaderRect(2);
             Point header = new Point(cell.X + 5, cell.Y - 5);
             Press(grid, header);
             Assert.Equal("Cole Brown Adams", Names(grid.getObjectsForPrintAllDetails()));
@@ -70,7 +78,30 @@ namespace Allafen.Tests
             Ui.Call(grid, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
             Assert.Equal("Cole Brown Adams", Names(grid.getSelectedObjects()));
             Assert.Equal(4, changes);
-            form.Close();
+            grid.FindForm().Close();
+        }
+
+        [Fact]
+        public void SaveExcelWritesTheHeadersAndTheShownTexts()
+        {
+            SELTEZAGrid grid = ShownGrid();
+            string dir = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "grid-excel");
+            if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
+            System.IO.Directory.CreateDirectory(dir);
+            System.Environment.SetEnvironmentVariable("OFFICE_OUTPUT", dir);
+            try
+            {
+                grid.saveExcel();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("OFFICE_OUTPUT", null);
+            }
+            string[] lines = System.IO.File.ReadAllLines(System.IO.Directory.GetFiles(dir)[0]);
+            Assert.Equal("FU\tClient\tDue", lines[1]);
+            Assert.Equal("\tBrown\tR30", lines[2]);
+            Assert.Equal("\tCole\tR7", lines[4]);
+            grid.FindForm().Close();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Collections;
-using System.Windows;
 using System.Data;
 using System.Reflection;
 using SortOrder = System.Windows.Forms.SortOrder;
