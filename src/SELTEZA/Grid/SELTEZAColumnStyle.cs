@@ -13,7 +13,7 @@ namespace SELTEZA.Grid
 	public class SELTEZAColumnStyle : DataGridColumnStyle
 	{
 		public bool fixedWidth;
-		public int MinWidth;
+		private int minWidth;
 		public bool WrapCells;
 		public int ExcelSubcols;
 		public string[] ExcelSubcolLabels;
@@ -23,6 +23,16 @@ namespace SELTEZA.Grid
 		public ObjectWrapperToString DelegateToSortingString;
 		public ObjectWrapperToStringArray DelegateToSubcolArray;
 		public ObjectWrapperPaint DelegatePaint;
+
+		/// <summary>
+		/// The width addColumn gives: a fixed-width column keeps it, the others get at least it
+		/// when the grid shares out its width.
+		/// </summary>
+		public int MinWidth
+		{
+			get { return minWidth; }
+			set { minWidth = value; Width = value; }
+		}
 
 		/// <summary>
 		/// Fills the cell, then draws a square of the given colour inset by size at its left and
