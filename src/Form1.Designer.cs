@@ -17,6 +17,7 @@ namespace Allafen
         private System.Windows.Forms.Label lblUser;
         private System.Windows.Forms.ToolStripMenuItem newExtraToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editExtraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cashFlowToolStripMenuItem;
 
         protected override void Dispose(bool disposing)
         {
@@ -45,6 +46,7 @@ namespace Allafen
             this.lblUser = new System.Windows.Forms.Label();
             this.newExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cashFlowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -134,8 +136,16 @@ namespace Allafen
             // 
             // financialsToolStripMenuItem
             // 
+            this.financialsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cashFlowToolStripMenuItem});
             this.financialsToolStripMenuItem.Name = "financialsToolStripMenuItem";
             this.financialsToolStripMenuItem.Text = "Financials";
+            // 
+            // cashFlowToolStripMenuItem
+            // 
+            this.cashFlowToolStripMenuItem.Name = "cashFlowToolStripMenuItem";
+            this.cashFlowToolStripMenuItem.Text = "Cash Flow";
+            this.cashFlowToolStripMenuItem.Click += new System.EventHandler(this.cashFlowToolStripMenuItem_Click);
             // 
             // lblUser
             // 

@@ -97,5 +97,10 @@ namespace Allafen
         {
             new Reports.BuilderSCheduleReport().ShowDialog(this);
         }
+
+        private void cashFlowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Financials.CashFlow().ShowDialog(this);
+        }
     }
 }

@@ -115,12 +115,11 @@ namespace Allafen.Financials
             DateTime end = DateTime.Today.AddDays(6 - diff);
             // AND binds tighter than OR in SQL, so each OR branch below is a complete condition.
             // An order matches if it is not deleted, still has a payment_due, and has an empty
-            // estimated date or one on or after end or before start. Dates on the last day of the
-            // week therefore count as outside it. The comparisons are on yyyy-MM-dd strings, which
-            // sort in date order only because of that fixed format.
+            // estimated date or one after end or before start. The comparisons are on yyyy-MM-dd
+            // strings, which sort in date order only because of that fixed format.
             String sql = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-            sql += " or payment_due > 0 AND est_completion_date >= '" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sql += " or payment_due > 0 AND est_start_date >= '" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            sql += " or payment_due > 0 AND est_completion_date > '" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            sql += " or payment_due > 0 AND est_start_date > '" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
             sql += " or payment_due > 0 AND est_completion_date <= '" + start.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
             sql += " or payment_due > 0 AND est_start_date <= '" + start.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
 
@@ -473,15 +472,15 @@ namespace Allafen.Financials
                 }
                 this.card.est_start_date = this.tbEstStartDate.Text;
                 this.card.est_completion_date = this.tbEstCompleteDate.Text;
-                if (this.card.est_completion_date == "" && this.dateTimePicker1.Visible)
+                if (this.card.est_completion_date == "" && this.dateTimePicker3.Visible)
                 {
 
-                    this.card.est_completion_date = this.dateTimePicker1.Value.ToString("yyyy-MM-dd");
+                    this.card.est_completion_date = this.dateTimePicker3.Value.ToString("yyyy-MM-dd");
                 }
-                if (this.card.est_start_date == "" && this.dateTimePicker3.Visible)
+                if (this.card.est_start_date == "" && this.dateTimePicker1.Visible)
                 {
 
-                    this.card.est_start_date = this.dateTimePicker3.Value.ToString("yyyy-MM-dd");
+                    this.card.est_start_date = this.dateTimePicker1.Value.ToString("yyyy-MM-dd");
                 }
                 this.card.cash_flow_comments = this.tbComments.Text;
                 AllafenCache.getCache().connect.save(card);
@@ -622,11 +621,10 @@ namespace Allafen.Financials
             DateTime start = this.dtpDate.Value.AddDays(-diff);
             DateTime end = this.dtpDate.Value.AddDays(6 - diff);
             this.firstdayOfWeek = start;
-            // These queries take dates from start up to but not including end. The loop below
-            // counts dates up to and including end.
-            string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <'" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_completion_date DESC";
+            // These queries and the loop below take dates from start up to and including end.
+            string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
-            sql = "WHERE est_start_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_start_date <'" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_start_date DESC";
+            sql = "WHERE est_start_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_start_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_start_date DESC";
             ArrayList jcs2 = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
             foreach (Jobcard c in jcs2)
             {
@@ -2108,8 +2106,8 @@ namespace Allafen.Financials
 
 		/// <summary>
 		/// Enter commits the final payment. The deposit becomes what the final payment leaves of
-		/// payment_due, added to its previous value. Example: 8000 due, previous deposit 3000,
-		/// final 4000 entered gives a deposit of 7000. setJobcard then redraws the boxes and saves.
+		/// payment_due, e.g. 8000 due with 4000 entered gives 4000. setJobcard then redraws the
+		/// boxes and saves.
 		/// </summary>
 		private void nud_finalpayment_KeyDown(object sender, KeyEventArgs e)
 		{
@@ -2118,7 +2116,7 @@ namespace Allafen.Financials
 				if (this.card != null)
 				{
 					this.card.est_actual_final_payment = (double)this.nud_finalpayment.Value;
-					this.card.est_actual_deposit = this.card.payment_due - this.card.est_actual_final_payment + this.card.est_actual_deposit;
+					this.card.est_actual_deposit = this.card.payment_due - this.card.est_actual_final_payment;
 					this.setJobcard();
 				}
 				this.nud_finalpayment.Visible = false;
