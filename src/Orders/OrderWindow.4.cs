@@ -5,13 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Allafen.Objects;
-using Allafen.Blocks;
-using Allafen.Modules.Accounting;
-using Allafen.Utils;
-using Allafen.Database;
 using Allafen.Construction;
-using Allafen.Modules;
-using Allafen.Accounting;
 using Allafen.Cache;
 using MySql.Data.MySqlClient;
 

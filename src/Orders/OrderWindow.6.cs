@@ -8,11 +8,6 @@ using Allafen.Objects;
 using Allafen.Cache;
 using Allafen.Orders;
 using SELTEZA.Grid;
-using cmboyz;
-using Allafen.Stocks.Orders_classes;
-using Allafen.Repairs;
-using Allafen.Vouchers;
-using Allafen.Repairs.Breakdown;
 
 namespace Allafen.Orders
 {

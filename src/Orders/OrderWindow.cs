@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 using Allafen.Objects;
@@ -13,6 +14,417 @@ namespace Allafen.Orders
 {
     public partial class OrderWindow : Form
     {
+        private Jobcard order;
+        private ArrayList jobs = new ArrayList();
+        private ArrayList jobsToRemove = new ArrayList();
+        private Jobs jobSelected;
+        private Leads leadSet;
+        private OrdersMain orderForm;
+        private OrderWrapper orderWrapperPreCached;
+        private PriceCalculator priceCalculator = new PriceCalculator();
+        private Repair_Jobcard repairJobcard;
+        private Stock stockSelected;
+        private Stock RepairStockSelected;
+        private DateTime selectedRange;
+        private int stockType;
+        private int buttonToflash;
+        private bool newOrder;
+        private bool startingUp;
+        private bool loadingfromorder;
+        private double builderTotal, construction, funds, extraBrick, extraCartage, OutstandingAmount;
+        private double TotalextraPrice, TotalextraQ, TotalmPrice, TotalmtoPave, TotalRtotalExl, TotalRtotalInc;
+        private double petrolAmount, salesRepTotal;
+
+        /// <summary>
+        /// Opens a job card: a saved one (order), a new one (null, filled by populateFromlead), or
+        /// with orderType 1 the repair job card repairJobcard on the repairs tab alone. orderForm
+        /// is the list refreshed after a save.
+        /// </summary>
+        public OrderWindow(Jobcard order, OrdersMain orderForm, int orderType, Repair_Jobcard repairJobcard)
+        {
+            InitializeComponent();
+            startingUp = true;
+            loadingfromorder = true;
+            this.orderForm = orderForm;
+            this.repairJobcard = repairJobcard;
+            newOrder = order == null;
+            if (newOrder)
+            {
+                order = new Jobcard();
+                order.vat_included = 1;
+            }
+            // The save code compares the text fields with "", so a new job card starts with them empty.
+            foreach (PropertyInfo p in typeof(Jobcard).GetProperties())
+            {
+                if (p.PropertyType == typeof(string) && p.GetValue(order, null) == null)
+                    p.SetValue(order, "", null);
+            }
+            // Set while this.order is still null, so cbVatIncl_CheckedChanged leaves the prices alone.
+            cbVatIncl.Checked = order.vat_included == 1;
+            this.order = order;
+
+            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
+            cbAllocatedToSalesRep.Items.AddRange(wrapper.getSalesRepEmployeesCB());
+            cb_builders.Items.AddRange(wrapper.getBuilderEmployeesCB());
+            cbRepairBuilder.Items.AddRange(wrapper.getBuilderEmployeesCB());
+            cbOverRideAllocated.Items.AddRange(wrapper.getAllEmployeesCB());
+            cbConstructionAllocated.Items.AddRange(wrapper.getAllEmployeesCB());
+            cb_lead_source.Items.AddRange(wrapper.getHearAboutUsCB());
+            cb_suburb.Items.AddRange(wrapper.getAreasCB());
+            cb_area_to_pave.Items.AddRange(wrapper.getToCleanCB());
+            fillStockTree(treeView1, wrapper.getSuppliersCB());
+            fillStockTree(tvStockRepairs, wrapper.getSuppliersCB());
+            fillStockTree(treeView2, wrapper.getExtraSuppliersCB());
+            fillStockTree(tvExtraRepairs, wrapper.getExtraSuppliersCB());
+            initialiseStockinOrderGrid();
+            initialiseExtraStockGrid();
+            initialiseRepairsGrid();
+            selectedRange = builderScheduleGrid1.selectedRange;
+
+            if (!newOrder)
+            {
+                loadOrder();
+            }
+            if (orderType == 1)
+            {
+                tabControl1.TabPages.Clear();
+                tabControl1.TabPages.Add(tabRepairs);
+                tbStartRepair.Text = repairJobcard.repair_start;
+                tbCompleteRepairDate.Text = repairJobcard.repair_complete;
+                tbRepairComments.Text = repairJobcard.repair_comments;
+                selectEmployee(cbRepairBuilder, Convert.ToInt32("0" + repairJobcard.builders));
+                setRepaiGridObjects();
+            }
+            else
+            {
+                tabControl1.TabPages.Remove(tabRepairs);
+            }
+            loadingfromorder = false;
+            startingUp = false;
+        }
+
+        /// <summary>
+        /// Puts the saved job card's fields, its jobs and its files on the form: the inverse of
+        /// saveOrder.
+        /// </summary>
+        private void loadOrder()
+        {
+            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
+            cb_title.Text = order.title;
+            tb_name.Text = order.first_names;
+            tb_surname.Text = order.surname;
+            tb_email.Text = order.email_address;
+            tb_tel_cell.Text = order.cell_tel;
+            tb_tel_home.Text = order.home_tel;
+            tb_tel_work.Text = order.work_tel;
+            tb_vat_number.Text = order.vat_number;
+            cbIsCompany.Checked = order.is_company == 1;
+            tbCompanyname.Text = order.company_name;
+            tb_number.Text = order.street_number;
+            tb_street.Text = order.street_name;
+            tb_complex_name.Text = order.complex_name;
+            cb_suburb.Text = order.suburb;
+            cb_town.Text = order.town;
+            tb_address.Text = order.address;
+            cb_home_type.Text = order.home_type;
+            cb_residential_or_commercial.Text = order.residential_or_commercial;
+            cb_lead_source.Text = order.lead_source;
+            cbAllocatedToSalesRep.Text = order.allocated_to;
+            cb_street_type.Text = order.street_type;
+            tb_comments.Text = order.comment;
+            rtbActualComments.Text = order.actual_comments;
+            if (order.lead > 0)
+            {
+                foreach (Leads lead in retrieveById(new Leads(), "WHERE id = @id", order.lead))
+                {
+                    leadSet = lead;
+                    setToClean(lead.to_clean);
+                }
+            }
+            cb_area_to_pave.Text = order.area_to_pave;
+
+            lblContractPrice.Text = wrapper.returnPriceInRands(order.contract_price.ToString());
+            lblDSalePrice.Text = wrapper.returnPriceInRands(order.sale_price.ToString());
+            lblVAT.Text = order.vat.ToString();
+            lblTotalPaid.Text = order.payment_made.ToString();
+            lblDepositPaid.Text = order.deposit.ToString();
+            lblTotalOPutstanding.Text = order.payment_due.ToString();
+            lblPavingTotal.Text = order.paving_total.ToString();
+            lblExtraTotal.Text = order.extra_total.ToString();
+            lblDiscountGiven.Text = order.discount.ToString();
+            lblPavingComm.Text = order.paving_com.ToString();
+            lblExtraComm.Text = order.extra_com.ToString();
+            lblOverQuote.Text = order.over_quote_com.ToString();
+            lblExtraPercent.Text = order.approved_extra_amount.ToString();
+            lblTotalComm.Text = order.total_com.ToString();
+            lblTotalOverride.Text = order.override_amount.ToString();
+            LblTotalConstruction.Text = order.total_construction.ToString();
+            lblTotalProfit.Text = order.profit.ToString();
+            lblDeductions.Text = order.total_deductions.ToString();
+            lblFu.Text = order.total_fu.ToString();
+            lblActualMetres.Text = order.actual_metres.ToString();
+            lblSalvageMetres.Text = order.company_metres.ToString();
+            lblRepSMetres.Text = order.salvage_metres.ToString();
+            lblDifference.Text = order.difference_metres.ToString();
+            construction = order.total_construction;
+            funds = order.total_funds;
+            OutstandingAmount = order.payment_due;
+            cbApproveExtraPercent.Checked = order.extra_approved == 1;
+            cbManualFU.Checked = order.manual_fu == 1;
+            selectEmployee(cbOverRideAllocated, order.allocated_to_employee_id);
+            selectEmployee(cbConstructionAllocated, order.construction_allocated_to);
+            cbPetrolPaid.Checked = order.petrol_paid == 1;
+            cbBuilderInvoiced.Checked = order.builder_invoiced == 1;
+            cbSalesRepInvoiced.Checked = order.sales_rep_invoiced == 1;
+            cbOverridePaid.Checked = order.override_paid == 1;
+            cbConstructionPaid.Checked = order.construction_paid == 1;
+            cbFundsPaid.Checked = order.funds_paid == 1;
+            cbSignOffRecieved.Checked = order.sign_off_apporved == 1;
+            cbJobcancelled.Checked = order.deleted != "no";
+            cbJobCompleted.Checked = order.complete == 1;
+            if (AllafenCache.getCache().employee.can_untick_payments == 0)
+            {
+                cbPetrolPaid.Enabled = order.petrol_paid == 0;
+                cbOverridePaid.Enabled = order.override_paid == 0;
+                cbBuilderInvoiced.Enabled = order.builder_invoiced == 0;
+                cbSalesRepInvoiced.Enabled = order.sales_rep_invoiced == 0;
+            }
+
+            tbContractDate.Text = order.contract_date;
+            tbApprovalDate.Text = order.approval_date;
+            tbBricksOnSite.Text = order.bricks_on_site_date;
+            tbStartingDate.Text = order.starting_date;
+            tbCompletionDate.Text = order.completion_date;
+            tbPendingUntil.Text = order.pending_until_date;
+            tbDueDate.Text = order.due_date;
+            textBox9.Text = order.guarantee_from_date;
+            textBox10.Text = order.guarantee_to_date;
+            foreach (string builderID in order.builders.Split(';'))
+            {
+                int id;
+                if (int.TryParse(builderID, out id) && wrapper.Employees[id] != null)
+                {
+                    Employee emp = ((EmployeeWrapper)wrapper.Employees[id]).employee;
+                    ListViewItem lvi = new ListViewItem(emp.employee_name);
+                    lvi.Tag = emp;
+                    listView1.Items.Add(lvi);
+                }
+            }
+
+            orderWrapperPreCached = (OrderWrapper)wrapper.Orders[order.id];
+            if (orderWrapperPreCached == null)
+            {
+                orderWrapperPreCached = new OrderWrapper(order, null);
+            }
+            double balancedTo = 0;
+            foreach (JobsWrapper jw in new SortedList(orderWrapperPreCached.Jobs).Values)
+            {
+                Jobs job = jw.job;
+                jobs.Add(job);
+                double vat = job.total_price / 100 * wrapper.returnVAT(order);
+                if (job.stock_type == 1)
+                {
+                    TotalmPrice += job.fu == 0 ? job.total_price : 0;
+                    TotalmtoPave += job.quantity;
+                    balancedTo += job.balanced_to_new_job_price;
+                }
+                else
+                {
+                    TotalextraPrice += job.fu == 0 ? job.total_price : 0;
+                    TotalextraQ += job.quantity;
+                }
+                TotalRtotalExl += job.total_price;
+                TotalRtotalInc += job.total_price + vat;
+            }
+            setJobsInGrids();
+            tb_ovTotalExcl.Text = wrapper.returnPriceInRands(TotalRtotalExl.ToString());
+            tb_ovTotalIncl.Text = wrapper.returnPriceInRands(TotalRtotalInc.ToString());
+            tb_ovExtraR.Text = wrapper.returnPriceInRands(TotalextraPrice.ToString());
+            tb_ovM2SoldAt.Text = wrapper.returnPriceInRands(TotalmPrice.ToString());
+            tb_ovM2toPave.Text = TotalmtoPave.ToString();
+            tb_ovQuantityExtra.Text = wrapper.returnPriceInRands(TotalextraQ.ToString());
+            tbBalancedTo.Text = wrapper.returnPriceInRands(balancedTo.ToString());
+
+            foreach (Efile f in retrieveById(new Efile(), "WHERE deleted = 'no' AND jobcard = @id", order.id))
+            {
+                ListViewItem lvi = new ListViewItem(new string[] { f.file_name, f.date });
+                lvi.Tag = f;
+                listView3.Items.Add(lvi);
+            }
+            Text = "Job card " + order.id + " " + order.first_names + " " + order.surname;
+        }
+
+        /// <summary>
+        /// Fills a new job card from the lead it is made for; saveOrder links the two.
+        /// </summary>
+        public void populateFromlead(Leads lead)
+        {
+            leadSet = lead;
+            cb_title.Text = lead.title;
+            tb_name.Text = lead.first_names;
+            tb_surname.Text = lead.surname;
+            tb_email.Text = lead.email_address;
+            tb_tel_cell.Text = lead.cell_tel;
+            tb_tel_home.Text = lead.home_tel;
+            tb_tel_work.Text = lead.work_tel;
+            tb_vat_number.Text = lead.vat_number;
+            cbIsCompany.Checked = lead.is_company == 1;
+            tbCompanyname.Text = lead.company_name;
+            tb_number.Text = lead.street_number;
+            tb_street.Text = lead.street_name;
+            tb_complex_name.Text = lead.complex_name;
+            cb_suburb.Text = lead.suburb;
+            cb_town.Text = lead.town;
+            tb_address.Text = lead.address;
+            cb_home_type.Text = lead.home_type;
+            cb_residential_or_commercial.Text = lead.residential_or_commercial;
+            cb_lead_source.Text = lead.lead_source;
+            cbAllocatedToSalesRep.Text = lead.allocated_to;
+            cb_street_type.Text = lead.street_type;
+            setToClean(lead.to_clean);
+            cb_area_to_pave.Text = lead.area_to_pave;
+        }
+
+        public void setOrderForm(OrdersMain form)
+        {
+            orderForm = form;
+        }
+
+        /// <summary>
+        /// Copies the client's details from the form back to the order's lead.
+        /// </summary>
+        private void saveLeadData()
+        {
+            foreach (Leads lead in retrieveById(new Leads(), "WHERE id = @id", order.lead))
+            {
+                lead.title = cb_title.Text;
+                lead.first_names = tb_name.Text;
+                lead.surname = tb_surname.Text;
+                lead.email_address = tb_email.Text;
+                lead.cell_tel = tb_tel_cell.Text;
+                lead.home_tel = tb_tel_home.Text;
+                lead.work_tel = tb_tel_work.Text;
+                lead.vat_number = tb_vat_number.Text;
+                lead.is_company = cbIsCompany.Checked ? 1 : 0;
+                lead.company_name = tbCompanyname.Text;
+                lead.street_number = tb_number.Text;
+                lead.street_name = tb_street.Text;
+                lead.complex_name = tb_complex_name.Text;
+                lead.suburb = cb_suburb.Text;
+                lead.town = cb_town.Text;
+                lead.home_type = cb_home_type.Text;
+                lead.residential_or_commercial = cb_residential_or_commercial.Text;
+                lead.street_type = cb_street_type.Text;
+                lead.area_to_pave = cb_area_to_pave.Text;
+                AllafenCache.getCache().connect.save(lead);
+            }
+        }
+
+        private void createReport5()
+        {
+            // skeleton: issue 6
+        }
+
+        private void setToClean(string toClean)
+        {
+            foreach (string area in (toClean + "").Split(';'))
+            {
+                if (area.Length > 0)
+                {
+                    ListViewItem lvi = new ListViewItem(area);
+                    lvi.Tag = area;
+                    listViewClean.Items.Add(lvi);
+                }
+            }
+        }
+
+        private void selectEmployee(ComboBox combo, int id)
+        {
+            foreach (ComboBoxItem cbi in combo.Items)
+            {
+                if (cbi.id == id)
+                {
+                    combo.SelectedItem = cbi;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A node per supplier, and under it a node per stock item named by its stock code.
+        /// </summary>
+        private void fillStockTree(TreeView tree, object[] suppliers)
+        {
+            foreach (ComboBoxItem sup in suppliers)
+            {
+                TreeNode supplierNode = tree.Nodes.Add(sup.text);
+                foreach (ComboBoxItem item in AllafenCache.getCache().AllafenWrapper.getStockCB(sup.id))
+                {
+                    Stock stock = ((StockWrapper)item.tag).stock;
+                    if (stock.deleted == "no" && stock.discontinued == 0)
+                        supplierNode.Nodes.Add(stock.stock_code, stock.stock_code + " " + stock.name + " " + stock.type + " " + stock.colour + " " + stock.size);
+                }
+            }
+        }
+
+        private void setJobsInGrids()
+        {
+            ArrayList paving = new ArrayList();
+            ArrayList extras = new ArrayList();
+            foreach (Jobs job in jobs)
+            {
+                (job.stock_type == 1 ? paving : extras).Add(job);
+            }
+            stockInOrderGrid.setObjects(paving);
+            ExtraStockInOrder_grid.setObjects(extras);
+        }
+
+        /// <summary>
+        /// The rows of obj's table that match where, with @id bound to id.
+        /// </summary>
+        private ArrayList retrieveById(object obj, string where, int id)
+        {
+            MySqlConnection connection = AllafenCache.getCache().connect.openConnection();
+            MySqlCommand command = new MySqlCommand("SELECT * FROM `" + obj.GetType().Name.ToLower() + "` " + where, connection);
+            command.Parameters.AddWithValue("@id", id);
+            connection.Open();
+            try
+            {
+                return AllafenCache.getCache().connect.returnObjectData(obj, command.ExecuteReader());
+            }
+            finally
+            {
+                connection.Close();
+            }
+        }
+
+        private void btn_save_Click(object sender, EventArgs e)
+        {
+            saveOrder();
+        }
+
+        private void btnbalance_Click(object sender, EventArgs e)
+        {
+            dothebalance(true);
+        }
+
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            if (treeView1.SelectedNode.Level == 1)
+            {
+                foreach (StockWrapper sw in AllafenCache.getCache().AllafenWrapper.Stock.Values)
+                {
+                    if (sw.stock.stock_code == treeView1.SelectedNode.Name)
+                    {
+                        stockSelected = sw.stock;
+                        tb_search_code.Text = sw.stock.stock_code;
+                        stockType = 1;
+                        lblStockSelected.Text = "Stock selected: " + sw.stock.name + " " + sw.stock.type + " " + sw.stock.colour + " " + sw.stock.size;
+                        break;
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// Columns are built once, so which ones appear depends on the employee's permissions at
         /// the time this runs. Brick is always shown, the cost columns need can_view_order_info,

@@ -1,0 +1,30 @@
+namespace Allafen.Orders
+{
+    // skeleton: issue 8
+    partial class EmailOrderTo
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(300, 120);
+            this.Name = "EmailOrderTo";
+            this.Text = "EmailOrderTo";
+        }
+
+        #endregion
+    }
+}
