@@ -25,6 +25,7 @@ namespace Allafen.LeadsView
         private Client client = new Client();
 
         private OrdersMain orderForm;
+        private ToolTip ToolTip1 = new ToolTip();
 
         public LeadsView(Object obj, Boolean newLead)
         {
@@ -93,14 +94,10 @@ namespace Allafen.LeadsView
             // Status 3 means "could not sell".
             cbCouldNotSell.Checked = (leadSet.complete == 3) ? true : false;
 
-            ToolTip ToolTip1 = new ToolTip();
-
             ToolTip1.AutoPopDelay = 5000;
             ToolTip1.InitialDelay = 1000;
             ToolTip1.ReshowDelay = 500;
             ToolTip1.ShowAlways = true;
-
-            ToolTip1.SetToolTip(tb_email, tb_email.Text);
 
 
             
@@ -109,6 +106,7 @@ namespace Allafen.LeadsView
         private void LeadsView_Load(object sender, EventArgs e)
         {
             loadLead();
+            ToolTip1.SetToolTip(tb_email, tb_email.Text);
         }
 
 
@@ -961,8 +959,8 @@ namespace Allafen.LeadsView
         }
         /// <summary>
         /// Starting at row 1, this writes the lead number in row 2, the location in row 3 and the
-        /// date in row 4. It boxes and bolds A1:I5 and returns 7, leaving a blank gap before the
-        /// body.
+        /// date and sales rep in row 4. It boxes and bolds A1:I5 and returns 7, leaving a blank gap
+        /// before the body.
         /// </summary>
         private int printHeadings(_Worksheet oSheet, int row)
         {
@@ -972,12 +970,8 @@ namespace Allafen.LeadsView
 
             oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 9]).MergeCells = true;
             oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 9]).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-            Cache.EmployeeWrapper ew = (EmployeeWrapper)AllafenCache.getCache().AllafenWrapper.Employees[leadSet.allocated_to_employee_id];
-            string employee = "";
-            if (ew != null)
-            {
-                employee = ew.employee.employee_name;
-            }
+            // The saves keep the sales rep's name in allocated_to.
+            string employee = leadSet.allocated_to;
             oSheet.Cells[row, 5] = "Lead: " + leadSet.id;
             row++;
 
@@ -988,6 +982,7 @@ namespace Allafen.LeadsView
             row++;
             oSheet.Cells[row, 7] = "Date: ";
             oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
+            oSheet.Cells[row, 5] = "Sales rep: " + employee;
             row++;
             // The box starts at row 1 so it also covers the logo area.
             Microsoft.Office.Interop.Excel.Range headings = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 9]);

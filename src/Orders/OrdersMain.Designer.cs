@@ -36,6 +36,18 @@ namespace Allafen.Orders
         private System.Windows.Forms.ColumnHeader columnHeader11;
         private System.Windows.Forms.ColumnHeader columnHeader12;
         private System.Windows.Forms.ColumnHeader columnHeader13;
+        private System.Windows.Forms.TabPage tabLeads;
+        private System.Windows.Forms.Label lblLeadMonth;
+        private System.Windows.Forms.DateTimePicker dtpLeadMonth;
+        private System.Windows.Forms.ComboBox cbLeadType;
+        private System.Windows.Forms.Button btnLoadLeads;
+        private System.Windows.Forms.Button btnRefreshLeads;
+        private System.Windows.Forms.Button btnNewLead;
+        private System.Windows.Forms.Label lblLeadSearch;
+        private System.Windows.Forms.TextBox tbLeadSearch;
+        private System.Windows.Forms.Button btnLeadNumber;
+        private System.Windows.Forms.Button btnLeadSurname;
+        private System.Windows.Forms.ListView listLeads;
 
         protected override void Dispose(bool disposing)
         {
@@ -406,5 +418,164 @@ namespace Allafen.Orders
         }
 
         #endregion
+
+        /// <summary>
+        /// The leads tab: a month and a type to list, a search by lead number or surname, and the
+        /// leads found.
+        /// </summary>
+        private void InitializeLeads()
+        {
+            this.tabLeads = new System.Windows.Forms.TabPage();
+            this.lblLeadMonth = new System.Windows.Forms.Label();
+            this.dtpLeadMonth = new System.Windows.Forms.DateTimePicker();
+            this.cbLeadType = new System.Windows.Forms.ComboBox();
+            this.btnLoadLeads = new System.Windows.Forms.Button();
+            this.btnRefreshLeads = new System.Windows.Forms.Button();
+            this.btnNewLead = new System.Windows.Forms.Button();
+            this.lblLeadSearch = new System.Windows.Forms.Label();
+            this.tbLeadSearch = new System.Windows.Forms.TextBox();
+            this.btnLeadNumber = new System.Windows.Forms.Button();
+            this.btnLeadSurname = new System.Windows.Forms.Button();
+            this.listLeads = new System.Windows.Forms.ListView();
+            this.tabLeads.SuspendLayout();
+            // 
+            // tabLeads
+            // 
+            this.tabLeads.Controls.Add(this.lblLeadMonth);
+            this.tabLeads.Controls.Add(this.dtpLeadMonth);
+            this.tabLeads.Controls.Add(this.cbLeadType);
+            this.tabLeads.Controls.Add(this.btnLoadLeads);
+            this.tabLeads.Controls.Add(this.btnRefreshLeads);
+            this.tabLeads.Controls.Add(this.btnNewLead);
+            this.tabLeads.Controls.Add(this.lblLeadSearch);
+            this.tabLeads.Controls.Add(this.tbLeadSearch);
+            this.tabLeads.Controls.Add(this.btnLeadNumber);
+            this.tabLeads.Controls.Add(this.btnLeadSurname);
+            this.tabLeads.Controls.Add(this.listLeads);
+            this.tabLeads.Name = "tabLeads";
+            this.tabLeads.Padding = new System.Windows.Forms.Padding(3);
+            this.tabLeads.UseVisualStyleBackColor = true;
+            this.tabLeads.Text = "Leads";
+            // 
+            // lblLeadMonth
+            // 
+            this.lblLeadMonth.AutoSize = true;
+            this.lblLeadMonth.Location = new System.Drawing.Point(8, 11);
+            this.lblLeadMonth.Name = "lblLeadMonth";
+            this.lblLeadMonth.Text = "Month:";
+            // 
+            // dtpLeadMonth
+            // 
+            this.dtpLeadMonth.CustomFormat = "MMMM yyyy";
+            this.dtpLeadMonth.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpLeadMonth.Location = new System.Drawing.Point(120, 8);
+            this.dtpLeadMonth.Name = "dtpLeadMonth";
+            this.dtpLeadMonth.Size = new System.Drawing.Size(140, 20);
+            this.dtpLeadMonth.TabIndex = 0;
+            // 
+            // cbLeadType
+            // 
+            this.cbLeadType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbLeadType.Items.AddRange(new object[] {
+            "Open",
+            "Ordered",
+            "Deleted",
+            "All",
+            "Could not sell",
+            "Non-leads"});
+            this.cbLeadType.Location = new System.Drawing.Point(266, 8);
+            this.cbLeadType.Name = "cbLeadType";
+            this.cbLeadType.Size = new System.Drawing.Size(120, 21);
+            this.cbLeadType.TabIndex = 1;
+            // 
+            // btnLoadLeads
+            // 
+            this.btnLoadLeads.Location = new System.Drawing.Point(392, 7);
+            this.btnLoadLeads.Name = "btnLoadLeads";
+            this.btnLoadLeads.Size = new System.Drawing.Size(80, 23);
+            this.btnLoadLeads.TabIndex = 2;
+            this.btnLoadLeads.UseVisualStyleBackColor = true;
+            this.btnLoadLeads.Text = "List";
+            this.btnLoadLeads.Click += new System.EventHandler(this.btnLoadLeads_Click);
+            // 
+            // btnRefreshLeads
+            // 
+            this.btnRefreshLeads.Location = new System.Drawing.Point(702, 7);
+            this.btnRefreshLeads.Name = "btnRefreshLeads";
+            this.btnRefreshLeads.Size = new System.Drawing.Size(88, 23);
+            this.btnRefreshLeads.TabIndex = 3;
+            this.btnRefreshLeads.UseVisualStyleBackColor = true;
+            this.btnRefreshLeads.Text = "Refresh";
+            this.btnRefreshLeads.Click += new System.EventHandler(this.btnRefreshLeads_Click);
+            // 
+            // btnNewLead
+            // 
+            this.btnNewLead.Location = new System.Drawing.Point(796, 7);
+            this.btnNewLead.Name = "btnNewLead";
+            this.btnNewLead.Size = new System.Drawing.Size(88, 23);
+            this.btnNewLead.TabIndex = 4;
+            this.btnNewLead.UseVisualStyleBackColor = true;
+            this.btnNewLead.Text = "New lead";
+            this.btnNewLead.Click += new System.EventHandler(this.btnNewLead_Click);
+            // 
+            // lblLeadSearch
+            // 
+            this.lblLeadSearch.AutoSize = true;
+            this.lblLeadSearch.Location = new System.Drawing.Point(8, 39);
+            this.lblLeadSearch.Name = "lblLeadSearch";
+            this.lblLeadSearch.Text = "Lead # or surname:";
+            // 
+            // tbLeadSearch
+            // 
+            this.tbLeadSearch.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.tbLeadSearch.Location = new System.Drawing.Point(120, 36);
+            this.tbLeadSearch.Name = "tbLeadSearch";
+            this.tbLeadSearch.Size = new System.Drawing.Size(140, 20);
+            this.tbLeadSearch.TabIndex = 5;
+            // 
+            // btnLeadNumber
+            // 
+            this.btnLeadNumber.Location = new System.Drawing.Point(266, 35);
+            this.btnLeadNumber.Name = "btnLeadNumber";
+            this.btnLeadNumber.Size = new System.Drawing.Size(80, 23);
+            this.btnLeadNumber.TabIndex = 6;
+            this.btnLeadNumber.UseVisualStyleBackColor = true;
+            this.btnLeadNumber.Text = "By number";
+            this.btnLeadNumber.Click += new System.EventHandler(this.btnLeadNumber_Click);
+            // 
+            // btnLeadSurname
+            // 
+            this.btnLeadSurname.Location = new System.Drawing.Point(352, 35);
+            this.btnLeadSurname.Name = "btnLeadSurname";
+            this.btnLeadSurname.Size = new System.Drawing.Size(80, 23);
+            this.btnLeadSurname.TabIndex = 7;
+            this.btnLeadSurname.UseVisualStyleBackColor = true;
+            this.btnLeadSurname.Text = "By surname";
+            this.btnLeadSurname.Click += new System.EventHandler(this.btnLeadSurname_Click);
+            // 
+            // listLeads
+            // 
+            this.listLeads.Columns.Add("Lead", 60);
+            this.listLeads.Columns.Add("Loaded", 110);
+            this.listLeads.Columns.Add("Surname", 120);
+            this.listLeads.Columns.Add("Name", 110);
+            this.listLeads.Columns.Add("Area", 110);
+            this.listLeads.Columns.Add("Suburb", 110);
+            this.listLeads.Columns.Add("Sales rep", 120);
+            this.listLeads.Columns.Add("Loaded by", 100);
+            this.listLeads.FullRowSelect = true;
+            this.listLeads.HideSelection = false;
+            this.listLeads.Location = new System.Drawing.Point(8, 68);
+            this.listLeads.MultiSelect = false;
+            this.listLeads.Name = "listLeads";
+            this.listLeads.Size = new System.Drawing.Size(876, 518);
+            this.listLeads.TabIndex = 8;
+            this.listLeads.UseCompatibleStateImageBehavior = false;
+            this.listLeads.View = System.Windows.Forms.View.Details;
+            this.listLeads.DoubleClick += new System.EventHandler(this.listLeads_DoubleClick);
+            this.tabControl1.Controls.Add(this.tabLeads);
+            this.tabLeads.ResumeLayout(false);
+            this.tabLeads.PerformLayout();
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Windows.Forms;
 using Allafen.Cache;
 using Allafen.Objects;
@@ -9,13 +10,18 @@ namespace Allafen.Orders
     /// <summary>
     /// The orders and leads list. The orders tab lists the job cards and repair job cards held in
     /// the cache, searches them through AllafenWrapper and opens the chosen one in OrderWindow.
+    /// The leads tab lists the leads of a month and type, or those found by number or surname,
+    /// and opens them in LeadsView.
     /// </summary>
     public partial class OrdersMain : Form
     {
         public OrdersMain()
         {
             InitializeComponent();
+            InitializeLeads();
             refreshGrid();
+            cbLeadType.SelectedIndex = 0;
+            btnLoadLeads_Click(null, null);
         }
 
         /// <summary>
@@ -107,6 +113,94 @@ namespace Allafen.Orders
                 window.ShowDialog();
                 refreshGrid();
             }
+        }
+
+        /// <summary>
+        /// Lists the leads again as the last List, search or Refresh did, so a lead closed in
+        /// LeadsView shows what was saved.
+        /// </summary>
+        private Action reloadLeads;
+
+        private void listLeadsFrom(Hashtable leads)
+        {
+            listLeads.Items.Clear();
+            foreach (LeadsWrapper lw in new SortedList(leads).Values)
+            {
+                Leads l = lw.leads;
+                ListViewItem lvi = new ListViewItem(new string[] { l.id.ToString(), l.loaded_date, l.surname, l.first_names, l.suburb, l.town, l.allocated_to, l.loaded_by });
+                if (l.complete > 0 && l.complete < LeadsWrapper.STAUTS_BRUSH.Length)
+                {
+                    lvi.BackColor = ((SolidBrush)LeadsWrapper.STAUTS_BRUSH[l.complete]).Color;
+                }
+                lvi.Tag = l;
+                listLeads.Items.Add(lvi);
+            }
+        }
+
+        private void btnLoadLeads_Click(object sender, EventArgs e)
+        {
+            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
+            reloadLeads = delegate
+            {
+                wrapper.LoadLeadsByMonth(dtpLeadMonth.Value.ToString("yyyy-MM"), cbLeadType.SelectedIndex);
+                listLeadsFrom(wrapper.leads);
+            };
+            reloadLeads();
+        }
+
+        private void btnRefreshLeads_Click(object sender, EventArgs e)
+        {
+            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
+            reloadLeads = delegate
+            {
+                wrapper.refreshLeads();
+                listLeadsFrom(wrapper.leads);
+            };
+            reloadLeads();
+        }
+
+        private void btnLeadNumber_Click(object sender, EventArgs e)
+        {
+            searchLeads(1);
+        }
+
+        private void btnLeadSurname_Click(object sender, EventArgs e)
+        {
+            searchLeads(2);
+        }
+
+        /// <summary>1 finds the lead by its number, 2 the leads whose surname starts with the text.</summary>
+        private void searchLeads(int searchType)
+        {
+            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
+            string text = tbLeadSearch.Text;
+            reloadLeads = delegate
+            {
+                wrapper.searchLeads(searchType, text);
+                listLeadsFrom(wrapper.leadsSearched);
+            };
+            reloadLeads();
+        }
+
+        private void btnNewLead_Click(object sender, EventArgs e)
+        {
+            openLead(null, true);
+        }
+
+        private void listLeads_DoubleClick(object sender, EventArgs e)
+        {
+            if (listLeads.SelectedItems.Count > 0)
+            {
+                openLead(listLeads.SelectedItems[0].Tag, false);
+            }
+        }
+
+        private void openLead(object lead, bool newLead)
+        {
+            LeadsView.LeadsView view = new LeadsView.LeadsView(lead, newLead);
+            view.setOrderForm(this);
+            view.ShowDialog();
+            reloadLeads();
         }
     }
 }
