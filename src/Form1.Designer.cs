@@ -11,6 +11,14 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem schedulesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem financialsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem grossProfitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem completedJobsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem leadsByTypeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payBuilderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payOverrideToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem invoiceSalesRepToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem emailAddressesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outstandingPetrolToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
 
         protected override void Dispose(bool disposing)
@@ -34,6 +42,14 @@ namespace Allafen
             this.schedulesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.financialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.grossProfitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.completedJobsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.leadsByTypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payBuilderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payOverrideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.invoiceSalesRepToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.emailAddressesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outstandingPetrolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -82,8 +98,65 @@ namespace Allafen
             // 
             // reportsToolStripMenuItem
             // 
+            this.reportsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.grossProfitToolStripMenuItem,
+            this.completedJobsToolStripMenuItem,
+            this.leadsByTypeToolStripMenuItem,
+            this.payBuilderToolStripMenuItem,
+            this.payOverrideToolStripMenuItem,
+            this.invoiceSalesRepToolStripMenuItem,
+            this.emailAddressesToolStripMenuItem,
+            this.outstandingPetrolToolStripMenuItem});
             this.reportsToolStripMenuItem.Name = "reportsToolStripMenuItem";
             this.reportsToolStripMenuItem.Text = "Reports";
+            // 
+            // grossProfitToolStripMenuItem
+            // 
+            this.grossProfitToolStripMenuItem.Name = "grossProfitToolStripMenuItem";
+            this.grossProfitToolStripMenuItem.Text = "Gross Profit";
+            this.grossProfitToolStripMenuItem.Click += new System.EventHandler(this.grossProfitToolStripMenuItem_Click);
+            // 
+            // completedJobsToolStripMenuItem
+            // 
+            this.completedJobsToolStripMenuItem.Name = "completedJobsToolStripMenuItem";
+            this.completedJobsToolStripMenuItem.Text = "Completed Jobs";
+            this.completedJobsToolStripMenuItem.Click += new System.EventHandler(this.completedJobsToolStripMenuItem_Click);
+            // 
+            // leadsByTypeToolStripMenuItem
+            // 
+            this.leadsByTypeToolStripMenuItem.Name = "leadsByTypeToolStripMenuItem";
+            this.leadsByTypeToolStripMenuItem.Text = "Leads by Type";
+            this.leadsByTypeToolStripMenuItem.Click += new System.EventHandler(this.leadsByTypeToolStripMenuItem_Click);
+            // 
+            // payBuilderToolStripMenuItem
+            // 
+            this.payBuilderToolStripMenuItem.Name = "payBuilderToolStripMenuItem";
+            this.payBuilderToolStripMenuItem.Text = "Pay Builder";
+            this.payBuilderToolStripMenuItem.Click += new System.EventHandler(this.payBuilderToolStripMenuItem_Click);
+            // 
+            // payOverrideToolStripMenuItem
+            // 
+            this.payOverrideToolStripMenuItem.Name = "payOverrideToolStripMenuItem";
+            this.payOverrideToolStripMenuItem.Text = "Pay Override";
+            this.payOverrideToolStripMenuItem.Click += new System.EventHandler(this.payOverrideToolStripMenuItem_Click);
+            // 
+            // invoiceSalesRepToolStripMenuItem
+            // 
+            this.invoiceSalesRepToolStripMenuItem.Name = "invoiceSalesRepToolStripMenuItem";
+            this.invoiceSalesRepToolStripMenuItem.Text = "Invoice Sales Rep";
+            this.invoiceSalesRepToolStripMenuItem.Click += new System.EventHandler(this.invoiceSalesRepToolStripMenuItem_Click);
+            // 
+            // emailAddressesToolStripMenuItem
+            // 
+            this.emailAddressesToolStripMenuItem.Name = "emailAddressesToolStripMenuItem";
+            this.emailAddressesToolStripMenuItem.Text = "Client E-mail Addresses";
+            this.emailAddressesToolStripMenuItem.Click += new System.EventHandler(this.emailAddressesToolStripMenuItem_Click);
+            // 
+            // outstandingPetrolToolStripMenuItem
+            // 
+            this.outstandingPetrolToolStripMenuItem.Name = "outstandingPetrolToolStripMenuItem";
+            this.outstandingPetrolToolStripMenuItem.Text = "Outstanding Petrol";
+            this.outstandingPetrolToolStripMenuItem.Click += new System.EventHandler(this.outstandingPetrolToolStripMenuItem_Click);
             // 
             // financialsToolStripMenuItem
             // 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Allafen.Cache;
@@ -36,6 +37,58 @@ namespace Allafen
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void grossProfitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.GrossProfit().ShowDialog(this);
+        }
+
+        private void completedJobsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.CompletedJobReport().ShowDialog(this);
+        }
+
+        private void leadsByTypeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.LeadByType().ShowDialog(this);
+        }
+
+        private void payBuilderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.PayBuilder().ShowDialog(this);
+        }
+
+        private void payOverrideToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.PayOverride().ShowDialog(this);
+        }
+
+        private void invoiceSalesRepToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Orders.InvoiceSalesRep().ShowDialog(this);
+        }
+
+        /// <summary>Asks for the clients' creation dates and lists their e-mail addresses, both days included.</summary>
+        private void emailAddressesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Form dates = new Form { Text = "Client E-mail Addresses", ClientSize = new Size(220, 100), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent };
+            DateTimePicker dtpFrom = new DateTimePicker { Name = "dtpFrom", Location = new Point(52, 12), Width = 150 };
+            DateTimePicker dtpTo = new DateTimePicker { Name = "dtpTo", Location = new Point(52, 38), Width = 150 };
+            Button btnReport = new Button { Name = "btnReport", Text = "Report", Location = new Point(127, 66), DialogResult = DialogResult.OK };
+            dates.Controls.AddRange(new Control[] { new Label { Text = "From:", Location = new Point(12, 16), AutoSize = true }, dtpFrom,
+                new Label { Text = "To:", Location = new Point(12, 42), AutoSize = true }, dtpTo, btnReport });
+            dates.AcceptButton = btnReport;
+            if (dates.ShowDialog(this) == DialogResult.OK)
+            {
+                // client.created is yyyyMMddHHmmssfff and the report compares it with > and <.
+                new Reports.EmailAdresses().createReport(dtpFrom.Value.Date.AddMilliseconds(-1).ToString("yyyyMMddHHmmssfff"), dtpTo.Value.Date.AddDays(1).ToString("yyyyMMddHHmmssfff"));
+            }
+        }
+
+        private void outstandingPetrolToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Reports.OutstandingPetrol().createReport();
         }
     }
 }

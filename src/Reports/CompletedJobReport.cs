@@ -212,20 +212,10 @@ namespace Allafen.Reports
             double tsalvage_m2 = 0, tactual_m2 = 0, tsale_price = 0, tcontract_price = 0, tvat = 0, tpayment_made = 0, tpayment_due = 0;
             int total = 0;
 
-            ArrayList nullBuilders = new ArrayList();
-
             int lastRow = row;
 
             foreach (Allafen.Objects.Jobcard jc in list)
             {
-
-                // A jobcard whose builders is null gets no row and is left out of the count and
-                // every total.
-                if (jc.builders == null)
-                {
-                    nullBuilders.Add(jc);
-                }
-                else
                 {
                     int col;
 
@@ -234,7 +224,7 @@ namespace Allafen.Reports
                     Allafen.Objects.Employee emp = null;
                     // builders holds ';'-separated ids. Entries that fail to parse, or parse to
                     // zero or less, are ignored.
-                    foreach (String s in jc.builders.Split(';'))
+                    foreach (String s in (jc.builders ?? "").Split(';'))
                     {
                         int em = 0;
                         int.TryParse(s, out em);
@@ -345,8 +335,6 @@ namespace Allafen.Reports
                         }
                     }
 
-                    // total and tjobs both count printed rows only, so skipped jobcards never
-                    // reach either figure.
                     total++;
 
                     oSheet.Cells[row, col++] = order;

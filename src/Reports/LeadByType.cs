@@ -92,7 +92,7 @@ namespace Allafen.Reports
             }
             else if (textBox1.Text.Length>0)
             {
-                string inner = "WHERE " + where + "AND (area_to_pave like '%" + word + "%' or to_clean like '%" + word + "%') AND deleted = 'no' OR street_type like '%" + word + "%' AND deleted = 'no' order by surname";
+                string inner = "WHERE " + where + "AND (area_to_pave like '%" + word + "%' or to_clean like '%" + word + "%') AND deleted = 'no' OR " + where + "AND street_type like '%" + word + "%' AND deleted = 'no' order by surname";
 
                 list = AllafenCache.getCache().connect.retrieveAll(new Leads(),
                     inner);

@@ -70,14 +70,15 @@ namespace Allafen.Reports
                     System.IO.Directory.CreateDirectory(Cache.AllafenCache.getCache().AllafenWrapper.FileLocations + "OutstandingPetrol");
                 }
 
-                excelWorkBook.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, Cache.AllafenCache.getCache().AllafenWrapper.FileLocations + "OutstandingPetrol\\OP" + DateTime.Now.ToString("yyyy-MM-ddHHMM"),
+                string pdf = Cache.AllafenCache.getCache().AllafenWrapper.FileLocations + "OutstandingPetrol\\OP" + DateTime.Now.ToString("yyyy-MM-ddHHmm");
+                excelWorkBook.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, pdf,
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
                 excelWorkBook.Close(false, Type.Missing, Type.Missing);
 
                 excelStartup.Quit();
 
-                System.Diagnostics.Process.Start(Cache.AllafenCache.getCache().AllafenWrapper.FileLocations + "OutstandingPetrol\\OP" + DateTime.Now.ToString("yyyy-MM-ddHHMM") + ".pdf");
+                System.Diagnostics.Process.Start(pdf + ".pdf");
             }
             catch (Exception)
             {

@@ -83,7 +83,7 @@ namespace Allafen.Reports
             excelApp.Visible = false;
             excelApp.UserControl = true;
 
-            // saveReport stays false when no builder is selected or the query returns no jobcards.
+            // saveReport stays false when no builder is selected or none of the uninvoiced jobcards is his.
             // The user can then view the unsaved sheet or discard it, and no PDF is written.
             if (!saveReport)
             {
@@ -227,9 +227,6 @@ namespace Allafen.Reports
                 ArrayList jobcards = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE deleted = 'no' AND builder_invoiced = 0");
                 if (jobcards.Count > 0)
                 {
-                    // This is set once any uninvoiced jobcard exists, whether or not a row below
-                    // matches the selected builder.
-                    saveReport = true;
                     foreach (Jobcard j in jobcards)
                     {
                         // builders holds ids separated by ';'. Parts that fail to parse become 0
@@ -247,6 +244,7 @@ namespace Allafen.Reports
                                 {
                                     if (builder.employee.id == bitem.id)
                                     {
+                                        saveReport = true;
 
                                         ArrayList jobs = AllafenCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '" + j.id + "' AND deleted = 'no'");
                                         double laboursub = 0.0;
