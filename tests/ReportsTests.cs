@@ -44,10 +44,10 @@ namespace Allafen.Tests
                 " (@p0,'','Mr','Bo','Bing','bo@x.co'),(20200101000000000,'','Mr','Old','Timer','old@x.co')",
                 long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff")));
             TestDb.LoginAsAdmin();
-            Output("");
+            Output(null);
         }
 
-        /// <summary>Text of the files written since the last call whose path holds part.</summary>
+        /// <summary>Text of the files written since the last call whose path holds part (null: none, only marks them seen).</summary>
         private string Output(string part)
         {
             string text = "";
@@ -56,7 +56,7 @@ namespace Allafen.Tests
                 DateTime t = File.GetLastWriteTime(f);
                 if (f.StartsWith("./home") || f.EndsWith(".dat") || (seen.ContainsKey(f) && seen[f] == t)) continue;
                 seen[f] = t;
-                if (f.Contains(part)) text += File.ReadAllText(f) + "\n";
+                if (part != null && f.Contains(part)) text += File.ReadAllText(f) + "\n";
             }
             return text;
         }
