@@ -19,7 +19,13 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem invoiceSalesRepToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem emailAddressesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem outstandingPetrolToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem builderScheduleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem scheduleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem builderScheduleReportToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
+        private System.Windows.Forms.ToolStripMenuItem newExtraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editExtraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cashFlowToolStripMenuItem;
 
         protected override void Dispose(bool disposing)
         {
@@ -50,7 +56,13 @@ namespace Allafen
             this.invoiceSalesRepToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.emailAddressesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.outstandingPetrolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.builderScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.scheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.builderScheduleReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
+            this.newExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editExtraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cashFlowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -88,13 +100,50 @@ namespace Allafen
             // 
             // stockToolStripMenuItem
             // 
+            this.stockToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newExtraToolStripMenuItem,
+            this.editExtraToolStripMenuItem});
             this.stockToolStripMenuItem.Name = "stockToolStripMenuItem";
             this.stockToolStripMenuItem.Text = "Stock";
             // 
+            // newExtraToolStripMenuItem
+            // 
+            this.newExtraToolStripMenuItem.Name = "newExtraToolStripMenuItem";
+            this.newExtraToolStripMenuItem.Text = "New Extra";
+            this.newExtraToolStripMenuItem.Click += new System.EventHandler(this.newExtraToolStripMenuItem_Click);
+            // 
+            // editExtraToolStripMenuItem
+            // 
+            this.editExtraToolStripMenuItem.Name = "editExtraToolStripMenuItem";
+            this.editExtraToolStripMenuItem.Text = "Edit Extra";
+            this.editExtraToolStripMenuItem.Click += new System.EventHandler(this.editExtraToolStripMenuItem_Click);
+            // 
             // schedulesToolStripMenuItem
             // 
+            this.schedulesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.builderScheduleToolStripMenuItem,
+            this.scheduleToolStripMenuItem,
+            this.builderScheduleReportToolStripMenuItem});
             this.schedulesToolStripMenuItem.Name = "schedulesToolStripMenuItem";
             this.schedulesToolStripMenuItem.Text = "Schedules";
+            // 
+            // builderScheduleToolStripMenuItem
+            // 
+            this.builderScheduleToolStripMenuItem.Name = "builderScheduleToolStripMenuItem";
+            this.builderScheduleToolStripMenuItem.Text = "Builder Schedule";
+            this.builderScheduleToolStripMenuItem.Click += new System.EventHandler(this.builderScheduleToolStripMenuItem_Click);
+            // 
+            // scheduleToolStripMenuItem
+            // 
+            this.scheduleToolStripMenuItem.Name = "scheduleToolStripMenuItem";
+            this.scheduleToolStripMenuItem.Text = "Schedule";
+            this.scheduleToolStripMenuItem.Click += new System.EventHandler(this.scheduleToolStripMenuItem_Click);
+            // 
+            // builderScheduleReportToolStripMenuItem
+            // 
+            this.builderScheduleReportToolStripMenuItem.Name = "builderScheduleReportToolStripMenuItem";
+            this.builderScheduleReportToolStripMenuItem.Text = "Builder Schedule Report";
+            this.builderScheduleReportToolStripMenuItem.Click += new System.EventHandler(this.builderScheduleReportToolStripMenuItem_Click);
             // 
             // reportsToolStripMenuItem
             // 
@@ -160,8 +209,16 @@ namespace Allafen
             // 
             // financialsToolStripMenuItem
             // 
+            this.financialsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cashFlowToolStripMenuItem});
             this.financialsToolStripMenuItem.Name = "financialsToolStripMenuItem";
             this.financialsToolStripMenuItem.Text = "Financials";
+            // 
+            // cashFlowToolStripMenuItem
+            // 
+            this.cashFlowToolStripMenuItem.Name = "cashFlowToolStripMenuItem";
+            this.cashFlowToolStripMenuItem.Text = "Cash Flow";
+            this.cashFlowToolStripMenuItem.Click += new System.EventHandler(this.cashFlowToolStripMenuItem_Click);
             // 
             // lblUser
             // 

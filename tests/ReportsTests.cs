@@ -263,7 +263,7 @@ namespace Allafen.Tests
             Assert.Contains("JHB5", pdf);
             Assert.Contains("R130", pdf);
             Assert.Contains("R160", pdf);
-            string name = seen.Keys.First(k => k.Contains("OutstandingPetrol\\OP"));
+            string name = seen.Where(k => k.Key.Contains("OutstandingPetrol\\OP")).OrderBy(k => k.Value).Last().Key;
             Assert.True(name.Contains("OP" + before) || name.Contains("OP" + after), name);
             main.Close();
         }
