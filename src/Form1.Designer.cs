@@ -7,7 +7,7 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ordersToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ordersMainToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ordersAndLeadsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem stockToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem schedulesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
@@ -45,7 +45,7 @@ namespace Allafen
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ordersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ordersMainToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ordersAndLeadsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.schedulesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -98,15 +98,15 @@ namespace Allafen
             // ordersToolStripMenuItem
             // 
             this.ordersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ordersMainToolStripMenuItem});
+            this.ordersAndLeadsToolStripMenuItem});
             this.ordersToolStripMenuItem.Name = "ordersToolStripMenuItem";
             this.ordersToolStripMenuItem.Text = "Leads and Orders";
             // 
-            // ordersMainToolStripMenuItem
+            // ordersAndLeadsToolStripMenuItem
             // 
-            this.ordersMainToolStripMenuItem.Name = "ordersMainToolStripMenuItem";
-            this.ordersMainToolStripMenuItem.Text = "Orders and Leads";
-            this.ordersMainToolStripMenuItem.Click += new System.EventHandler(this.ordersMainToolStripMenuItem_Click);
+            this.ordersAndLeadsToolStripMenuItem.Name = "ordersAndLeadsToolStripMenuItem";
+            this.ordersAndLeadsToolStripMenuItem.Text = "Orders and Leads";
+            this.ordersAndLeadsToolStripMenuItem.Click += new System.EventHandler(this.ordersAndLeadsToolStripMenuItem_Click);
             // 
             // stockToolStripMenuItem
             // 

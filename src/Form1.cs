@@ -151,14 +151,14 @@ namespace Allafen
             new Reports.BuilderSCheduleReport().ShowDialog(this);
         }
 
-        private void ordersMainToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            new OrdersMain().Show();
-        }
-
         private void cashFlowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             new Financials.CashFlow().ShowDialog(this);
+        }
+
+        private void ordersAndLeadsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Orders.OrdersMain().Show();
         }
     }
 }
