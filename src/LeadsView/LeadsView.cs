@@ -188,7 +188,7 @@ namespace Allafen.LeadsView
                     cr.deleted = "no";
                     cr.name = cb_area_to_pave.Text;
                     To_clean res = (To_clean)AllafenCache.getCache().connect.save(cr);
-                    leadSet.area_to_pave = res.id.ToString();
+                    leadSet.area_to_pave = res.name;
                  }
                 else
                 {
@@ -211,7 +211,7 @@ namespace Allafen.LeadsView
                     cr.deleted = "no";
                     cr.name = cb_street_type.Text;
                     Lead_type res = (Lead_type)AllafenCache.getCache().connect.save(cr);
-                    leadSet.street_type = res.id.ToString();
+                    leadSet.street_type = res.name;
                 }
                 else
                 {
@@ -613,7 +613,7 @@ namespace Allafen.LeadsView
                     cr.deleted = "no";
                     cr.name = cb_area_to_pave.Text;
                     To_clean res = (To_clean)AllafenCache.getCache().connect.save(cr);
-                    leadSet.area_to_pave = res.id.ToString();
+                    leadSet.area_to_pave = res.name;
                 }
                 else
                 {
@@ -637,7 +637,7 @@ namespace Allafen.LeadsView
                     cr.deleted = "no";
                     cr.name = cb_street_type.Text;
                     Lead_type res = (Lead_type)AllafenCache.getCache().connect.save(cr);
-                    leadSet.street_type = res.id.ToString();
+                    leadSet.street_type = res.name;
                 }
                 else
                 {
@@ -677,53 +677,6 @@ namespace Allafen.LeadsView
                     return;
                 }
 
-            }
-
-            cbi = (ComboBoxItem)cb_area_to_pave.SelectedItem;
-            if (cbi != null)
-            {
-                To_clean cr = (To_clean)cbi.tag;
-                leadSet.area_to_pave = cr.name;
-            }
-            else
-            {
-                if (AllafenCache.getCache().connect.retrieveAll(new To_clean(), "WHERE `name` like '" + escapeSql(cb_area_to_pave.Text) + "'").Count == 0)
-                {
-                    To_clean cr = new To_clean();
-                    cr.deleted = "no";
-                    cr.name = cb_area_to_pave.Text;
-                    To_clean res = (To_clean)AllafenCache.getCache().connect.save(cr);
-                    leadSet.area_to_pave = res.id.ToString();
-                }
-                else
-                {
-                    MessageBox.Show("To clean already exists\nPlease select it from the list");
-                    return;
-                }
-
-            }
-
-            cbi = (ComboBoxItem)cb_street_type.SelectedItem;
-            if (cbi != null)
-            {
-                Lead_type cr = (Lead_type)cbi.tag;
-                leadSet.street_type = cr.name;
-            }
-            else
-            {
-                if (AllafenCache.getCache().connect.retrieveAll(new Lead_type(), "WHERE `name` like '" + escapeSql(cb_street_type.Text) + "'").Count == 0)
-                {
-                    Lead_type cr = new Lead_type();
-                    cr.deleted = "no";
-                    cr.name = cb_street_type.Text;
-                    Lead_type res = (Lead_type)AllafenCache.getCache().connect.save(cr);
-                    leadSet.street_type = res.id.ToString();
-                }
-                else
-                {
-                    MessageBox.Show("Lead type already exists\nPlease select it from the list");
-                    return;
-                }
             }
             ComboBoxItem cbi1 = (ComboBoxItem)cb_town.SelectedItem;
 

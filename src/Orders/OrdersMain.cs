@@ -197,6 +197,9 @@ namespace Allafen.Orders
 
         private void openLead(object lead, bool newLead)
         {
+            // Brings in lead sources, lead types and areas to clean that earlier saves added, so
+            // LeadsView offers them.
+            AllafenCache.getCache().AllafenWrapper.refresh();
             LeadsView.LeadsView view = new LeadsView.LeadsView(lead, newLead);
             view.setOrderForm(this);
             view.ShowDialog();
