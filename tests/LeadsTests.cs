@@ -129,6 +129,30 @@ namespace Allafen.Tests
             pick(f, "cb_allocated_to", "RITA REP");
         }
 
+        /// <summary>Opens a new lead from the list, fills it, lets more change it, and saves it.</summary>
+        private void newLead(string surname, Action<Form> more = null)
+        {
+            Ui.Messages.Clear();
+            answering(() => Ui.Click(list, "btnNewLead"), f =>
+            {
+                fill(f, surname);
+                if (more != null) more(f);
+                click(f, "btn_save");
+            });
+        }
+
+        /// <summary>Types text into a combo box without picking one of its items.</summary>
+        private static void type(Form f, string combo, string text)
+        {
+            Ui.Get<ComboBox>(f, combo).SelectedIndex = -1;
+            Ui.Set(f, combo, text);
+        }
+
+        private List<string> listed()
+        {
+            return Ui.Get<ListView>(list, "listLeads").Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+        }
+
         private void openListed(int id, Action<Form> work)
         {
             foreach (ListViewItem item in Ui.Get<ListView>(list, "listLeads").Items)
@@ -138,44 +162,151 @@ namespace Allafen.Tests
             answering(() => Ui.Call(list, "listLeads_DoubleClick", list, EventArgs.Empty), work);
         }
 
-        [Fact]
-        public void Explore()
+        private static string lead(string columns)
         {
-            Ui.Messages.Clear();
-            answering(() => Ui.Click(list, "btnNewLead"), f =>
+            return TestDb.Scalar("SELECT CONCAT_WS('|', " + columns + ") FROM leads ORDER BY id DESC LIMIT 1") + "";
+        }
+
+        [Fact]
+        public void LeadsOfAMonthAreListedByTypeSearchedByNumberAndSurnameAndRefreshed()
+        {
+            string month = DateTime.Today.ToString("yyyy-MM-dd HH:mm");
+            string earlier = DateTime.Today.AddMonths(-2).ToString("yyyy-MM-dd HH:mm");
+            TestDb.Scalar("INSERT INTO leads (id, surname, loaded_date, complete, deleted, non_lead) VALUES "
+                + "(1, 'ADAMS', @p0, 0, 'no', 0), (2, 'BROWN', @p0, 1, 'no', 0), (3, 'CLARK', @p0, 0, 'yes', 0), "
+                + "(4, 'DAVIS', @p0, 3, 'no', 0), (5, 'EVANS', @p0, 0, 'no', 1), (6, 'ADLER', @p1, 0, 'no', 0)", month, earlier);
+            ComboBox type = Ui.Get<ComboBox>(list, "cbLeadType");
+            string[] expected = { "1,2,4", "2", "3", "1,2,4,5,6", "4", "5" };
+            for (int i = 0; i < expected.Length; i++)
             {
-                fill(f, "STONE");
-                Ui.Get<ComboBox>(f, "cb_street_type").SelectedIndex = -1;
-                Ui.Set(f, "cb_street_type", "GARDEN");
-                Ui.Get<ComboBox>(f, "cb_area_to_pave").SelectedIndex = -1;
-                Ui.Set(f, "cb_area_to_pave", "PATIO");
-                Ui.Get<ComboBox>(f, "cb_lead_source").SelectedIndex = -1;
-                Ui.Set(f, "cb_lead_source", "RADIO");
-                answering(() => Ui.Click(f, "btn_save"));
+                type.SelectedIndex = i;
+                click(list, "btnLoadLeads");
+                Assert.Equal(expected[i], string.Join(",", listed()));
+            }
+            Ui.Get<DateTimePicker>(list, "dtpLeadMonth").Value = DateTime.Today.AddMonths(-2);
+            type.SelectedIndex = 0;
+            click(list, "btnLoadLeads");
+            Assert.Equal("6", string.Join(",", listed()));
+            Ui.Set(list, "tbLeadSearch", "4");
+            click(list, "btnLeadNumber");
+            Assert.Equal("4", string.Join(",", listed()));
+            Ui.Set(list, "tbLeadSearch", "AD");
+            click(list, "btnLeadSurname");
+            Assert.Equal("1,6", string.Join(",", listed()));
+            TestDb.Scalar("UPDATE leads SET complete = 0 WHERE id = 4");
+            click(list, "btnRefreshLeads");
+            Assert.Equal("1,2,4,6", string.Join(",", listed()));
+        }
+
+        [Fact]
+        public void ANewLeadIsSavedWithItsClientAndTypedNewLookupsAddedByName()
+        {
+            newLead("STONE", f =>
+            {
+                type(f, "cb_street_type", "GARDEN");
+                type(f, "cb_area_to_pave", "PATIO");
+                type(f, "cb_lead_source", "RADIO");
+                Ui.Get<CheckBox>(f, "cbIsCompany").Checked = true;
+                Ui.Set(f, "tbCompanyname", "STONE WORKS");
+                Ui.Get<CheckBox>(f, "cbNonlead").Checked = true;
+                Ui.Get<CheckBox>(f, "cbCouldNotSell").Checked = true;
             });
-            Console.WriteLine("MSG1: " + string.Join("|", Ui.Messages));
-            Console.WriteLine("ROW: " + TestDb.Scalar("SELECT CONCAT_WS('|', id, surname, allocated_to, street_type, area_to_pave, lead_source, hear_about_us, client, to_clean) FROM leads"));
-            Ui.Messages.Clear();
+            Assert.Equal(new[] { "Do you want to create a new client?", "Created" }, Ui.Messages);
+            Assert.Equal("STONE|SAM|RITA REP|GARDEN|PATIO|RADIO|2|1|STONE WORKS|1|3|admin|Driveway;",
+                lead("surname, first_names, allocated_to, street_type, area_to_pave, lead_source, hear_about_us, is_company, company_name, non_lead, complete, loaded_by, to_clean"));
+            Assert.Equal("12\nMAIN RD\n\nNorth\nEastpark\n2191", lead("address"));
+            Assert.Equal("STONE|SAM|0820000000|GARDEN", TestDb.Scalar("SELECT CONCAT_WS('|', surname, name, telc, street_type) FROM client WHERE id = @p0", int.Parse(lead("client"))));
+            Assert.Equal("GARDEN|PATIO|RADIO", TestDb.Scalar("SELECT CONCAT_WS('|', (SELECT name FROM lead_type WHERE id = 2), (SELECT name FROM to_clean WHERE id = 2), (SELECT name FROM hear_about_us WHERE id = 2))"));
+        }
+
+        [Fact]
+        public void ASavedLeadIsChangedAndReopensAsSaved()
+        {
+            newLead("STONE", f => type(f, "cb_street_type", "GARDEN"));
+            Assert.Equal("1", string.Join(",", listed()));
             openListed(1, f =>
             {
-                Console.WriteLine("OPEN: st=" + Ui.Get<ComboBox>(f, "cb_street_type").Text + " area=" + Ui.Get<ComboBox>(f, "cb_area_to_pave").Text);
-                click(f, "btn_createOrder", w => { Console.WriteLine("DIALOG " + w.GetType().Name); w.Close(); });
-                Console.WriteLine("MSG2: " + string.Join("|", Ui.Messages));
+                Assert.Equal("SAM@EXAMPLE.COM", Ui.Get<ToolTip>(f, "ToolTip1").GetToolTip(Ui.Get<Control>(f, "tb_email")));
+                Ui.Set(f, "tb_tel_cell", "0831111111");
+                Ui.Set(f, "tb_comment", "Call after five");
+                click(f, "btn_add_comment");
+                click(f, "btn_save");
+            });
+            Assert.Equal("Updated", Ui.Messages.Last());
+            Assert.Equal("0831111111", TestDb.Scalar("SELECT telc FROM client"));
+            openListed(1, f =>
+            {
+                Assert.Equal("0831111111", Ui.Get<Control>(f, "tb_tel_cell").Text);
+                Assert.Contains("(admin ) : Call after five", Ui.Get<Control>(f, "tb_comments").Text);
+                Assert.Equal("GARDEN", Ui.Get<ComboBox>(f, "cb_street_type").SelectedItem + "");
+                Assert.Equal("RITA REP", Ui.Get<ComboBox>(f, "cb_allocated_to").Text);
                 Ui.Messages.Clear();
-                click(f, "btnEmailLead");
-                Console.WriteLine("MSG3: " + string.Join("|", Ui.Messages));
-                Ui.Messages.Clear();
-                click(f, "btnPrintToPDF");
-                Console.WriteLine("MSG4: " + string.Join("|", Ui.Messages));
-                Ui.Messages.Clear();
-                Ui.Set(f, "tb_surname", "ST");
-                click(f, "btnsearchsurname", c => { Console.WriteLine("PICK " + c.GetType().FullName + " " + Ui.Get<ListView>(c, "listClients").Items.Count); Ui.Get<ListView>(c, "listClients").Items[0].Selected = true; Ui.Click(c, "btnSelect"); });
-                Console.WriteLine("AFTER PICK: " + Ui.Get<Control>(f, "tb_surname").Text + " " + Ui.Get<Control>(f, "tb_name").Text);
+                click(f, "btn_save");
                 f.Close();
             });
-            Console.WriteLine("FILES: " + string.Join(" ; ", Directory.GetFiles(".").Where(x => x.Contains("mail") || x.Contains("Lead"))));
-            Console.WriteLine("ROW2: " + TestDb.Scalar("SELECT CONCAT_WS('|', id, street_type, area_to_pave, complete) FROM leads"));
-            Console.WriteLine("COUNTS: " + TestDb.Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM hear_about_us), (SELECT COUNT(*) FROM to_clean), (SELECT COUNT(*) FROM lead_type), (SELECT COUNT(*) FROM client), (SELECT COUNT(*) FROM jobcard))"));
+            Assert.Equal(new[] { "Updated" }, Ui.Messages);
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM lead_type WHERE name = 'GARDEN'"));
+        }
+
+        [Fact]
+        public void AClientFoundBySurnameFillsTheLeadAndIsKeptOnIt()
+        {
+            TestDb.Scalar("INSERT INTO client (id, title, name, surname, number, street, area, suburb, telc, email) VALUES (7, 'Mrs', 'ANN', 'STONEHAM', '4', 'OAK ST', 'North', 'Eastpark', '0720000000', 'ANN@EXAMPLE.COM')");
+            newLead("STONE", f =>
+            {
+                Ui.Set(f, "tb_surname", "STO");
+                click(f, "btnsearchsurname", c =>
+                {
+                    Assert.Equal(1, Ui.Get<ListView>(c, "listClients").Items.Count);
+                    Ui.Get<ListView>(c, "listClients").Items[0].Selected = true;
+                    Ui.Click(c, "btnSelect");
+                });
+                Assert.Equal("ANN", Ui.Get<Control>(f, "tb_name").Text);
+                Assert.Equal("0720000000", Ui.Get<Control>(f, "tb_tel_cell").Text);
+            });
+            Assert.Equal(new[] { "Created" }, Ui.Messages);
+            Assert.Equal("7|STONEHAM|ANN|OAK ST", lead("client, surname, first_names, street_name"));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM client"));
+        }
+
+        [Fact]
+        public void TheLeadIsEmailedToItsSalesRepAndPrintedToPdf()
+        {
+            newLead("STONE");
+            openListed(1, f =>
+            {
+                click(f, "btnEmailLead");
+                click(f, "btnPrintToPDF");
+                f.Close();
+            });
+            string mail = File.ReadAllText(Directory.GetFiles(".", "mail-*.txt").OrderBy(File.GetLastWriteTime).Last());
+            Assert.StartsWith("To: rita@example.com\nSubject: Lead# 1\n", mail);
+            Assert.Contains("Customer: Mr SAM STONE", mail);
+            string pdf = File.ReadAllText(@"C:\Solteren\Allafen\Leads\Lead 1.pdf");
+            Assert.Contains("Lead: 1", pdf);
+            Assert.Contains("Sales rep: RITA REP", pdf);
+            Assert.Contains("Customer: Mr SAM STONE", pdf);
+        }
+
+        [Fact]
+        public void CreateOrderNeedsASalesRepAndATypedLeadSourceMustBeNew()
+        {
+            newLead("STONE", f => Ui.Get<ComboBox>(f, "cb_allocated_to").SelectedIndex = -1);
+            // Added elsewhere after this program loaded its lists.
+            TestDb.Scalar("INSERT INTO hear_about_us (id, name) VALUES (2, 'RADIO')");
+            openListed(1, f =>
+            {
+                Ui.Messages.Clear();
+                click(f, "btn_createOrder");
+                Assert.Equal(new[] { "Lead not allocated to sales rep" }, Ui.Messages);
+                type(f, "cb_lead_source", "RADIO");
+                Ui.Messages.Clear();
+                click(f, "btn_save");
+                Assert.Equal(new[] { "Lead source already exists\nPlease select it from the list" }, Ui.Messages);
+                f.Close();
+            });
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM hear_about_us"));
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobcard"));
         }
     }
 }
