@@ -488,6 +488,8 @@ CREATE TABLE IF NOT EXISTS `repair_jobcard` (
   `repair_comments` TEXT NOT NULL DEFAULT '',
   `repair_complete` TEXT NOT NULL DEFAULT '',
   `repair_start` TEXT NOT NULL DEFAULT '',
+  `repair_completed` INT NOT NULL DEFAULT 0,
+  `repair_canceled` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`id`)
 );
 

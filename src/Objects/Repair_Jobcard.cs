@@ -14,5 +14,7 @@ namespace Allafen.Objects
         public string repair_comments { get; set; }
         public string repair_complete { get; set; }
         public string repair_start { get; set; }
+        public int repair_completed { get; set; }
+        public int repair_canceled { get; set; }
     }
 }

@@ -564,10 +564,9 @@ namespace Allafen.Orders
             //check if it already exists
             foreach (RepairJobsWrapper wrap in AllafenCache.getCache().AllafenWrapper.RepairJobs.Values)
             {
-                // Matches on RepairStockSelected rather than the stock argument, and on
-                // this.order.id, while new items are saved under repairJobcard.id. A duplicate is
-                // caught only where those values agree.
-                if (wrap.Repairjob.stock == RepairStockSelected.id && wrap.Repairjob.quantity == quantity && wrap.Repairjob.order == this.order.id)
+                // Matches on RepairStockSelected rather than the stock argument, within this
+                // repair job card.
+                if (wrap.Repairjob.stock == RepairStockSelected.id && wrap.Repairjob.quantity == quantity && wrap.Repairjob.order == this.repairJobcard.id)
                 {
                     if (MessageBox.Show("There is already a stock item added for stock selected that has the same quantity\n\nAdd stock item?", "WARNING", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                     { return; }

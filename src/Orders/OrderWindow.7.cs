@@ -57,9 +57,9 @@ namespace Allafen.Orders
 
             }
             this.textBox1.Text = "";
-            // The comments reach the database only when the order already has an id; otherwise
-            // they stay on screen.
-            if (this.order.id > 0)
+            // The comments reach the database only when the repair job card already has an id;
+            // otherwise they stay on screen.
+            if (this.repairJobcard.id > 0)
             {
                 this.repairJobcard.repair_comments = this.tbRepairComments.Text;
                 AllafenCache.getCache().connect.save(this.repairJobcard);
