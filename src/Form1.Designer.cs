@@ -7,6 +7,7 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ordersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ordersAndLeadsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem stockToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem schedulesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
@@ -44,6 +45,7 @@ namespace Allafen
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ordersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ordersAndLeadsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.schedulesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,8 +97,16 @@ namespace Allafen
             // 
             // ordersToolStripMenuItem
             // 
+            this.ordersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ordersAndLeadsToolStripMenuItem});
             this.ordersToolStripMenuItem.Name = "ordersToolStripMenuItem";
             this.ordersToolStripMenuItem.Text = "Leads and Orders";
+            // 
+            // ordersAndLeadsToolStripMenuItem
+            // 
+            this.ordersAndLeadsToolStripMenuItem.Name = "ordersAndLeadsToolStripMenuItem";
+            this.ordersAndLeadsToolStripMenuItem.Text = "Orders and Leads";
+            this.ordersAndLeadsToolStripMenuItem.Click += new System.EventHandler(this.ordersAndLeadsToolStripMenuItem_Click);
             // 
             // stockToolStripMenuItem
             // 

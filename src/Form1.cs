@@ -155,5 +155,10 @@ namespace Allafen
         {
             new Financials.CashFlow().ShowDialog(this);
         }
+
+        private void ordersAndLeadsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new Orders.OrdersMain().Show();
+        }
     }
 }

@@ -300,7 +300,7 @@ namespace Allafen.Orders
 
             #endregion
             //save the jobcard
-            Jobcard o = (Jobcard)AllafenCache.getCache().connect.save(order);
+            Jobcard o = order = (Jobcard)AllafenCache.getCache().connect.save(order);
             // From here on, the jobcard row exists and o.id is the key used for all jobs and cache
             // entries.
             JobsWrapper jobwrapper;
@@ -337,7 +337,7 @@ namespace Allafen.Orders
                 od.order = o.id;
                 od.deleted = "no";
                 if (od.id == 0)
-                    od = (Jobs)AllafenCache.getCache().connect.save(j);
+                    od.id = ((Jobs)AllafenCache.getCache().connect.save(j)).id;
                 Jobs job = od;
                 StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[od.stock];
                 if (sw != null)

@@ -295,11 +295,11 @@ namespace Allafen.Orders {
                 this.order.sale_price = Convert.ToDouble(this.lblDSalePrice.Text);
             }
             // num8 is what is left of the sale price after every cost and share. num7 adds back
-            // the savings, because bs already contains them. A positive num8 means the sale is
+            // the savings, because bs already contains them. A num8 of zero or more means the sale is at or
             // over the costed price, and discounts are reduced. A negative num8 means discounts
             // are increased.
             double num8 = ((double)this.order.sale_price - p - s - x - y - @as - bs - @do - cl) + num7;
-            if (num8 > 0)
+            if (num8 >= 0)
             {
                 // This first pass only checks whether any discounted stock line exists. When none
                 // does, the shares are reset to budget. The loop below does the same reset for
@@ -416,7 +416,8 @@ namespace Allafen.Orders {
                                                 num9 = num11;
                                             }
                                             item.deleted = "no";
-                                            AllafenCache.getCache().connect.save(item);
+                                            if (item.id > 0)
+                                                AllafenCache.getCache().connect.save(item);
                                         }
                                     }
                                 }

@@ -918,7 +918,7 @@ namespace Allafen.Orders
                     OrderWrapper orderWrapper = (OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[order.id];
                     if (orderWrapper != null)
                     {
-                        orderWrapper.Jobs.Remove(j);
+                        orderWrapper.Jobs.Remove(j.id);
                     }
 
 					if (j.stock_type == 1)

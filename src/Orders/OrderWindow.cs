@@ -52,6 +52,7 @@ namespace Allafen.Orders
             {
                 order = new Jobcard();
                 order.vat_included = 1;
+                order.date_created = DateTime.Today.ToString("yyyy-MM-dd");
             }
             // The save code compares the text fields with "", so a new job card starts with them empty.
             foreach (PropertyInfo p in typeof(Jobcard).GetProperties())
@@ -894,7 +895,7 @@ namespace Allafen.Orders
                                 // Under the 15 band, a line with fu 0 is refused and the method
                                 // returns before any job is created. A line with fu 1 is kept, but
                                 // its discount drops to 0.
-                                if (quantitySold * priceSold < Math.Round(stockSelected.price_at_15 * quantitySold, 2))
+                                if (actualPrice < Math.Round(stockSelected.price_at_15 * quantitySold, 2))
                                 {
                                     if (fu == 0)
                                     {
