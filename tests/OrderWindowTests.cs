@@ -29,7 +29,7 @@ namespace Allafen.Tests
             TestDb.Scalar("INSERT INTO stock (id, stock_code, name, supplier, stock_type, rands_brick, rands_labour, extra_commission, profit, price_at_0) VALUES (3, 'EXT3', 'Edging', 2, 2, 80, 20, 5, 25, 130)");
             TestDb.Scalar("INSERT INTO employee (id, employee_name, employee_role, password) VALUES (2, 'Bob Builder', 'Builder', 'x'), (3, 'Rita Rep', 'Sales Rep', 'x')");
             TestDb.Scalar("INSERT INTO lead_type (id, name) VALUES (1, 'Residential'), (2, 'Commercial')");
-            TestDb.Scalar("INSERT INTO to_clean (id, name) VALUES (1, 'Driveway')");
+            TestDb.Scalar("INSERT INTO to_clean (id, name) VALUES (1, 'Driveway'), (2, 'Patio')");
             TestDb.Scalar("INSERT INTO hear_about_us (id, name) VALUES (1, 'Web')");
             TestDb.Scalar("INSERT INTO leads (id, title, first_names, surname, email_address, cell_tel, street_number, street_name, suburb, town, street_type, allocated_to, area_to_pave, to_clean, loaded_date, residential_or_commercial, home_type, lead_source) "
                 + "VALUES (1, 'Mr', 'Sam', 'Stone', 'sam@example.com', '082 000 0000', '12', 'Main Rd', 'North', 'Eastpark', 'Residential', 'Rita Rep', 'Driveway', 'Driveway;', @p0, 'Residential', 'Client', 'Web')", DateTime.Today.ToString("yyyy-MM-dd"));
@@ -82,18 +82,29 @@ namespace Allafen.Tests
             }
         }
 
-        private static void click(Form form, string button)
+        /// <summary>Clicks a button, on its tab, answering what it opens.</summary>
+        private static void click(Form form, string button, Action<Form> answer = null)
         {
-            answering(() => Ui.Click(form, button));
+            showTab(Ui.Get<Control>(form, button));
+            answering(() => Ui.Click(form, button), answer);
+        }
+
+        private static void showTab(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+            {
+                if (c is TabPage)
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            }
         }
 
         /// <summary>Picks the stock in its tree and adds it through the Add stock dialog.</summary>
         private static void addLine(OrderWindow w, string tree, string code, decimal quantity, decimal price)
         {
             TreeView t = Ui.Get<TreeView>(w, tree);
-            Ui.Get<TabControl>(w, "tabControl1").SelectedTab = (TabPage)t.Parent;
+            showTab(t);
             t.SelectedNode = t.Nodes[0].Nodes[code];
-            answering(() => Ui.Click(w, "btn_add"), f =>
+            click(w, "btn_add", f =>
             {
                 Ui.Get<NumericUpDown>(f, "nudQuantity").Value = quantity;
                 Ui.Get<NumericUpDown>(f, "nudPrice").Value = price;
@@ -108,24 +119,52 @@ namespace Allafen.Tests
             Ui.Call(w, "nudContractPrice_KeyDown", w, new KeyEventArgs(Keys.Return));
         }
 
+        /// <summary>Two paving lines (at 0 and 5%) and an extra, the contract price, balance, save.</summary>
+        private static void fillOrder(OrderWindow w)
+        {
+            addLine(w, "treeView1", "PAV1", 10, 1810);
+            addLine(w, "treeView1", "PAV2", 20, 3470);
+            addLine(w, "treeView2", "EXT3", 3, 390);
+            setContractPrice(w, 6520.50m);
+            click(w, "btnbalance");
+            click(w, "btn_save");
+        }
+
+        private static Leads lead()
+        {
+            return (Leads)AllafenCache.getCache().connect.retrieveAll(new Leads(), "WHERE id = 1")[0];
+        }
+
+        /// <summary>Job 1's order, made as LeadsView makes it, then the program's start and its orders list.</summary>
+        private static OrdersMain makeOrderAndOpenTheList()
+        {
+            OrderWindow window = new OrderWindow(null, null, 0, null);
+            window.populateFromlead(lead());
+            answering(() => window.ShowDialog(), f => fillOrder((OrderWindow)f));
+            Form1 main = new Form1();
+            main.Show();
+            Ui.Call(main, "ordersAndLeadsToolStripMenuItem_Click", main, EventArgs.Empty);
+            return Application.OpenForms.OfType<OrdersMain>().First();
+        }
+
+        /// <summary>Opens the listed order in the order window and lets work fill it.</summary>
+        private static void openOrder(OrdersMain list, int id, Action<OrderWindow> work)
+        {
+            foreach (ListViewItem item in Ui.Get<ListView>(list, "listOrders").Items)
+            {
+                item.Selected = item.Text == id.ToString();
+            }
+            answering(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), f => work((OrderWindow)f));
+        }
+
         [Fact]
         public void AnOrderMadeFromALeadIsSavedWithItsJobsAndTheLeadIsDone()
         {
-            Leads lead = (Leads)AllafenCache.getCache().connect.retrieveAll(new Leads(), "WHERE id = 1")[0];
-            LeadsView.LeadsView leadsView = new LeadsView.LeadsView(lead, false);
+            LeadsView.LeadsView leadsView = new LeadsView.LeadsView(lead(), false);
             leadsView.Show();
             Ui.Get<TabControl>(leadsView, "tabControl1").SelectedIndex = 1;
             Ui.Messages.Clear();
-            answering(() => Ui.Click(leadsView, "btn_createOrder"), f =>
-            {
-                OrderWindow w = (OrderWindow)f;
-                addLine(w, "treeView1", "PAV1", 10, 1810);
-                addLine(w, "treeView1", "PAV2", 20, 3470);
-                addLine(w, "treeView2", "EXT3", 3, 390);
-                setContractPrice(w, 6520.50m);
-                click(w, "btnbalance");
-                click(w, "btn_save");
-            });
+            answering(() => Ui.Click(leadsView, "btn_createOrder"), f => fillOrder((OrderWindow)f));
             Assert.Contains("Done", Ui.Messages);
             Assert.DoesNotContain("Error", Ui.Messages);
             Assert.Equal("Stone", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1 AND lead = 1 AND new_order = 1"));
@@ -135,6 +174,40 @@ namespace Allafen.Tests
             Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM stock_as_is s JOIN jobs j ON j.id = s.job_id AND j.stock = (SELECT id FROM stock WHERE stock_code = s.stock_code)"));
             Assert.Equal(1, TestDb.Scalar("SELECT complete FROM leads WHERE id = 1"));
             Assert.Equal("Driveway;", TestDb.Scalar("SELECT to_clean FROM leads WHERE id = 1"));
+        }
+    
+        [Fact]
+        public void AnOrderOpenedFromTheListIsChangedSavedAndReopensChanged()
+        {
+            OrdersMain list = makeOrderAndOpenTheList();
+            openOrder(list, 1, w =>
+            {
+                Ui.Set(w, "tb_surname", "Stonehouse");
+                Ui.Set(w, "tbStartingDate", "2026-12-21");
+                Ui.Set(w, "tbDueDate", "2026-12-24 12:00");
+                Ui.Get<ComboBox>(w, "cb_builders").SelectedIndex = 0;
+                click(w, "btn_addBuilder");
+                ComboBox areas = Ui.Get<ComboBox>(w, "cb_area_to_pave");
+                areas.SelectedIndex = areas.FindStringExact("Patio");
+                Ui.Set(w, "tb_comment", "Grey edging");
+                click(w, "btn_add_comment");
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Equal("Stonehouse", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1"));
+            Assert.Equal("Driveway;Patio;", TestDb.Scalar("SELECT to_clean FROM leads WHERE id = 1"));
+            openOrder(list, 1, w =>
+            {
+                Assert.Equal("Stonehouse", Ui.Get<TextBox>(w, "tb_surname").Text);
+                Assert.Equal("2026-12-21", Ui.Get<TextBox>(w, "tbStartingDate").Text);
+                Assert.Equal("2026-12-24 12:00", Ui.Get<TextBox>(w, "tbDueDate").Text);
+                Assert.Equal("Bob Builder", Ui.Get<ListView>(w, "listView1").Items[0].Text);
+                Assert.Equal(new[] { "Driveway", "Patio" }, Ui.Get<ListView>(w, "listViewClean").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.StartsWith("Grey edging : ", Ui.Get<RichTextBox>(w, "rtbActualComments").Text);
+                Assert.Equal(3, Ui.Get<System.Collections.ArrayList>(w, "jobs").Count);
+                Assert.Equal("5,670.00", Ui.Get<TextBox>(w, "tb_ovTotalExcl").Text);
+                click(w, "btn_close");
+            });
         }
     }
 }
