@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using Allafen.Cache;
 using Allafen.Objects;
 using Allafen.Orders;
+using SELTEZA.Grid;
 using Xunit;
 
 namespace Allafen.Tests
@@ -25,7 +27,9 @@ namespace Allafen.Tests
             TestDb.Scalar("INSERT INTO supplier (id, supplier_name, supplier_code, email) VALUES (1, 'Brickworks', 'BW', 'bw@example.com'), (2, 'Extra', 'EXT', '')");
             TestDb.Scalar("INSERT INTO stock (id, stock_code, name, type, colour, size, supplier, stock_type, wastage, rands_brick, rands_wastage_amount_in_rands, rands_labour, rands_cartage, price_at_0, price_at_5, price_at_10, price_at_15, comm_price, commercial_rands_labour, commercial_rands_cartage) VALUES "
                 + "(1, 'PAV1', 'Cobble', 'Cobble', 'Red', '50mm', 1, 1, 5, 80, 4, 30, 10, 181, 173.5, 166, 158.5, 170, 25, 10), "
-                + "(2, 'PAV2', 'Klinker', 'Klinker', 'Grey', '60mm', 1, 1, 5, 80, 4, 30, 10, 181, 173.5, 166, 158.5, 170, 25, 10)");
+                + "(2, 'PAV2', 'Klinker', 'Klinker', 'Grey', '60mm', 1, 1, 5, 80, 4, 30, 10, 181, 173.5, 166, 158.5, 170, 25, 10), "
+                + "(4, 'PAV4', 'Special', 'Special', 'Buff', '50mm', 1, 1, 5, 80, 4, 30, 10, 181, 173.5, 166, 158.5, 170, 25, 10)");
+            TestDb.Scalar("UPDATE stock SET special = 1, special_expires = @p0 WHERE id = 4", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
             TestDb.Scalar("INSERT INTO stock (id, stock_code, name, supplier, stock_type, rands_brick, rands_labour, extra_commission, profit, price_at_0) VALUES (3, 'EXT3', 'Edging', 2, 2, 80, 20, 5, 25, 130)");
             TestDb.Scalar("INSERT INTO employee (id, employee_name, employee_role, password) VALUES (2, 'Bob Builder', 'Builder', 'x'), (3, 'Rita Rep', 'Sales Rep', 'x')");
             TestDb.Scalar("INSERT INTO lead_type (id, name) VALUES (1, 'Residential'), (2, 'Commercial')");
@@ -108,7 +112,7 @@ namespace Allafen.Tests
             {
                 Ui.Get<NumericUpDown>(f, "nudQuantity").Value = quantity;
                 Ui.Get<NumericUpDown>(f, "nudPrice").Value = price;
-                Ui.Click(f, "btnAdd");
+                click(f, "btnAdd");
             });
         }
 
@@ -208,6 +212,36 @@ namespace Allafen.Tests
                 Assert.Equal("5,670.00", Ui.Get<TextBox>(w, "tb_ovTotalExcl").Text);
                 click(w, "btn_close");
             });
+        }
+    
+        [Fact]
+        public void StockLinesTakeTheBandOfTheirPriceAndUnderTheFloorOrAnExpiredSpecialAreRefused()
+        {
+            OrderWindow w = new OrderWindow(null, null, 0, null);
+            w.populateFromlead(lead());
+            w.Show();
+            Ui.Messages.Clear();
+            addLine(w, "treeView1", "PAV1", 10, 1810);
+            addLine(w, "treeView1", "PAV2", 20, 3400);
+            addLine(w, "treeView1", "PAV1", 5, 792.50m);
+            addLine(w, "treeView1", "PAV2", 5, 790);
+            addLine(w, "treeView1", "PAV4", 5, 905);
+            Assert.Equal(new[] { "Cannot add stock less than 15%", "This Item is on special and special has expired. Please change either expiry date or mark as not special anymore" }, Ui.Messages);
+            ArrayList jobs = Ui.Get<ArrayList>(w, "jobs");
+            Assert.Equal(new[] { 0.0, 10, 15 }, jobs.Cast<Jobs>().Select(j => j.discount));
+            Assert.Equal(new[] { 400.0, 600, 125 }, jobs.Cast<Jobs>().Select(j => j.rands_profit));
+
+            SELTEZAGrid grid = Ui.Get<SELTEZAGrid>(w, "stockInOrderGrid");
+            showTab(grid);
+            Rectangle row = grid.GetCellBounds(1, 1);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + 5, 0);
+            Ui.Call(grid, "OnMouseDown", e);
+            Ui.Call(grid, "OnMouseUp", e);
+            click(w, "btnRemove");
+            Assert.Equal(new[] { 0.0, 15 }, jobs.Cast<Jobs>().Select(j => j.discount));
+            Assert.Equal("2,602.50", Ui.Get<TextBox>(w, "tb_ovTotalExcl").Text);
+            Assert.Equal("15.00", Ui.Get<TextBox>(w, "tb_ovM2toPave").Text);
+            w.Close();
         }
     }
 }

@@ -900,6 +900,11 @@ namespace Allafen.Orders
                                     if (fu == 0)
                                     {
                                         MessageBox.Show("Cannot add stock less than 15%");
+                                        // The refused line comes off the running totals it was added to above.
+                                        TotalmPrice -= priceSold;
+                                        TotalmtoPave -= quantitySold;
+                                        TotalRtotalExl -= priceSold;
+                                        TotalRtotalInc -= priceSold / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(order) + priceSold;
                                         return;
                                     }
                                     else
