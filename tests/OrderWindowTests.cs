@@ -37,6 +37,8 @@ namespace Allafen.Tests
             TestDb.Scalar("INSERT INTO hear_about_us (id, name) VALUES (1, 'Web')");
             TestDb.Scalar("INSERT INTO leads (id, title, first_names, surname, email_address, cell_tel, street_number, street_name, suburb, town, street_type, allocated_to, area_to_pave, to_clean, loaded_date, residential_or_commercial, home_type, lead_source) "
                 + "VALUES (1, 'Mr', 'Sam', 'Stone', 'sam@example.com', '082 000 0000', '12', 'Main Rd', 'North', 'Eastpark', 'Residential', 'Rita Rep', 'Driveway', 'Driveway;', @p0, 'Residential', 'Client', 'Web')", DateTime.Today.ToString("yyyy-MM-dd"));
+            // Job cards from 880 on are at today's VAT (AllafenWrapper.returnVAT).
+            TestDb.Scalar("ALTER TABLE jobcard AUTO_INCREMENT = 1000");
             TestDb.LoginAsAdmin();
         }
 
@@ -171,9 +173,9 @@ namespace Allafen.Tests
             answering(() => Ui.Click(leadsView, "btn_createOrder"), f => fillOrder((OrderWindow)f));
             Assert.Contains("Done", Ui.Messages);
             Assert.DoesNotContain("Error", Ui.Messages);
-            Assert.Equal("Stone", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1 AND lead = 1 AND new_order = 1"));
-            Assert.Equal(5670.0, TestDb.Scalar("SELECT sale_price FROM jobcard WHERE id = 1"));
-            Assert.Equal("PAV1:0:1810:400:100|PAV2:5:3470:700:160|EXT3:0:390:75:15", TestDb.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':', LEFT(stock_code, 4), discount, total_price, rands_profit, rands_commission) ORDER BY id SEPARATOR '|') FROM jobs WHERE `order` = 1 AND deleted = 'no'"));
+            Assert.Equal("Stone", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1000 AND lead = 1 AND new_order = 1"));
+            Assert.Equal(5670.0, TestDb.Scalar("SELECT sale_price FROM jobcard WHERE id = 1000"));
+            Assert.Equal("PAV1:0:1810:400:100|PAV2:5:3470:700:160|EXT3:0:390:75:15", TestDb.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':', LEFT(stock_code, 4), discount, total_price, rands_profit, rands_commission) ORDER BY id SEPARATOR '|') FROM jobs WHERE `order` = 1000 AND deleted = 'no'"));
             Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM jobs"));
             Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM stock_as_is s JOIN jobs j ON j.id = s.job_id AND j.stock = (SELECT id FROM stock WHERE stock_code = s.stock_code)"));
             Assert.Equal(1, TestDb.Scalar("SELECT complete FROM leads WHERE id = 1"));
@@ -184,7 +186,7 @@ namespace Allafen.Tests
         public void AnOrderOpenedFromTheListIsChangedSavedAndReopensChanged()
         {
             OrdersMain list = makeOrderAndOpenTheList();
-            openOrder(list, 1, w =>
+            openOrder(list, 1000, w =>
             {
                 Ui.Set(w, "tb_surname", "Stonehouse");
                 Ui.Set(w, "tbStartingDate", "2026-12-21");
@@ -198,9 +200,9 @@ namespace Allafen.Tests
                 click(w, "btnbalance");
                 click(w, "btn_save");
             });
-            Assert.Equal("Stonehouse", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1"));
+            Assert.Equal("Stonehouse", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1000"));
             Assert.Equal("Driveway;Patio;", TestDb.Scalar("SELECT to_clean FROM leads WHERE id = 1"));
-            openOrder(list, 1, w =>
+            openOrder(list, 1000, w =>
             {
                 Assert.Equal("Stonehouse", Ui.Get<TextBox>(w, "tb_surname").Text);
                 Assert.Equal("2026-12-21", Ui.Get<TextBox>(w, "tbStartingDate").Text);
@@ -242,6 +244,45 @@ namespace Allafen.Tests
             Assert.Equal("2,602.50", Ui.Get<TextBox>(w, "tb_ovTotalExcl").Text);
             Assert.Equal("15.00", Ui.Get<TextBox>(w, "tb_ovM2toPave").Text);
             w.Close();
+        }
+
+        private static string[] labels(OrderWindow w)
+        {
+            return new[] { "lblTotalComm", "lblTotalOverride", "LblTotalConstruction", "lblTotalProfit" }.Select(l => Ui.Get<Label>(w, l).Text)
+                .Concat(new[] { Ui.Get<double>(w, "funds").ToString() }).ToArray();
+        }
+
+        [Fact]
+        public void TheBalanceSharesTheSalePriceOutAndATooLowPriceShowsTheError()
+        {
+            OrderWindow w = new OrderWindow(null, null, 0, null);
+            w.populateFromlead(lead());
+            w.Show();
+            addLine(w, "treeView1", "PAV1", 10, 1810);
+            addLine(w, "treeView1", "PAV2", 20, 3470);
+            addLine(w, "treeView2", "EXT3", 3, 390);
+            ArrayList jobs = Ui.Get<ArrayList>(w, "jobs");
+
+            setContractPrice(w, 6520.50m);
+            click(w, "btnbalance");
+            Assert.Equal(new[] { "275.00", "50.00", "90.00", "1,175.00", "60" }, labels(w));
+            Assert.Equal(new[] { 100.0, 160, 15 }, jobs.Cast<Jobs>().Select(j => j.actual_comm));
+
+            // 75 short: the 0% line moves to its 5% price.
+            setContractPrice(w, 6434.25m);
+            click(w, "btnbalance");
+            Assert.Equal(new[] { "255.00", "45.00", "90.00", "1,125.00", "60" }, labels(w));
+            Assert.Equal(new[] { 5, 5, 0 }, jobs.Cast<Jobs>().Select(j => j.balanced_to_percent));
+            Assert.Equal(new[] { 350.0, 700, 75 }, jobs.Cast<Jobs>().Select(j => j.actual_profit));
+
+            Ui.Messages.Clear();
+            setContractPrice(w, 1150m);
+            click(w, "btnbalance");
+            Assert.Contains("Error", Ui.Messages);
+            Assert.Equal(new[] { 15, 15, 0 }, jobs.Cast<Jobs>().Select(j => j.balanced_to_percent));
+            Assert.Contains("ERROR ON MINUS OR 0 VALUE DISPLAYED", Ui.Get<RichTextBox>(w, "tb_comments").Text);
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobs"));
+            w.Dispose();
         }
     }
 }

@@ -701,7 +701,7 @@ namespace Allafen.Orders {
             this.lblDiscountGiven.Text = Math.Round(num27, 2).ToString();
             // Any remainder left after the final split goes into funds, so that the shares add up
             // to the sale price.
-            num8 = ((double)this.order.sale_price - p - s - x - y - @as - bs - @do - cl);
+            num8 = ((double)this.order.sale_price - p - s - x - y - @as - bs - @do - cl) + num7;
             this.funds = s += num8;
             this.construction = y;
             this.save();
