@@ -284,5 +284,31 @@ namespace Allafen.Tests
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobs"));
             w.Dispose();
         }
+    
+        [Fact]
+        public void AnOrderIsCompletedAndCancelledEachAfterItsConfirmation()
+        {
+            OrdersMain list = makeOrderAndOpenTheList();
+            Ui.Messages.Clear();
+            openOrder(list, 1000, w =>
+            {
+                showTab(Ui.Get<CheckBox>(w, "cbJobCompleted"));
+                Ui.Get<CheckBox>(w, "cbJobCompleted").Checked = true;
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Contains("Are you sure you want to complete this order?", Ui.Messages);
+            Assert.Equal(1, TestDb.Scalar("SELECT complete FROM jobcard WHERE id = 1000 AND deleted = 'no'"));
+            openOrder(list, 1000, w =>
+            {
+                Assert.True(Ui.Get<CheckBox>(w, "cbJobCompleted").Checked);
+                Ui.Get<CheckBox>(w, "cbJobcancelled").Checked = true;
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Contains("Are you sure you want to delete this order?", Ui.Messages);
+            Assert.StartsWith(DateTime.Today.ToString("yyyy-MM-dd"), (string)TestDb.Scalar("SELECT deleted FROM jobcard WHERE id = 1000"));
+            Assert.Equal("Cancelled", Ui.Get<ListView>(list, "listOrders").Items[0].SubItems[8].Text);
+        }
     }
 }
