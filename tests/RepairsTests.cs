@@ -7,7 +7,7 @@ using Xunit;
 namespace Allafen.Tests
 {
     /// <summary>The repair tab of the order window, on repair job card 5 opened from the orders list.</summary>
-    public class RepairsTests
+    public class RepairsTests : IDisposable
     {
         private Form1 main;
         private OrderWindow window;
@@ -30,6 +30,12 @@ namespace Allafen.Tests
             Assert.Equal("5", repairs.Items[0].Text);
             window = new OrderWindow(null, list, 1, ((Allafen.Cache.RepairJobcardWrapper)repairs.Items[0].Tag).repairorder);
             window.Show();
+        }
+
+        public void Dispose()
+        {
+            window.Dispose();
+            main.Close();
         }
 
         private string Label(string name)
