@@ -7,6 +7,8 @@ if ! command -v mono > /dev/null || ! command -v xvfb-run > /dev/null || ! comma
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel xvfb xauth mariadb-server > /dev/null
 fi
+# The tests use the program's database: it is made anew from the schema.
+mysql -e "DROP DATABASE IF EXISTS allafen" 2> /dev/null || true
 bash db/start.sh
 dotnet build tests/Allafen.Tests.csproj -nologo -v q
 RUNNER=$(find "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe)
