@@ -308,5 +308,35 @@ namespace Allafen.Tests
             Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM hear_about_us"));
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobcard"));
         }
+
+        [Fact]
+        public void AnOrderIsCreatedFromTheLeadAndTheContractClientsJobCardsShown()
+        {
+            newLead("STONE");
+            List<string> jobCards = null;
+            openListed(1, f =>
+            {
+                type(f, "cb_area_to_pave", "POOL");
+                Ui.Get<CheckBox>(f, "cbContractClient").Checked = true;
+                click(f, "btn_createOrder", w =>
+                {
+                    if (w is OrderWindow)
+                    {
+                        Assert.Equal("STONE", Ui.Get<Control>(w, "tb_surname").Text);
+                        click(w, "btnbalance");
+                        click(w, "btn_save");
+                        if (w.DialogResult != DialogResult.OK) w.Close();
+                    }
+                    else
+                    {
+                        jobCards = Ui.Get<ListView>(w, "listJobs").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToList();
+                        w.Close();
+                    }
+                });
+            });
+            Assert.Equal("1|POOL", lead("complete, area_to_pave"));
+            int card = Convert.ToInt32(TestDb.Scalar("SELECT id FROM jobcard WHERE lead = 1"));
+            Assert.Equal(new[] { card + " 12 MAIN RD" }, jobCards);
+        }
     }
 }
