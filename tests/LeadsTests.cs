@@ -138,6 +138,7 @@ namespace Allafen.Tests
                 fill(f, surname);
                 if (more != null) more(f);
                 click(f, "btn_save");
+                f.Close();
             });
         }
 
@@ -159,7 +160,17 @@ namespace Allafen.Tests
             {
                 item.Selected = item.Text == id.ToString();
             }
-            answering(() => Ui.Call(list, "listLeads_DoubleClick", list, EventArgs.Empty), work);
+            answering(() => Ui.Call(list, "listLeads_DoubleClick", list, EventArgs.Empty), f =>
+            {
+                try
+                {
+                    work(f);
+                }
+                finally
+                {
+                    f.Close();
+                }
+            });
         }
 
         private static string lead(string columns)
@@ -242,7 +253,6 @@ namespace Allafen.Tests
                 Assert.Equal("RITA REP", Ui.Get<ComboBox>(f, "cb_allocated_to").Text);
                 Ui.Messages.Clear();
                 click(f, "btn_save");
-                f.Close();
             });
             Assert.Equal(new[] { "Updated" }, Ui.Messages);
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM lead_type WHERE name = 'GARDEN'"));
@@ -277,7 +287,6 @@ namespace Allafen.Tests
             {
                 click(f, "btnEmailLead");
                 click(f, "btnPrintToPDF");
-                f.Close();
             });
             string mail = File.ReadAllText(Directory.GetFiles(".", "mail-*.txt").OrderBy(File.GetLastWriteTime).Last());
             Assert.StartsWith("To: rita@example.com\nSubject: Lead# 1\n", mail);
@@ -303,7 +312,6 @@ namespace Allafen.Tests
                 Ui.Messages.Clear();
                 click(f, "btn_save");
                 Assert.Equal(new[] { "Lead source already exists\nPlease select it from the list" }, Ui.Messages);
-                f.Close();
             });
             Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM hear_about_us"));
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobcard"));
