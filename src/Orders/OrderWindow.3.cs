@@ -98,7 +98,7 @@ namespace Allafen.Orders
                     Directory.CreateDirectory(AllafenCache.getCache().AllafenWrapper.FileLocations + @"salesRepInvoices\" + this.order.allocated_to);
                 }
 
-                string filename = AllafenCache.getCache().AllafenWrapper.FileLocations + @"salesRepInvoices\" + "Order Number " + this.order.id.ToString();
+                string filename = AllafenCache.getCache().AllafenWrapper.FileLocations + @"salesRepInvoices\" + this.order.allocated_to + @"\Order Number " + this.order.id.ToString();
 
                 // Excel appends the .pdf extension when the name has none, so the file opened
                 // below is filename plus ".pdf".
@@ -184,8 +184,7 @@ namespace Allafen.Orders
                     {
                         if (job.petrol_amount > 0)
                         {
-                            // petrolAmount is a field that is only ever added to here, and
-                            // printFooter2 subtracts this same field for the total. With
+                            // printFooter2 subtracts this same total and then clears it. With
                             // commission 1500, deductions 200 and fuel 100, the line shows 1200.
                             this.petrolAmount += job.petrol_amount;                                                       
                         }
@@ -224,7 +223,7 @@ namespace Allafen.Orders
 
             oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(this.lblTotalComm.Text) - Convert.ToDouble(this.lblDeductions.Text) - this.petrolAmount).ToString());
 
-            this.salesRepTotal = 0;
+            this.petrolAmount = 0;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle =
                 Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight =
@@ -507,6 +506,52 @@ namespace Allafen.Orders
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 1]).Font.Bold = true;
+        }
+
+        /// <summary>
+        /// The funds slip's body: funds plus balanced_remaining, as the gross profit report counts
+        /// an order's funds.
+        /// </summary>
+        private int printBody5(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row)
+        {
+            oSheet.Cells[row, 1] = "ORDER#:" + this.order.id;
+            oSheet.Cells[row, 2] = "FUNDS";
+            Microsoft.Office.Interop.Excel.Range range1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
+            range1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            range1.Borders.Weight = 2;
+            range1.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
+            row++;
+            oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + this.order.id;
+            oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((decimal)this.funds + (decimal)this.order.balanced_remaining).ToString());
+            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
+            range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            range.Borders.Weight = 2;
+            range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
+            return row;
+        }
+
+        private void printFooter5(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row)
+        {
+            row++;
+            oSheet.Cells[row, 1] = "TOTAL:";
+            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[row, 2], oSheet.Cells[row, 10]);
+            range.Font.Bold = true;
+            range.MergeCells = true;
+            oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((decimal)this.funds + (decimal)this.order.balanced_remaining).ToString());
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 2]).Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlDouble;
+            ((Microsoft.Office.Interop.Excel.Range)oSheet.Cells[row, 1]).Font.Bold = true;
+        }
+
+        /// <summary>
+        /// Prints the sales rep's commission slip for this order and notes it in the comments.
+        /// </summary>
+        private void btnInvoiceSalesRep_Click(object sender, EventArgs e)
+        {
+            this.createReport2();
+            this.tb_comments.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm")
+                + " - ("
+                + AllafenCache.getCache().employee.employee_name
+                + " ) :  Sales rep invoiced report printed \n";
         }
     }
 }

@@ -526,10 +526,8 @@ namespace Allafen.Orders
                 double price = this.cbVatIncl.Checked ? (double)(nudContractPrice.Value / (AllafenCache.getCache().AllafenWrapper.returnVAT(order) == 14 ? 114 : 115)) * 100 : (double)nudContractPrice.Value;
                 double vat = (double)nudContractPrice.Value;
                 price = Math.Round(price, 2, MidpointRounding.AwayFromZero);
-                // payment_due is recomputed from the new contract total minus its current value.
-                // Pressing Return twice therefore gives different results, because the second pass
-                // subtracts the value the first pass stored.
-                order.payment_due = Convert.ToDouble((double)nudContractPrice.Value) - order.payment_due;
+                // payment_due is the new contract total less what has been paid.
+                order.payment_due = Convert.ToDouble((double)nudContractPrice.Value) - order.payment_made;
                 lblDSalePrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(price.ToString());
                 lblVAT.Text = Convert.ToDouble(((double)nudContractPrice.Value) - Convert.ToDouble(lblDSalePrice.Text)).ToString();
                 lblContractPrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(Convert.ToDouble(nudContractPrice.Value).ToString());

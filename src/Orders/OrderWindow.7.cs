@@ -624,11 +624,12 @@ namespace Allafen.Orders
             {
                 Efile f = new Efile();
                 f.jobcard = this.order.id;
-                // SafeFileName is the name without folders but with its extension.
-                // Path.GetExtension keeps the leading dot, e.g. ".pdf".
-                f.file_name = od.SafeFileName;
+                // The name is kept without its extension and the extension without its dot, as
+                // button5 joins them with a dot.
+                f.file_name = Path.GetFileNameWithoutExtension(od.FileName);
                 f.type = 3;
-                f.extension = Path.GetExtension(od.FileName);
+                f.extension = Path.GetExtension(od.FileName).TrimStart('.');
+                f.deleted = "no";
                 f.date = DateTime.Now.ToString("yyyy-MM-dd");
                 // The whole file is read into memory and stored with the order.
                 f.file = File.ReadAllBytes(od.FileName);

@@ -144,7 +144,7 @@ namespace Allafen.Orders
                 double D = (double)((Convert.ToDouble(this.lblContractPrice.Text) / (double)((AllafenCache.getCache().AllafenWrapper.returnVAT(this.order) == 14) ? 114 : 115)) * 100.0);
                 double ino = Convert.ToDouble(this.lblContractPrice.Text);
                 D = Math.Round(D, 2, MidpointRounding.AwayFromZero);
-                this.order.payment_due = (double)Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_due;
+                this.order.payment_due = (double)Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_made;
                 this.lblDSalePrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(D.ToString());
                 // VAT is the contract price minus the excluding price, for example 1150 − 1000 =
                 // 150.

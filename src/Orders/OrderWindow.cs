@@ -320,9 +320,56 @@ namespace Allafen.Orders
             }
         }
 
+        /// <summary>
+        /// Builds the funds slip like the construction slip, files it under Funds and opens it.
+        /// Failures in the save step are swallowed and Excel stays hidden.
+        /// </summary>
         private void createReport5()
         {
-            // skeleton: issue 6
+            Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.ApplicationClass();
+            Microsoft.Office.Interop.Excel._Workbook workbook = application.Workbooks.Add(Missing.Value);
+            Microsoft.Office.Interop.Excel._Worksheet activeSheet = (Microsoft.Office.Interop.Excel._Worksheet)workbook.ActiveSheet;
+            try
+            {
+                activeSheet.PageSetup.Zoom = false;
+                activeSheet.PageSetup.FitToPagesWide = 1;
+                activeSheet.PageSetup.Orientation = Microsoft.Office.Interop.Excel.XlPageOrientation.xlPortrait;
+                activeSheet.PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
+            }
+            catch (Exception)
+            {
+            }
+            int row = 1;
+            row = this.printHeadings4(activeSheet, row);
+            row = this.printBody5(activeSheet, row);
+            this.printFooter5(activeSheet, row);
+            application.Visible = false;
+            application.UserControl = true;
+            try
+            {
+                if (System.IO.File.Exists(@"C:\Solteren\Allafen\Logo.jpg"))
+                {
+                    activeSheet.Shapes.AddPicture(@"C:\Solteren\Allafen\Logo.jpg", Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 5f, 5f, 180f, 60f);
+                }
+            }
+            catch
+            {
+            }
+            activeSheet.get_Range(activeSheet.Cells[1, 1], activeSheet.Cells[100, 100]).EntireColumn.AutoFit();
+            activeSheet.Protect("<sheet-protection-password>", activeSheet.ProtectDrawingObjects, true, activeSheet.ProtectScenarios, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            try
+            {
+                string filename = AllafenCache.getCache().AllafenWrapper.FileLocations + @"Funds\" + "Order Number " + this.order.id.ToString();
+                System.IO.Directory.CreateDirectory(AllafenCache.getCache().AllafenWrapper.FileLocations + @"Funds");
+                workbook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, filename, Missing.Value,
+                    Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                workbook.Close(false, Type.Missing, Type.Missing);
+                application.Quit();
+                System.Diagnostics.Process.Start(filename + ".pdf");
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void setToClean(string toClean)
