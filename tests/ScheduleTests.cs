@@ -17,7 +17,7 @@ namespace Allafen.Tests
         {
             TestDb.Reset();
             TestDb.Scalar("INSERT INTO employee (id, employee_name, employee_role, password) VALUES (2, 'Bob', 'Builder', 'x'), (3, 'Sam', 'Builder', 'x')");
-            TestDb.Scalar("INSERT INTO jobcard (id, title, first_names, surname, suburb, payment_due, completion_date, deleted, starting_date) VALUES (7, 'Mr', 'John', 'Smith', 'Sandton', 100, '', 'no', '2030-01-01')");
+            TestDb.Scalar("INSERT INTO jobcard (id, title, first_names, surname, suburb, payment_due, completion_date, deleted, starting_date, builders) VALUES (7, 'Mr', 'John', 'Smith', 'Sandton', 100, '', 'no', '2030-01-01', '2;3;')");
             DateTime today = DateTime.Today;
             monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
             TestDb.LoginAsAdmin();
@@ -88,6 +88,81 @@ namespace Allafen.Tests
             Assert.Equal("", TestDb.Scalar("SELECT starting_date FROM jobcard WHERE id = 7"));
             Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
             win.Close();
+        }
+
+        /// <summary>Runs action while a timer answers its message boxes Yes.</summary>
+        private static void Yes(Action action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheOrderWindowBooksItsBuildersAtTheStartAndFromPendingToDueAndDeleteClearsThem()
+        {
+            Ui.Call(main, "ordersAndLeadsToolStripMenuItem_Click", main, EventArgs.Empty);
+            Orders.OrdersMain list = Application.OpenForms.OfType<Orders.OrdersMain>().Last();
+            Ui.Get<ListView>(list, "listOrders").Items[0].Selected = true;
+            string live = "SELECT GROUP_CONCAT(CONCAT_WS(' ', builder_id, start_time, end_time) ORDER BY builder_id, start_time SEPARATOR '|') FROM builder_schedule WHERE deleted = 'no' AND order_id = 7";
+            Ui.Answering(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), w =>
+            {
+                try
+                {
+                    Ui.Get<TabControl>(w, "tabControl1").SelectedTab = Ui.Get<TabPage>(w, "tabDates");
+                    // Save allocations: one booking on the starting date, for the first builder.
+                    Yes(() => Ui.Call(w, "btnsaveOvConComm_Click", w, EventArgs.Empty));
+                    Assert.Equal("2 2030-01-01 06:00 2030-01-01 17:30", TestDb.Scalar(live));
+
+                    // The dates tab's grid, showing the last builder's week, books this order.
+                    BuilderScheduleGrid grid = Ui.Get<BuilderScheduleGrid>(w, "builderScheduleGrid1");
+                    Press(grid, 4, 1);
+                    Press(grid, 6, 1);
+                    Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM builder_schedule WHERE deleted = 'no' AND order_id = 7 AND builder_id = 3"));
+
+                    // A due date two days after the pending date: three day rows for each builder,
+                    // each builder's earliest booking of the order dropped.
+                    Ui.Set(w, "tbPendingUntil", "2030-01-02 08:30");
+                    Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 4, 12, 0, 0);
+                    Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return));
+                    string days = " 2030-01-02 08:30 2030-01-02 17:00| 2030-01-03 08:00 2030-01-03 17:00| 2030-01-04 08:00 2030-01-04 12:00";
+                    Assert.Equal("2" + days.Replace("|", "|2") + "|3" + days.Replace("|", "|3"), TestDb.Scalar(live));
+
+                    // A double-click on a builder opens his schedule window for this order.
+                    ListView builders = Ui.Get<ListView>(w, "listView1");
+                    builders.Items[1].Selected = true;
+                    Ui.Call(w, "listView1_DoubleClick", w, EventArgs.Empty);
+                    BuilderSchedule.BuilderSchedule win = Application.OpenForms.OfType<BuilderSchedule.BuilderSchedule>().Last();
+                    Assert.Equal(3, ((Orders.ComboBoxItem)Ui.Get<ComboBox>(win, "cbBuilder").SelectedItem).id);
+                    Assert.Equal(7, ((Orders.ComboBoxItem)Ui.Get<ComboBox>(win, "cbOrder").SelectedItem).id);
+                    win.Close();
+
+                    // Delete in the pending box clears both dates and every booking of the order.
+                    Yes(() => Ui.Call(w, "tbPendingUntil_KeyDown", w, new KeyEventArgs(Keys.Delete)));
+                    Assert.Equal("", Ui.Get<TextBox>(w, "tbPendingUntil").Text + Ui.Get<TextBox>(w, "tbDueDate").Text);
+                    Assert.Equal(DBNull.Value, TestDb.Scalar(live));
+                }
+                finally
+                {
+                    w.Close();
+                }
+            });
         }
 
         [Fact]

@@ -90,10 +90,18 @@ namespace Allafen.Orders
                             String Y = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND start_time >'" + this.selectedRange.ToString("yyyy-MM-dd HH:mm") + "' AND end_time < '" + this.selectedRange.AddDays(7).ToString("yyyy-MM-dd HH:mm") + "'";
                             ArrayList J = AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), Y);
                             this.builderScheduleGrid1.setList(J, employee.id);
-                            return;
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>Opens the double-clicked builder's schedule window, booking for this order.</summary>
+        private void listView1_DoubleClick(object sender, EventArgs e)
+        {
+            if (listView1.SelectedItems.Count > 0 && order.id != 0)
+            {
+                new BuilderSchedule.BuilderSchedule(order, ((Employee)listView1.SelectedItems[0].Tag).id).Show();
             }
         }
 

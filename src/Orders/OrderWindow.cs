@@ -85,6 +85,11 @@ namespace Allafen.Orders
             if (!newOrder)
             {
                 loadOrder();
+                // The dates tab's grid books for this order; a hidden builder schedule window is the
+                // screen it repopulates after a booking or a delete.
+                builderScheduleGrid1.setJobcard(order);
+                builderScheduleGrid1.setOrderWindow();
+                builderScheduleGrid1.setScreen(new BuilderSchedule.BuilderSchedule(order, 0));
             }
             if (orderType == 1)
             {
