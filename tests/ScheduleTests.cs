@@ -163,6 +163,7 @@ namespace Allafen.Tests
                     w.Close();
                 }
             });
+            list.Close();
         }
 
         [Fact]
