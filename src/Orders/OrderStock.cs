@@ -695,14 +695,16 @@ namespace Allafen.Orders
                             // The mail is only shown as a draft; the user sends it from Outlook.
                             oMsg.Display(Type.Missing);
 
-                            // Every live row for this supplier on the job card is treated as sent,
-                            // not only the picked one. Its jobs are marked completed, and a row is
-                            // flagged ordered only when it is still shown in listView1.
+                            // Every live row for this supplier on the job card that is not removed
+                            // is treated as sent, not only the picked one. Its jobs are marked
+                            // completed, and a row is flagged ordered only when it is still shown
+                            // in listView1.
                             ArrayList listofStock = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND deleted = 'no' AND order_id = " + globalOrder.order_id + " order by supplier ASC");
                             // Inside this loop "order" is the Order_Stock row from the query and
                             // hides the Jobcard field of the same name.
                             foreach (Order_Stock order in listofStock)
                             {
+                                if (order.remove_from_stock_to_order == 1) continue;
                                 foreach (Jobs job2 in jobs)
                                 {
                                     foreach (string jb in order.jobs.Split(';'))
@@ -993,7 +995,7 @@ namespace Allafen.Orders
             {
 
                 OrderWrapper ow = (OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[this.order.id];
-                if (ow != null)
+                if (ow == null)
                 {
                     if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id]).stock.rubble == 1)
                     {
@@ -1015,7 +1017,7 @@ namespace Allafen.Orders
                 {
                     oSheet.Cells[row, 1] = orders.stockName;
                     double bricks = 0;
-                    if (ow != null)
+                    if (ow == null)
                     {
                         StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
                         if (sw.stock.brick_price_type == "Per 1000 bricks")
@@ -1074,7 +1076,7 @@ namespace Allafen.Orders
 
                     oSheet.Cells[row, 3] = orders.cartage;
 
-                    if (ow != null)
+                    if (ow == null)
                     {
                         StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
                         if (sw != null)
@@ -1188,9 +1190,8 @@ namespace Allafen.Orders
             row++;
             try
             {
-                // Comments come from selectedOrderStock, which only the Cartage, Quantity and
-                // Comments buttons set. When it is null the catch skips the comment box.
-                oSheet.Cells[row, 1] = selectedOrderStock.comments;
+                // The comments of the row being ordered.
+                oSheet.Cells[row, 1] = globalOrder.comments;
 
                 Excel.Range range5 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row + 5, 5]);
                 range5.Borders.Weight = Excel.Constants.xlMedium;
@@ -1347,7 +1348,7 @@ namespace Allafen.Orders
         }
 
         /// <summary>
-        /// Only the in-memory row changes here; printBody reads it from selectedOrderStock.
+        /// Only the in-memory row changes here; printBody prints it when this row is ordered.
         /// </summary>
         public void setComments(string comment)
         {
