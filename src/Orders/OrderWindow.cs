@@ -52,6 +52,7 @@ namespace Allafen.Orders
             {
                 order = new Jobcard();
                 order.vat_included = 1;
+                order.date_created = DateTime.Today.ToString("yyyy-MM-dd");
             }
             // The save code compares the text fields with "", so a new job card starts with them empty.
             foreach (PropertyInfo p in typeof(Jobcard).GetProperties())
@@ -146,26 +147,26 @@ namespace Allafen.Orders
             lblContractPrice.Text = wrapper.returnPriceInRands(order.contract_price.ToString());
             lblDSalePrice.Text = wrapper.returnPriceInRands(order.sale_price.ToString());
             lblVAT.Text = order.vat.ToString();
-            lblTotalPaid.Text = order.payment_made.ToString();
-            lblDepositPaid.Text = order.deposit.ToString();
-            lblTotalOPutstanding.Text = order.payment_due.ToString();
-            lblPavingTotal.Text = order.paving_total.ToString();
-            lblExtraTotal.Text = order.extra_total.ToString();
+            lblTotalPaid.Text = wrapper.returnPriceInRands(order.payment_made.ToString());
+            lblDepositPaid.Text = wrapper.returnPriceInRands(order.deposit.ToString());
+            lblTotalOPutstanding.Text = wrapper.returnPriceInRands(order.payment_due.ToString());
+            lblPavingTotal.Text = wrapper.returnPriceInRands(order.paving_total.ToString());
+            lblExtraTotal.Text = wrapper.returnPriceInRands(order.extra_total.ToString());
             lblDiscountGiven.Text = order.discount.ToString();
-            lblPavingComm.Text = order.paving_com.ToString();
-            lblExtraComm.Text = order.extra_com.ToString();
-            lblOverQuote.Text = order.over_quote_com.ToString();
-            lblExtraPercent.Text = order.approved_extra_amount.ToString();
-            lblTotalComm.Text = order.total_com.ToString();
-            lblTotalOverride.Text = order.override_amount.ToString();
-            LblTotalConstruction.Text = order.total_construction.ToString();
-            lblTotalProfit.Text = order.profit.ToString();
-            lblDeductions.Text = order.total_deductions.ToString();
-            lblFu.Text = order.total_fu.ToString();
-            lblActualMetres.Text = order.actual_metres.ToString();
-            lblSalvageMetres.Text = order.company_metres.ToString();
-            lblRepSMetres.Text = order.salvage_metres.ToString();
-            lblDifference.Text = order.difference_metres.ToString();
+            lblPavingComm.Text = wrapper.returnPriceInRands(order.paving_com.ToString());
+            lblExtraComm.Text = wrapper.returnPriceInRands(order.extra_com.ToString());
+            lblOverQuote.Text = wrapper.returnPriceInRands(order.over_quote_com.ToString());
+            lblExtraPercent.Text = wrapper.returnPriceInRands(order.approved_extra_amount.ToString());
+            lblTotalComm.Text = wrapper.returnPriceInRands(order.total_com.ToString());
+            lblTotalOverride.Text = wrapper.returnPriceInRands(order.override_amount.ToString());
+            LblTotalConstruction.Text = wrapper.returnPriceInRands(order.total_construction.ToString());
+            lblTotalProfit.Text = wrapper.returnPriceInRands(order.profit.ToString());
+            lblDeductions.Text = wrapper.returnPriceInRands(order.total_deductions.ToString());
+            lblFu.Text = wrapper.returnPriceInRands(order.total_fu.ToString());
+            lblActualMetres.Text = wrapper.returnPriceInRands(order.actual_metres.ToString());
+            lblSalvageMetres.Text = wrapper.returnPriceInRands(order.company_metres.ToString());
+            lblRepSMetres.Text = wrapper.returnPriceInRands(order.salvage_metres.ToString());
+            lblDifference.Text = wrapper.returnPriceInRands(order.difference_metres.ToString());
             construction = order.total_construction;
             funds = order.total_funds;
             OutstandingAmount = order.payment_due;
@@ -894,11 +895,16 @@ namespace Allafen.Orders
                                 // Under the 15 band, a line with fu 0 is refused and the method
                                 // returns before any job is created. A line with fu 1 is kept, but
                                 // its discount drops to 0.
-                                if (quantitySold * priceSold < Math.Round(stockSelected.price_at_15 * quantitySold, 2))
+                                if (actualPrice < Math.Round(stockSelected.price_at_15 * quantitySold, 2))
                                 {
                                     if (fu == 0)
                                     {
                                         MessageBox.Show("Cannot add stock less than 15%");
+                                        // The refused line comes off the running totals it was added to above.
+                                        TotalmPrice -= priceSold;
+                                        TotalmtoPave -= quantitySold;
+                                        TotalRtotalExl -= priceSold;
+                                        TotalRtotalInc -= priceSold / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(order) + priceSold;
                                         return;
                                     }
                                     else
