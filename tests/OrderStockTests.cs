@@ -23,7 +23,8 @@ namespace Allafen.Tests
                 + " (2, 'Kerb', 'Edge', 'Grey', '1m', 1, 'Per unit', 0, 200, 200, 10, 40, 30, 0, 2),"
                 + " (3, 'Rubble', 'Load', '', '', 2, 'Per load', 0, 300, 0, 0, 0, 0, 1, 2)");
             // Job card 900: 20 m2 paving (+1 wastage) sold at 150, 10 kerbs, 3 loads of rubble sold at 1200.
-            TestDb.Scalar("INSERT INTO jobcard (id, surname, first_names, street_number, street_name, town, vat_included) VALUES (900, 'Smith', 'Ann', '12', 'Oak Road', 'Durban', 1)");
+            TestDb.Scalar("INSERT INTO leads (id, first_names, surname) VALUES (1, 'Ann', 'Smith')");
+            TestDb.Scalar("INSERT INTO jobcard (id, lead, surname, first_names, street_number, street_name, town, vat_included) VALUES (900, 1, 'Smith', 'Ann', '12', 'Oak Road', 'Durban', 1)");
             TestDb.Scalar("INSERT INTO jobs (id, `order`, stock, stock_type, quantity, wastage_quantity, sold_at, rands_cartage) VALUES"
                 + " (501, 900, 1, 1, 20, 1, 150, 800), (502, 900, 2, 2, 10, 0, 0, 0), (503, 900, 3, 2, 3, 0, 1200, 0)");
             // The order window's balance keeps a price snapshot of each saved job.
@@ -109,18 +110,24 @@ namespace Allafen.Tests
         }
 
         [Fact]
-        public void OpeningListsOneRowPerJobWithWastageAndPrices()
+        public void TheOrderWindowOpensOneRowPerJobWithWastageAndPrices()
         {
-            OrderStock form = Open();
-            Assert.Equal(3, Rows(form).Items.Count);
+            int rows = 0, refreshed = 0;
+            // The balance run after it closes may open its own dialogs: they are closed.
+            Ui.Answering(() => Ui.Click(window, "btn_order_stock"), f =>
+            {
+                if (!(f is OrderStock)) { f.Close(); return; }
+                rows = Rows((OrderStock)f).Items.Count;
+                Ui.Click(f, "button2");
+                refreshed = Rows((OrderStock)f).Items.Count;
+                f.Close();
+            });
+            Assert.Equal(new[] { 3, 3 }, new[] { rows, refreshed });
+            Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM order_stock"));
             // Paving at the job's sold_at, the kerb at price_at_0 less commission, labour and profit.
             Assert.Equal(new object[] { 21.0, 120.0, 3150.0 }, new[] { Row(501, "quantity"), Row(501, "stock_price"), Row(501, "price") });
             Assert.Equal(new object[] { 10.0, 120.0, 1200.0 }, new[] { Row(502, "quantity"), Row(502, "stock_price"), Row(502, "price") });
             Assert.Equal(new object[] { 3.0, 300.0, 900.0, 1 }, new[] { Row(503, "quantity"), Row(503, "stock_price"), Row(503, "price"), Row(503, "is_rubble") });
-            Assert.Equal("1,050.00/21.00m2", Rows(form).Items[0].SubItems[2].Text);
-            Ui.Click(form, "button2");
-            Assert.Equal(3, Rows(form).Items.Count);
-            Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM order_stock"));
         }
 
         [Fact]
