@@ -10,9 +10,10 @@ using Xunit;
 
 namespace Allafen.Tests
 {
-    public class OrderStockTests
+    public class OrderStockTests : IDisposable
     {
         private OrderWindow window;
+        private OrderStock stock;
 
         public OrderStockTests()
         {
@@ -37,12 +38,18 @@ namespace Allafen.Tests
             window.Show();
         }
 
+        public void Dispose()
+        {
+            if (stock != null) stock.Dispose();
+            window.Dispose();
+        }
+
         /// <summary>The stock order as the order window's stock order button opens it.</summary>
         private OrderStock Open()
         {
-            OrderStock form = new OrderStock(window, Ui.Get<ArrayList>(window, "jobs"), Ui.Get<Jobcard>(window, "order"));
-            form.Show();
-            return form;
+            stock = new OrderStock(window, Ui.Get<ArrayList>(window, "jobs"), Ui.Get<Jobcard>(window, "order"));
+            stock.Show();
+            return stock;
         }
 
         private static ListView Rows(OrderStock form)
