@@ -7,10 +7,19 @@ namespace Allafen
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ordersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ordersAndLeadsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem stockToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem schedulesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem financialsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem grossProfitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem completedJobsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem leadsByTypeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payBuilderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payOverrideToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem invoiceSalesRepToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem emailAddressesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outstandingPetrolToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem builderScheduleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem scheduleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem builderScheduleReportToolStripMenuItem;
@@ -36,10 +45,19 @@ namespace Allafen
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ordersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ordersAndLeadsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.schedulesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.financialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.grossProfitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.completedJobsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.leadsByTypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payBuilderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payOverrideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.invoiceSalesRepToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.emailAddressesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outstandingPetrolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.builderScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.scheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.builderScheduleReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -79,8 +97,16 @@ namespace Allafen
             // 
             // ordersToolStripMenuItem
             // 
+            this.ordersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ordersAndLeadsToolStripMenuItem});
             this.ordersToolStripMenuItem.Name = "ordersToolStripMenuItem";
             this.ordersToolStripMenuItem.Text = "Leads and Orders";
+            // 
+            // ordersAndLeadsToolStripMenuItem
+            // 
+            this.ordersAndLeadsToolStripMenuItem.Name = "ordersAndLeadsToolStripMenuItem";
+            this.ordersAndLeadsToolStripMenuItem.Text = "Orders and Leads";
+            this.ordersAndLeadsToolStripMenuItem.Click += new System.EventHandler(this.ordersAndLeadsToolStripMenuItem_Click);
             // 
             // stockToolStripMenuItem
             // 
@@ -131,8 +157,65 @@ namespace Allafen
             // 
             // reportsToolStripMenuItem
             // 
+            this.reportsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.grossProfitToolStripMenuItem,
+            this.completedJobsToolStripMenuItem,
+            this.leadsByTypeToolStripMenuItem,
+            this.payBuilderToolStripMenuItem,
+            this.payOverrideToolStripMenuItem,
+            this.invoiceSalesRepToolStripMenuItem,
+            this.emailAddressesToolStripMenuItem,
+            this.outstandingPetrolToolStripMenuItem});
             this.reportsToolStripMenuItem.Name = "reportsToolStripMenuItem";
             this.reportsToolStripMenuItem.Text = "Reports";
+            // 
+            // grossProfitToolStripMenuItem
+            // 
+            this.grossProfitToolStripMenuItem.Name = "grossProfitToolStripMenuItem";
+            this.grossProfitToolStripMenuItem.Text = "Gross Profit";
+            this.grossProfitToolStripMenuItem.Click += new System.EventHandler(this.grossProfitToolStripMenuItem_Click);
+            // 
+            // completedJobsToolStripMenuItem
+            // 
+            this.completedJobsToolStripMenuItem.Name = "completedJobsToolStripMenuItem";
+            this.completedJobsToolStripMenuItem.Text = "Completed Jobs";
+            this.completedJobsToolStripMenuItem.Click += new System.EventHandler(this.completedJobsToolStripMenuItem_Click);
+            // 
+            // leadsByTypeToolStripMenuItem
+            // 
+            this.leadsByTypeToolStripMenuItem.Name = "leadsByTypeToolStripMenuItem";
+            this.leadsByTypeToolStripMenuItem.Text = "Leads by Type";
+            this.leadsByTypeToolStripMenuItem.Click += new System.EventHandler(this.leadsByTypeToolStripMenuItem_Click);
+            // 
+            // payBuilderToolStripMenuItem
+            // 
+            this.payBuilderToolStripMenuItem.Name = "payBuilderToolStripMenuItem";
+            this.payBuilderToolStripMenuItem.Text = "Pay Builder";
+            this.payBuilderToolStripMenuItem.Click += new System.EventHandler(this.payBuilderToolStripMenuItem_Click);
+            // 
+            // payOverrideToolStripMenuItem
+            // 
+            this.payOverrideToolStripMenuItem.Name = "payOverrideToolStripMenuItem";
+            this.payOverrideToolStripMenuItem.Text = "Pay Override";
+            this.payOverrideToolStripMenuItem.Click += new System.EventHandler(this.payOverrideToolStripMenuItem_Click);
+            // 
+            // invoiceSalesRepToolStripMenuItem
+            // 
+            this.invoiceSalesRepToolStripMenuItem.Name = "invoiceSalesRepToolStripMenuItem";
+            this.invoiceSalesRepToolStripMenuItem.Text = "Invoice Sales Rep";
+            this.invoiceSalesRepToolStripMenuItem.Click += new System.EventHandler(this.invoiceSalesRepToolStripMenuItem_Click);
+            // 
+            // emailAddressesToolStripMenuItem
+            // 
+            this.emailAddressesToolStripMenuItem.Name = "emailAddressesToolStripMenuItem";
+            this.emailAddressesToolStripMenuItem.Text = "Client E-mail Addresses";
+            this.emailAddressesToolStripMenuItem.Click += new System.EventHandler(this.emailAddressesToolStripMenuItem_Click);
+            // 
+            // outstandingPetrolToolStripMenuItem
+            // 
+            this.outstandingPetrolToolStripMenuItem.Name = "outstandingPetrolToolStripMenuItem";
+            this.outstandingPetrolToolStripMenuItem.Text = "Outstanding Petrol";
+            this.outstandingPetrolToolStripMenuItem.Click += new System.EventHandler(this.outstandingPetrolToolStripMenuItem_Click);
             // 
             // financialsToolStripMenuItem
             // 
