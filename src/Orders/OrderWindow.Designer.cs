@@ -2098,6 +2098,7 @@ namespace Allafen.Orders
             this.btnInvoiceSalesRep.TabIndex = 71;
             this.btnInvoiceSalesRep.UseVisualStyleBackColor = true;
             this.btnInvoiceSalesRep.Text = "Sales rep slip";
+            this.btnInvoiceSalesRep.Click += new System.EventHandler(this.btnInvoiceSalesRep_Click);
             // 
             // btnPayOverride
             // 
