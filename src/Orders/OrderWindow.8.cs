@@ -90,10 +90,18 @@ namespace Allafen.Orders
                             String Y = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND start_time >'" + this.selectedRange.ToString("yyyy-MM-dd HH:mm") + "' AND end_time < '" + this.selectedRange.AddDays(7).ToString("yyyy-MM-dd HH:mm") + "'";
                             ArrayList J = AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), Y);
                             this.builderScheduleGrid1.setList(J, employee.id);
-                            return;
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>Opens the double-clicked builder's schedule window, booking for this order.</summary>
+        private void listView1_DoubleClick(object sender, EventArgs e)
+        {
+            if (listView1.SelectedItems.Count > 0 && order.id != 0)
+            {
+                new BuilderSchedule.BuilderSchedule(order, ((Employee)listView1.SelectedItems[0].Tag).id).Show();
             }
         }
 
@@ -144,7 +152,7 @@ namespace Allafen.Orders
                 double D = (double)((Convert.ToDouble(this.lblContractPrice.Text) / (double)((AllafenCache.getCache().AllafenWrapper.returnVAT(this.order) == 14) ? 114 : 115)) * 100.0);
                 double ino = Convert.ToDouble(this.lblContractPrice.Text);
                 D = Math.Round(D, 2, MidpointRounding.AwayFromZero);
-                this.order.payment_due = (double)Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_due;
+                this.order.payment_due = (double)Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_made;
                 this.lblDSalePrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(D.ToString());
                 // VAT is the contract price minus the excluding price, for example 1150 − 1000 =
                 // 150.

@@ -2098,6 +2098,7 @@ namespace Allafen.Orders
             this.btnInvoiceSalesRep.TabIndex = 71;
             this.btnInvoiceSalesRep.UseVisualStyleBackColor = true;
             this.btnInvoiceSalesRep.Text = "Sales rep slip";
+            this.btnInvoiceSalesRep.Click += new System.EventHandler(this.btnInvoiceSalesRep_Click);
             // 
             // btnPayOverride
             // 
@@ -2358,6 +2359,7 @@ namespace Allafen.Orders
             this.listView1.TabIndex = 23;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.List;
+            this.listView1.DoubleClick += new System.EventHandler(this.listView1_DoubleClick);
             // 
             // builderScheduleGrid1
             // 
