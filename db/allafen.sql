@@ -102,6 +102,7 @@ CREATE TABLE IF NOT EXISTS `jobcard` (
   `vat_included` INT NOT NULL DEFAULT 0,
   `vat_number` TEXT NOT NULL DEFAULT '',
   `work_tel` TEXT NOT NULL DEFAULT '',
+  `client` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`id`)
 );
 

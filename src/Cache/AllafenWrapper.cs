@@ -75,8 +75,7 @@ namespace Allafen.Cache
         public ArrayList getContractJobs(Client cl)
         {
             
-            // A job card holds its lead, and the lead its client.
-            return AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE deleted = 'no' AND `lead` IN (SELECT id FROM leads WHERE `client` = " + cl.id + ")");
+            return AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE deleted = 'no' AND `client` = " + cl.id);
         }
 
         public int returnVAT(Jobcard card)

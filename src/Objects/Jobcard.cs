@@ -103,5 +103,6 @@ namespace Allafen.Objects
         public int vat_included { get; set; }
         public string vat_number { get; set; }
         public string work_tel { get; set; }
+        public int client { get; set; }
     }
 }

@@ -266,6 +266,7 @@ namespace Allafen.Orders
         public void populateFromlead(Leads lead)
         {
             leadSet = lead;
+            order.client = lead.client;
             cb_title.Text = lead.title;
             tb_name.Text = lead.first_names;
             tb_surname.Text = lead.surname;
