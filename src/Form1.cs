@@ -1,10 +1,8 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Allafen.Cache;
 using Allafen.Construction;
-using Allafen.Orders;
 
 namespace Allafen
 {
@@ -41,41 +39,12 @@ namespace Allafen
             new AddEditExtraStock(null).ShowDialog(this);
         }
 
-        /// <summary>
-        /// Picks an extra supplier, then one of its stock items, and opens that item to edit.
-        /// </summary>
         private void editExtraToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
-            Form chooser = new Form();
-            chooser.Text = "Edit Extra";
-            chooser.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            chooser.StartPosition = FormStartPosition.CenterParent;
-            chooser.ClientSize = new System.Drawing.Size(260, 100);
-            ComboBox cbSupplier = new ComboBox();
-            cbSupplier.Name = "cbSupplier";
-            cbSupplier.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbSupplier.SetBounds(12, 12, 236, 21);
-            cbSupplier.Items.AddRange(wrapper.getExtraSuppliersCB());
-            ComboBox cbStock = new ComboBox();
-            cbStock.Name = "cbStock";
-            cbStock.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbStock.SetBounds(12, 39, 236, 21);
-            cbSupplier.SelectedIndexChanged += delegate
+            ChooseExtra chooser = new ChooseExtra();
+            if (chooser.ShowDialog(this) == DialogResult.OK && chooser.getStock() != null)
             {
-                cbStock.Items.Clear();
-                cbStock.Items.AddRange(wrapper.getStockCB(((ComboBoxItem)cbSupplier.SelectedItem).id));
-            };
-            Button btnOpen = new Button();
-            btnOpen.Name = "btnOpen";
-            btnOpen.Text = "Open";
-            btnOpen.DialogResult = DialogResult.OK;
-            btnOpen.SetBounds(173, 66, 75, 23);
-            chooser.Controls.AddRange(new Control[] { cbSupplier, cbStock, btnOpen });
-            chooser.AcceptButton = btnOpen;
-            if (chooser.ShowDialog(this) == DialogResult.OK && cbStock.SelectedItem != null)
-            {
-                new AddEditExtraStock(((StockWrapper)((ComboBoxItem)cbStock.SelectedItem).tag).stock).ShowDialog(this);
+                new AddEditExtraStock(chooser.getStock()).ShowDialog(this);
             }
         }
 
@@ -114,21 +83,9 @@ namespace Allafen
             new Orders.InvoiceSalesRep().ShowDialog(this);
         }
 
-        /// <summary>Asks for the clients' creation dates and lists their e-mail addresses, both days included.</summary>
         private void emailAddressesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form dates = new Form { Text = "Client E-mail Addresses", ClientSize = new Size(220, 100), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent };
-            DateTimePicker dtpFrom = new DateTimePicker { Name = "dtpFrom", Location = new Point(52, 12), Width = 150 };
-            DateTimePicker dtpTo = new DateTimePicker { Name = "dtpTo", Location = new Point(52, 38), Width = 150 };
-            Button btnReport = new Button { Name = "btnReport", Text = "Report", Location = new Point(127, 66), DialogResult = DialogResult.OK };
-            dates.Controls.AddRange(new Control[] { new Label { Text = "From:", Location = new Point(12, 16), AutoSize = true }, dtpFrom,
-                new Label { Text = "To:", Location = new Point(12, 42), AutoSize = true }, dtpTo, btnReport });
-            dates.AcceptButton = btnReport;
-            if (dates.ShowDialog(this) == DialogResult.OK)
-            {
-                // client.created is yyyyMMddHHmmssfff and the report compares it with > and <.
-                new Reports.EmailAdresses().createReport(dtpFrom.Value.Date.AddMilliseconds(-1).ToString("yyyyMMddHHmmssfff"), dtpTo.Value.Date.AddDays(1).ToString("yyyyMMddHHmmssfff"));
-            }
+            new Reports.EmailAddressDates().ShowDialog(this);
         }
 
         private void outstandingPetrolToolStripMenuItem_Click(object sender, EventArgs e)

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Allafen.Cache;
 using Allafen.Orders;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Allafen.Tests
 {
@@ -48,60 +46,10 @@ namespace Allafen.Tests
             main.Close();
         }
 
-        /// <summary>
-        /// Runs action while a timer answers what it opens: message boxes Yes (texts kept in
-        /// Ui.Messages), other dialogs handed to answer, else closed. A timer of its own per call,
-        /// as a timer does not tick while its tick runs a dialog.
-        /// </summary>
-        private static void answering(Action action, Action<Form> answer = null)
-        {
-            List<Form> seen = new List<Form>(Application.OpenForms.Cast<Form>());
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-                {
-                    if (!f.Modal || seen.Contains(f)) continue;
-                    seen.Add(f);
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        Ui.Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) + "");
-                        f.DialogResult = DialogResult.Yes;
-                        f.Close();
-                    }
-                    else if (answer != null)
-                    {
-                        answer(f);
-                    }
-                    else
-                    {
-                        f.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-                Application.DoEvents();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-        }
-
         /// <summary>Clicks a button on its tab, answering what it opens.</summary>
         private static void click(Form form, string button, Action<Form> answer = null)
         {
-            Control c = Ui.Get<Control>(form, button);
-            for (Control p = c; p != null; p = p.Parent)
-            {
-                if (p is TabPage)
-                    ((TabControl)p.Parent).SelectedTab = (TabPage)p;
-            }
-            answering(() => Ui.Click(form, button), answer);
+            Ui.AnsweringYes(() => Ui.Click(form, button), answer);
         }
 
         private static void pick(Form f, string combo, string text)
@@ -133,7 +81,7 @@ namespace Allafen.Tests
         private void newLead(string surname, Action<Form> more = null)
         {
             Ui.Messages.Clear();
-            answering(() => Ui.Click(list, "btnNewLead"), f =>
+            Ui.AnsweringYes(() => Ui.Click(list, "btnNewLead"), f =>
             {
                 fill(f, surname);
                 if (more != null) more(f);
@@ -160,7 +108,7 @@ namespace Allafen.Tests
             {
                 item.Selected = item.Text == id.ToString();
             }
-            answering(() => Ui.Call(list, "listLeads_DoubleClick", list, EventArgs.Empty), f =>
+            Ui.AnsweringYes(() => Ui.Call(list, "listLeads_DoubleClick", list, EventArgs.Empty), f =>
             {
                 try
                 {

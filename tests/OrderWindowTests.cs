@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Allafen.Cache;
 using Allafen.Objects;
@@ -42,73 +41,17 @@ namespace Allafen.Tests
             TestDb.LoginAsAdmin();
         }
 
-        /// <summary>
-        /// Runs action while a timer answers the windows it opens as a user would: message boxes
-        /// Yes (their texts added to Ui.Messages), other dialogs handed to answer, or closed with
-        /// their name added. Each call has its own timer, since a timer does not tick while its own
-        /// tick runs a dialog.
-        /// </summary>
-        private static void answering(Action action, Action<Form> answer = null)
-        {
-            List<Form> seen = new List<Form>(Application.OpenForms.Cast<Form>());
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-                {
-                    if (!f.Modal || seen.Contains(f)) continue;
-                    seen.Add(f);
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        Ui.Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) + "");
-                        f.DialogResult = DialogResult.Yes;
-                        f.Close();
-                    }
-                    else if (answer != null)
-                    {
-                        answer(f);
-                    }
-                    else
-                    {
-                        Ui.Messages.Add(f.GetType().Name);
-                        f.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-                Application.DoEvents();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-        }
-
         /// <summary>Clicks a button, on its tab, answering what it opens.</summary>
         private static void click(Form form, string button, Action<Form> answer = null)
         {
-            showTab(Ui.Get<Control>(form, button));
-            answering(() => Ui.Click(form, button), answer);
-        }
-
-        private static void showTab(Control control)
-        {
-            for (Control c = control; c != null; c = c.Parent)
-            {
-                if (c is TabPage)
-                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
-            }
+            Ui.AnsweringYes(() => Ui.Click(form, button), answer);
         }
 
         /// <summary>Picks the stock in its tree and adds it through the Add stock dialog.</summary>
         private static void addLine(OrderWindow w, string tree, string code, decimal quantity, decimal price)
         {
             TreeView t = Ui.Get<TreeView>(w, tree);
-            showTab(t);
+            Ui.ShowTab(t);
             t.SelectedNode = t.Nodes[0].Nodes[code];
             click(w, "btn_add", f =>
             {
@@ -146,7 +89,7 @@ namespace Allafen.Tests
         {
             OrderWindow window = new OrderWindow(null, null, 0, null);
             window.populateFromlead(lead());
-            answering(() => window.ShowDialog(), f => fillOrder((OrderWindow)f));
+            Ui.AnsweringYes(() => window.ShowDialog(), f => fillOrder((OrderWindow)f));
             Form1 main = new Form1();
             main.Show();
             Ui.Call(main, "ordersAndLeadsToolStripMenuItem_Click", main, EventArgs.Empty);
@@ -160,7 +103,7 @@ namespace Allafen.Tests
             {
                 item.Selected = item.Text == id.ToString();
             }
-            answering(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), f => work((OrderWindow)f));
+            Ui.AnsweringYes(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), f => work((OrderWindow)f));
         }
 
         [Fact]
@@ -170,7 +113,7 @@ namespace Allafen.Tests
             leadsView.Show();
             Ui.Get<TabControl>(leadsView, "tabControl1").SelectedIndex = 1;
             Ui.Messages.Clear();
-            answering(() => Ui.Click(leadsView, "btn_createOrder"), f => fillOrder((OrderWindow)f));
+            Ui.AnsweringYes(() => Ui.Click(leadsView, "btn_createOrder"), f => fillOrder((OrderWindow)f));
             Assert.Contains("Done", Ui.Messages);
             Assert.DoesNotContain("Error", Ui.Messages);
             Assert.Equal("Stone", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1000 AND lead = 1 AND new_order = 1"));
@@ -234,7 +177,7 @@ namespace Allafen.Tests
             Assert.Equal(new[] { 400.0, 600, 125 }, jobs.Cast<Jobs>().Select(j => j.rands_profit));
 
             SELTEZAGrid grid = Ui.Get<SELTEZAGrid>(w, "stockInOrderGrid");
-            showTab(grid);
+            Ui.ShowTab(grid);
             Rectangle row = grid.GetCellBounds(1, 1);
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + 5, 0);
             Ui.Call(grid, "OnMouseDown", e);
@@ -292,7 +235,7 @@ namespace Allafen.Tests
             Ui.Messages.Clear();
             openOrder(list, 1000, w =>
             {
-                showTab(Ui.Get<CheckBox>(w, "cbJobCompleted"));
+                Ui.ShowTab(Ui.Get<CheckBox>(w, "cbJobCompleted"));
                 Ui.Get<CheckBox>(w, "cbJobCompleted").Checked = true;
                 click(w, "btnbalance");
                 click(w, "btn_save");

@@ -25,10 +25,22 @@ namespace Allafen.Tests
             Get<Control>(form, name).Text = text;
         }
 
+        /// <summary>Clicks a button, bringing the tab that holds it forward first.</summary>
         public static void Click(object form, string name)
         {
+            ShowTab(Get<Button>(form, name));
             Get<Button>(form, name).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>Brings forward each tab that holds the control.</summary>
+        public static void ShowTab(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+            {
+                if (c is TabPage)
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            }
         }
 
         /// <summary>Calls a private method of a form (an event handler) as its event would.</summary>
@@ -46,9 +58,27 @@ namespace Allafen.Tests
         public static void Answering(Action action, Action<Form> answer = null)
         {
             Messages.Clear();
+            Answer(action, answer, DialogResult.OK, false);
+        }
+
+        /// <summary>
+        /// As Answering, but message boxes are answered Yes, Messages keeps what earlier calls
+        /// added, and a dialog closed unanswered adds its type name.
+        /// </summary>
+        public static void AnsweringYes(Action action, Action<Form> answer = null)
+        {
+            Answer(action, answer, DialogResult.Yes, true);
+        }
+
+        /// <summary>
+        /// A timer of its own per call, as a timer does not tick while its tick runs a dialog; the
+        /// windows already open (an outer call's dialog) are left alone.
+        /// </summary>
+        private static void Answer(Action action, Action<Form> answer, DialogResult boxAnswer, bool nameClosed)
+        {
             Timer timer = new Timer();
             timer.Interval = 100;
-            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>(ToForms(Application.OpenForms));
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(ToForms(Application.OpenForms)))
@@ -58,7 +88,7 @@ namespace Allafen.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         Messages.Add(MessageText(f));
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = boxAnswer;
                         f.Close();
                     }
                     else if (answer != null)
@@ -67,6 +97,7 @@ namespace Allafen.Tests
                     }
                     else
                     {
+                        if (nameClosed) Messages.Add(f.GetType().Name);
                         f.DialogResult = DialogResult.Cancel;
                         f.Close();
                     }

@@ -33,7 +33,7 @@ namespace Allafen.Orders
         private bool loadingfromorder;
         private double builderTotal, construction, funds, extraBrick, extraCartage, OutstandingAmount;
         private double TotalextraPrice, TotalextraQ, TotalmPrice, TotalmtoPave, TotalRtotalExl, TotalRtotalInc;
-        private double petrolAmount, salesRepTotal;
+        private double petrolAmount;
 
         /// <summary>
         /// Opens a job card: a saved one (order), a new one (null, filled by populateFromlead), or
