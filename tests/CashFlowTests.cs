@@ -145,6 +145,9 @@ namespace Allafen.Tests
         [Fact]
         public void TheWeekIsExportedAsDaySheetsOrAsOnePage()
         {
+            // Owing 13000 on Wednesday, with more paid than the planner's estimated deposit (none).
+            Card(106, 13000, null, 0, mon.AddDays(2), 0);
+            TestDb.Scalar("UPDATE jobcard SET deposit = 2000 WHERE id = 106");
             CashFlow form = Open(mon);
             string dir = Path.Combine(Directory.GetCurrentDirectory(), "cashflow-excel");
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -165,6 +168,8 @@ namespace Allafen.Tests
             Assert.Equal(new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday", "General" },
                 sheets.Where(l => l.StartsWith("Sheet: ")).Select(l => l.Substring(7)));
             Assert.Contains("TOTAL: R5700", sheets);
+            // Wednesday: 104's deposit and 106's 13000.
+            Assert.Contains("TOTAL: R14000", sheets);
             Assert.Single(page.Where(l => l.StartsWith("Sheet: ")));
             Assert.Contains("TOTAL FOR Monday R1500", page);
             form.Close();

@@ -189,9 +189,12 @@ namespace Allafen.Tests
                 Ui.Set(f, "tb_tel_cell", "0831111111");
                 Ui.Set(f, "tb_comment", "Call after five");
                 click(f, "btn_add_comment");
+                Ui.Get<CheckBox>(f, "cbNonlead").Checked = true;
                 click(f, "btn_save");
             });
             Assert.Equal("Updated", Ui.Messages.Last());
+            Ui.Get<ComboBox>(list, "cbLeadType").SelectedIndex = 5;
+            click(list, "btnLoadLeads");
             Assert.Equal("0831111111", TestDb.Scalar("SELECT telc FROM client"));
             openListed(1, f =>
             {
@@ -199,11 +202,13 @@ namespace Allafen.Tests
                 Assert.Contains("(admin ) : Call after five", Ui.Get<Control>(f, "tb_comments").Text);
                 Assert.Equal("GARDEN", Ui.Get<ComboBox>(f, "cb_street_type").SelectedItem + "");
                 Assert.Equal("RITA REP", Ui.Get<ComboBox>(f, "cb_allocated_to").Text);
+                Assert.True(Ui.Get<CheckBox>(f, "cbNonlead").Checked);
                 Ui.Messages.Clear();
                 click(f, "btn_save");
             });
             Assert.Equal(new[] { "Updated" }, Ui.Messages);
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM lead_type WHERE name = 'GARDEN'"));
+            Assert.Equal(1, TestDb.Scalar("SELECT non_lead FROM leads WHERE id = 1"));
         }
 
         [Fact]

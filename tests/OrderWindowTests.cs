@@ -113,7 +113,14 @@ namespace Allafen.Tests
             leadsView.Show();
             Ui.Get<TabControl>(leadsView, "tabControl1").SelectedIndex = 1;
             Ui.Messages.Clear();
-            Ui.AnsweringYes(() => Ui.Click(leadsView, "btn_createOrder"), f => fillOrder((OrderWindow)f));
+            Ui.AnsweringYes(() => Ui.Click(leadsView, "btn_createOrder"), f =>
+            {
+                ComboBox area = Ui.Get<ComboBox>(f, "cb_area_to_pave");
+                area.SelectedIndex = area.FindStringExact("Patio");
+                Ui.Get<ListView>(f, "listViewClean").Items[0].Selected = true;
+                Ui.Click(f, "btnRemoveClean");
+                fillOrder((OrderWindow)f);
+            });
             Assert.Contains("Done", Ui.Messages);
             Assert.DoesNotContain("Error", Ui.Messages);
             Assert.Equal("Stone", TestDb.Scalar("SELECT surname FROM jobcard WHERE id = 1000 AND lead = 1 AND new_order = 1"));
@@ -122,7 +129,7 @@ namespace Allafen.Tests
             Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM jobs"));
             Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM stock_as_is s JOIN jobs j ON j.id = s.job_id AND j.stock = (SELECT id FROM stock WHERE stock_code = s.stock_code)"));
             Assert.Equal(1, TestDb.Scalar("SELECT complete FROM leads WHERE id = 1"));
-            Assert.Equal("Driveway;", TestDb.Scalar("SELECT to_clean FROM leads WHERE id = 1"));
+            Assert.Equal("Patio;", TestDb.Scalar("SELECT to_clean FROM leads WHERE id = 1"));
         }
     
         [Fact]

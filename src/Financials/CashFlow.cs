@@ -1095,7 +1095,7 @@ namespace Allafen.Financials
                     if (card.est_actual_deposit - card.deposit < 0)
                     {
                         card.est_start_deposit = 0;
-                        card.est_actual_final_payment = card.payment_due;
+                        card.est_completion_final_payment = card.payment_due;
                     }
                     else
                     {

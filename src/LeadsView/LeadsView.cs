@@ -374,6 +374,7 @@ namespace Allafen.LeadsView
             tb_comments.Text = leadSet.comment;
             cb_street_type.Text = leadSet.street_type;
             cbIsCompany.Checked = leadSet.is_company == 1 ? true : false;
+            cbNonlead.Checked = leadSet.non_lead == 1;
             tbCompanyname.Text = leadSet.company_name;
             
             // The linked client record is applied last, so its contact details replace the copies

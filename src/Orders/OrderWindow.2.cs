@@ -196,6 +196,7 @@ namespace Allafen.Orders
                             to_clean = to_clean + ((string)lvi.Tag) + ";";
                     }
                     hitItem.to_clean = to_clean;
+                    if (leadSet != null) leadSet.to_clean = to_clean;
                     AllafenCache.getCache().connect.save(hitItem);
                     // The client's email is updated only when the form email differs from the
                     // lead's email.
