@@ -484,7 +484,6 @@ CREATE TABLE IF NOT EXISTS `repair_jobcard` (
   `created` BIGINT NOT NULL DEFAULT 0,
   `modified` BIGINT NOT NULL DEFAULT 0,
   `deleted` VARCHAR(45) NOT NULL DEFAULT 'no',
-  `actual_comments` TEXT NOT NULL DEFAULT '',
   `builders` TEXT NOT NULL DEFAULT '',
   `repair_comments` TEXT NOT NULL DEFAULT '',
   `repair_complete` TEXT NOT NULL DEFAULT '',

@@ -78,6 +78,17 @@ namespace Allafen.Tests
             Ui.Call(grid, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
             Assert.Equal("Cole Brown Adams", Names(grid.getSelectedObjects()));
             Assert.Equal(4, changes);
+
+            // Fewer rows than the selected ones, as after a search: nothing stays selected.
+            grid.setObjects(new ArrayList(grid.getObjectsForPrintAllDetails().GetRange(0, 1)));
+            Assert.Null(grid.getSelectedObject());
+            // Empty, as after a search that finds nothing, it still takes the focus.
+            grid.setObjects(new ArrayList());
+            TextBox other = new TextBox();
+            grid.FindForm().Controls.Add(other);
+            other.Focus();
+            grid.Focus();
+            Application.DoEvents();
             grid.FindForm().Close();
         }
 

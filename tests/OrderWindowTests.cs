@@ -99,9 +99,10 @@ namespace Allafen.Tests
         /// <summary>Opens the listed order in the order window and lets work fill it.</summary>
         private static void openOrder(OrdersMain list, int id, Action<OrderWindow> work)
         {
-            foreach (ListViewItem item in Ui.Get<ListView>(list, "listOrders").Items)
+            SELTEZAGrid grid = Ui.Get<SELTEZAGrid>(list, "listOrders");
+            for (int row = 0; row < grid.getDataView().Count; row++)
             {
-                item.Selected = item.Text == id.ToString();
+                if (((OrderWrapper)grid.getObjectFromRow(row)).order.id == id) Ui.ClickRow(grid, row);
             }
             Ui.AnsweringYes(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), f => work((OrderWindow)f));
         }
@@ -164,6 +165,13 @@ namespace Allafen.Tests
                 Assert.Equal("5,670.00", Ui.Get<TextBox>(w, "tb_ovTotalExcl").Text);
                 click(w, "btn_close");
             });
+            // The pointer over the order's Comments cell shows its comments.
+            SELTEZAGrid grid = Ui.Get<SELTEZAGrid>(list, "listOrders");
+            Rectangle comments = grid.GetCellBounds(0, 9);
+            Ui.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, comments.X + 2, comments.Y + 2, 0));
+            Assert.True(grid.pop.Visible);
+            Assert.StartsWith("Order #: 1000\nComments:(use mouse wheel to scoll)\n\nGrey edging : ", Ui.Get<RichTextBox>(grid.pop, "richTextBox1").Text);
+            grid.pop.Hide();
         }
     
         [Fact]
@@ -258,7 +266,7 @@ namespace Allafen.Tests
             });
             Assert.Contains("Are you sure you want to delete this order?", Ui.Messages);
             Assert.StartsWith(DateTime.Today.ToString("yyyy-MM-dd"), (string)TestDb.Scalar("SELECT deleted FROM jobcard WHERE id = 1000"));
-            Assert.Equal("Cancelled", Ui.Get<ListView>(list, "listOrders").Items[0].SubItems[8].Text);
+            Assert.Equal("Cancelled", ((ObjectWrapper)Ui.Get<SELTEZAGrid>(list, "listOrders").getDataView()[0][8]).ToDisplayString());
         }
     }
 }

@@ -11,6 +11,7 @@ namespace Allafen.Tests
     {
         private Form1 main;
         private OrderWindow window;
+        private OrdersMain list;
 
         public RepairsTests()
         {
@@ -25,16 +26,18 @@ namespace Allafen.Tests
             main = new Form1();
             main.Show();
             // As OrdersMain's listRepairs_DoubleClick opens it, shown instead of modal.
-            OrdersMain list = new OrdersMain();
-            ListView repairs = Ui.Get<ListView>(list, "listRepairs");
-            Assert.Equal("5", repairs.Items[0].Text);
-            window = new OrderWindow(null, list, 1, ((Allafen.Cache.RepairJobcardWrapper)repairs.Items[0].Tag).repairorder);
+            list = new OrdersMain();
+            list.Show();
+            Allafen.Cache.RepairJobcardWrapper repair = (Allafen.Cache.RepairJobcardWrapper)Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listRepairs").getObjectFromRow(0);
+            Assert.Equal(5, repair.repairorder.id);
+            window = new OrderWindow(null, list, 1, repair.repairorder);
             window.Show();
         }
 
         public void Dispose()
         {
             window.Dispose();
+            list.Close();
             main.Close();
         }
 
@@ -178,6 +181,13 @@ namespace Allafen.Tests
             Ui.Click(window, "button3");
             Assert.StartsWith("Client called : " + DateTime.Now.ToString("yyyy-MM-dd"), (string)Card("repair_comments"));
             Assert.Contains("- (admin )", (string)Card("repair_comments"));
+            // The pointer over the listed repair card's Comments cell shows them.
+            SELTEZA.Grid.SELTEZAGrid repairs = Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listRepairs");
+            System.Drawing.Rectangle comments = repairs.GetCellBounds(0, 4);
+            Ui.Call(repairs, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, comments.X + 2, comments.Y + 2, 0));
+            Assert.True(repairs.pop.Visible);
+            Assert.Contains("Client called : ", Ui.Get<RichTextBox>(repairs.pop, "richTextBox1").Text);
+            repairs.pop.Hide();
 
             Ui.Get<ComboBox>(window, "cbRepairBuilder").SelectedIndex = 0;
             Assert.Equal("2", Card("builders"));

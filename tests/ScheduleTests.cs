@@ -119,7 +119,7 @@ namespace Allafen.Tests
         {
             Ui.Call(main, "ordersAndLeadsToolStripMenuItem_Click", main, EventArgs.Empty);
             Orders.OrdersMain list = Application.OpenForms.OfType<Orders.OrdersMain>().Last();
-            Ui.Get<ListView>(list, "listOrders").Items[0].Selected = true;
+            Ui.ClickRow(Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listOrders"), 0);
             string live = "SELECT GROUP_CONCAT(CONCAT_WS(' ', builder_id, start_time, end_time) ORDER BY builder_id, start_time SEPARATOR '|') FROM builder_schedule WHERE deleted = 'no' AND order_id = 7";
             Ui.Answering(() => Ui.Call(list, "listOrders_DoubleClick", list, EventArgs.Empty), w =>
             {

@@ -43,6 +43,15 @@ namespace Allafen.Tests
             }
         }
 
+        /// <summary>Clicks a grid's row as the mouse would, so that it becomes the selected one.</summary>
+        public static void ClickRow(SELTEZA.Grid.SELTEZAGrid grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+            Call(grid, "OnMouseDown", e);
+            Call(grid, "OnMouseUp", e);
+        }
+
         /// <summary>Calls a private method of a form (an event handler) as its event would.</summary>
         public static object Call(object form, string method, params object[] args)
         {

@@ -9,7 +9,6 @@ namespace Allafen.Objects
         public long created { get; set; }
         public long modified { get; set; }
         public string deleted { get; set; }
-        public string actual_comments { get; set; }
         public string builders { get; set; }
         public string repair_comments { get; set; }
         public string repair_complete { get; set; }

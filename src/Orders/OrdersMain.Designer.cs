@@ -20,22 +20,9 @@ namespace Allafen.Orders
         private System.Windows.Forms.DateTimePicker dtpTo;
         private System.Windows.Forms.CheckBox cbCompleted;
         private System.Windows.Forms.Button btnDates;
-        private System.Windows.Forms.ListView listOrders;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
-        private System.Windows.Forms.ColumnHeader columnHeader2;
-        private System.Windows.Forms.ColumnHeader columnHeader3;
-        private System.Windows.Forms.ColumnHeader columnHeader4;
-        private System.Windows.Forms.ColumnHeader columnHeader5;
-        private System.Windows.Forms.ColumnHeader columnHeader6;
-        private System.Windows.Forms.ColumnHeader columnHeader7;
-        private System.Windows.Forms.ColumnHeader columnHeader8;
-        private System.Windows.Forms.ColumnHeader columnHeader9;
+        private SELTEZA.Grid.SELTEZAGrid listOrders;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.ListView listRepairs;
-        private System.Windows.Forms.ColumnHeader columnHeader10;
-        private System.Windows.Forms.ColumnHeader columnHeader11;
-        private System.Windows.Forms.ColumnHeader columnHeader12;
-        private System.Windows.Forms.ColumnHeader columnHeader13;
+        private SELTEZA.Grid.SELTEZAGrid listRepairs;
         private System.Windows.Forms.TabPage tabLeads;
         private System.Windows.Forms.Label lblLeadMonth;
         private System.Windows.Forms.DateTimePicker dtpLeadMonth;
@@ -79,22 +66,9 @@ namespace Allafen.Orders
             this.dtpTo = new System.Windows.Forms.DateTimePicker();
             this.cbCompleted = new System.Windows.Forms.CheckBox();
             this.btnDates = new System.Windows.Forms.Button();
-            this.listOrders = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
+            this.listOrders = new SELTEZA.Grid.SELTEZAGrid();
             this.label5 = new System.Windows.Forms.Label();
-            this.listRepairs = new System.Windows.Forms.ListView();
-            this.columnHeader10 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader11 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader12 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader13 = new System.Windows.Forms.ColumnHeader();
+            this.listRepairs = new SELTEZA.Grid.SELTEZAGrid();
             this.tabControl1.SuspendLayout();
             this.tabOrders.SuspendLayout();
             this.SuspendLayout();
@@ -277,80 +251,11 @@ namespace Allafen.Orders
             // 
             // listOrders
             // 
-            this.listOrders.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1,
-            this.columnHeader2,
-            this.columnHeader3,
-            this.columnHeader4,
-            this.columnHeader5,
-            this.columnHeader6,
-            this.columnHeader7,
-            this.columnHeader8,
-            this.columnHeader9});
-            this.listOrders.FullRowSelect = true;
-            this.listOrders.HideSelection = false;
             this.listOrders.Location = new System.Drawing.Point(8, 96);
-            this.listOrders.MultiSelect = false;
             this.listOrders.Name = "listOrders";
             this.listOrders.Size = new System.Drawing.Size(876, 330);
             this.listOrders.TabIndex = 15;
-            this.listOrders.UseCompatibleStateImageBehavior = false;
-            this.listOrders.View = System.Windows.Forms.View.Details;
             this.listOrders.DoubleClick += new System.EventHandler(this.listOrders_DoubleClick);
-            // 
-            // columnHeader1
-            // 
-            this.columnHeader1.Name = "columnHeader1";
-            this.columnHeader1.Width = 60;
-            this.columnHeader1.Text = "Order";
-            // 
-            // columnHeader2
-            // 
-            this.columnHeader2.Name = "columnHeader2";
-            this.columnHeader2.Width = 120;
-            this.columnHeader2.Text = "Surname";
-            // 
-            // columnHeader3
-            // 
-            this.columnHeader3.Name = "columnHeader3";
-            this.columnHeader3.Width = 110;
-            this.columnHeader3.Text = "Name";
-            // 
-            // columnHeader4
-            // 
-            this.columnHeader4.Name = "columnHeader4";
-            this.columnHeader4.Width = 110;
-            this.columnHeader4.Text = "Suburb";
-            // 
-            // columnHeader5
-            // 
-            this.columnHeader5.Name = "columnHeader5";
-            this.columnHeader5.Width = 80;
-            this.columnHeader5.Text = "Street type";
-            // 
-            // columnHeader6
-            // 
-            this.columnHeader6.Name = "columnHeader6";
-            this.columnHeader6.Width = 90;
-            this.columnHeader6.Text = "Contract R";
-            // 
-            // columnHeader7
-            // 
-            this.columnHeader7.Name = "columnHeader7";
-            this.columnHeader7.Width = 90;
-            this.columnHeader7.Text = "Due R";
-            // 
-            // columnHeader8
-            // 
-            this.columnHeader8.Name = "columnHeader8";
-            this.columnHeader8.Width = 80;
-            this.columnHeader8.Text = "Created";
-            // 
-            // columnHeader9
-            // 
-            this.columnHeader9.Name = "columnHeader9";
-            this.columnHeader9.Width = 80;
-            this.columnHeader9.Text = "Status";
             // 
             // label5
             // 
@@ -362,45 +267,11 @@ namespace Allafen.Orders
             // 
             // listRepairs
             // 
-            this.listRepairs.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader10,
-            this.columnHeader11,
-            this.columnHeader12,
-            this.columnHeader13});
-            this.listRepairs.FullRowSelect = true;
-            this.listRepairs.HideSelection = false;
             this.listRepairs.Location = new System.Drawing.Point(8, 452);
-            this.listRepairs.MultiSelect = false;
             this.listRepairs.Name = "listRepairs";
             this.listRepairs.Size = new System.Drawing.Size(876, 134);
             this.listRepairs.TabIndex = 17;
-            this.listRepairs.UseCompatibleStateImageBehavior = false;
-            this.listRepairs.View = System.Windows.Forms.View.Details;
             this.listRepairs.DoubleClick += new System.EventHandler(this.listRepairs_DoubleClick);
-            // 
-            // columnHeader10
-            // 
-            this.columnHeader10.Name = "columnHeader10";
-            this.columnHeader10.Width = 60;
-            this.columnHeader10.Text = "Repair";
-            // 
-            // columnHeader11
-            // 
-            this.columnHeader11.Name = "columnHeader11";
-            this.columnHeader11.Width = 160;
-            this.columnHeader11.Text = "Builder";
-            // 
-            // columnHeader12
-            // 
-            this.columnHeader12.Name = "columnHeader12";
-            this.columnHeader12.Width = 100;
-            this.columnHeader12.Text = "Start";
-            // 
-            // columnHeader13
-            // 
-            this.columnHeader13.Name = "columnHeader13";
-            this.columnHeader13.Width = 100;
-            this.columnHeader13.Text = "Completed";
             // 
             // OrdersMain
             // 

@@ -19,9 +19,60 @@ namespace Allafen.Orders
         {
             InitializeComponent();
             InitializeLeads();
+            initializeGrids();
             refreshGrid();
             cbLeadType.SelectedIndex = 0;
             btnLoadLeads_Click(null, null);
+        }
+
+        /// <summary>
+        /// The orders grid's rows are the cache's OrderWrappers, the repair grid's its
+        /// RepairJobcardWrappers. SELTEZAGrid's hover details find the Comments, Number Jobs,
+        /// Petrol Paid and Orders columns by name.
+        /// </summary>
+        private void initializeGrids()
+        {
+            listOrders.initialize("ORDERS");
+            addColumn(listOrders, "Order", 50, o => o.id.ToString(), o => string.Format("{0:00000}", o.id));
+            addColumn(listOrders, "Surname", 90, o => o.surname, null);
+            addColumn(listOrders, "Name", 75, o => o.first_names, null);
+            addColumn(listOrders, "Suburb", 80, o => o.suburb, null);
+            addColumn(listOrders, "Street type", 70, o => o.street_type, null);
+            addColumn(listOrders, "Contract R", 75, o => o.contract_price.ToString("N2"), o => string.Format("{0:000000000.00}", o.contract_price));
+            addColumn(listOrders, "Due R", 70, o => o.payment_due.ToString("N2"), o => string.Format("{0:000000000.00}", o.payment_due));
+            addColumn(listOrders, "Created", 75, o => o.date_created, null);
+            addColumn(listOrders, "Status", 65, o => o.deleted != "no" ? "Cancelled" : o.complete == 1 ? "Completed" : "", null);
+            addColumn(listOrders, "Comments", 180, o => o.actual_comments, null);
+            listOrders.addColumn("Number Jobs", 55).DelegateToDisplayString = w => ((OrderWrapper)w.getObject()).Jobs.Count.ToString();
+            addColumn(listOrders, "Petrol Paid", 55, o => o.petrol_paid == 1 ? "Yes" : "No", null);
+            // Its outstanding stock orders show when the pointer is over the cell.
+            addColumn(listOrders, "Orders", 45, o => "", null);
+
+            listRepairs.initialize("REPAIRS");
+            addRepairColumn("Repair", 60, r => r.id.ToString()).DelegateToSortingString = w => string.Format("{0:00000}", ((RepairJobcardWrapper)w.getObject()).repairorder.id);
+            addRepairColumn("Builder", 160, r =>
+            {
+                EmployeeWrapper builder = (EmployeeWrapper)AllafenCache.getCache().AllafenWrapper.Employees[Convert.ToInt32("0" + r.builders)];
+                return builder == null ? "" : builder.employee.employee_name;
+            });
+            addRepairColumn("Start", 100, r => r.repair_start);
+            addRepairColumn("Completed", 100, r => r.repair_complete);
+            addRepairColumn("Comments", 300, r => r.repair_comments);
+        }
+
+        private static void addColumn(SELTEZA.Grid.SELTEZAGrid grid, string name, int width, Func<Jobcard, string> display, Func<Jobcard, string> sorting)
+        {
+            SELTEZA.Grid.SELTEZAColumnStyle column = grid.addColumn(name, width);
+            column.DelegateToDisplayString = w => display(((OrderWrapper)w.getObject()).order);
+            if (sorting != null)
+                column.DelegateToSortingString = w => sorting(((OrderWrapper)w.getObject()).order);
+        }
+
+        private SELTEZA.Grid.SELTEZAColumnStyle addRepairColumn(string name, int width, Func<Repair_Jobcard, string> display)
+        {
+            SELTEZA.Grid.SELTEZAColumnStyle column = listRepairs.addColumn(name, width);
+            column.DelegateToDisplayString = w => display(((RepairJobcardWrapper)w.getObject()).repairorder);
+            return column;
         }
 
         /// <summary>
@@ -30,27 +81,10 @@ namespace Allafen.Orders
         public void refreshGrid()
         {
             AllafenWrapper wrapper = AllafenCache.getCache().AllafenWrapper;
-            listOrders.Items.Clear();
             ArrayList orders = new ArrayList(new SortedList(wrapper.Orders).Values);
             orders.Reverse();
-            foreach (OrderWrapper ow in orders)
-            {
-                Jobcard o = ow.order;
-                string status = o.deleted != "no" ? "Cancelled" : o.complete == 1 ? "Completed" : "";
-                ListViewItem lvi = new ListViewItem(new string[] { o.id.ToString(), o.surname, o.first_names, o.suburb, o.street_type,
-                    o.contract_price.ToString("N2"), o.payment_due.ToString("N2"), o.date_created, status });
-                lvi.Tag = ow;
-                listOrders.Items.Add(lvi);
-            }
-            listRepairs.Items.Clear();
-            foreach (RepairJobcardWrapper rw in new SortedList(wrapper.repairJobcards).Values)
-            {
-                Repair_Jobcard r = rw.repairorder;
-                EmployeeWrapper builder = (EmployeeWrapper)wrapper.Employees[Convert.ToInt32("0" + r.builders)];
-                ListViewItem lvi = new ListViewItem(new string[] { r.id.ToString(), builder == null ? "" : builder.employee.employee_name, r.repair_start, r.repair_complete });
-                lvi.Tag = rw;
-                listRepairs.Items.Add(lvi);
-            }
+            listOrders.setObjects(orders);
+            listRepairs.setObjects(new SortedList(wrapper.repairJobcards).Values);
         }
 
         private void btnSearch_Click(object sender, EventArgs e)
@@ -97,9 +131,9 @@ namespace Allafen.Orders
 
         private void listOrders_DoubleClick(object sender, EventArgs e)
         {
-            if (listOrders.SelectedItems.Count > 0)
+            if (listOrders.getSelectedObject() != null)
             {
-                OrderWindow window = new OrderWindow(((OrderWrapper)listOrders.SelectedItems[0].Tag).order, this, 0, null);
+                OrderWindow window = new OrderWindow(((OrderWrapper)listOrders.getSelectedObject()).order, this, 0, null);
                 window.ShowDialog();
                 refreshGrid();
             }
@@ -107,9 +141,9 @@ namespace Allafen.Orders
 
         private void listRepairs_DoubleClick(object sender, EventArgs e)
         {
-            if (listRepairs.SelectedItems.Count > 0)
+            if (listRepairs.getSelectedObject() != null)
             {
-                OrderWindow window = new OrderWindow(null, this, 1, ((RepairJobcardWrapper)listRepairs.SelectedItems[0].Tag).repairorder);
+                OrderWindow window = new OrderWindow(null, this, 1, ((RepairJobcardWrapper)listRepairs.getSelectedObject()).repairorder);
                 window.ShowDialog();
                 refreshGrid();
             }

@@ -199,7 +199,13 @@ namespace SELTEZA.Grid
 				{
 					table.DefaultView.Sort = ((DataView)this.DataSource).Sort;
 					position = ((CurrencyManager)BindingContext[DataSource, DataMember]).Position;
+					// Mono's grid keeps its selected row numbers across the swap and fails on those
+					// the new table lacks, so they are cleared while the old table is bound.
+					clearSelection();
 				}
+				// The grid only shows rows. Without a new-row place, Mono's grid entered while empty
+				// has no cell to edit instead of failing on one.
+				table.DefaultView.AllowNew = false;
 				this.DataSource = table.DefaultView;
 				((CurrencyManager)BindingContext[DataSource, DataMember]).Position = position;
 				clearSelection();
@@ -324,7 +330,10 @@ namespace SELTEZA.Grid
                         }
                         catch {
                             RepairJobcardWrapper rw = ((RepairJobcardWrapper)obj);
-                            pop.setText("Order #: " + rw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rw.repairorder.actual_comments);
+                            pop.setText("Order #: " + rw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rw.repairorder.repair_comments);
+                            pop.Location = PointToScreen(point);
+                            pop.Size = new Size(250, 250);
+                            pop.Show();
                         }
 
 					}
