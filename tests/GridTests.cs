@@ -14,14 +14,6 @@ namespace Allafen.Tests
             TestDb.Reset();
         }
 
-        private static void Press(SELTEZAGrid grid, Point p)
-        {
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
-            Ui.Call(grid, "OnMouseDown", e);
-            Ui.Call(grid, "OnMouseUp", e);
-            Application.DoEvents();
-        }
-
         private static string Names(ArrayList cards)
         {
             string s = "";
@@ -65,16 +57,16 @@ namespace Allafen.Tests
 
             Rectangle cell = grid.getHeaderRect(2);
             Point header = new Point(cell.X + 5, cell.Y - 5);
-            Press(grid, header);
+            Ui.Press(grid, header);
             Assert.Equal("Cole Brown Adams", Names(grid.getObjectsForPrintAllDetails()));
-            Press(grid, header);
+            Ui.Press(grid, header);
             Assert.Equal("Adams Brown Cole", Names(grid.getObjectsForPrintAllDetails()));
 
             Rectangle row0 = grid.GetCellBounds(0, 0), row2 = grid.GetCellBounds(2, 0);
-            Press(grid, new Point(row2.X + 5, row2.Y + 5));
+            Ui.Press(grid, new Point(row2.X + 5, row2.Y + 5));
             Assert.Equal("Cole", Names(grid.getSelectedObjects()));
             Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.ShiftKey));
-            Press(grid, new Point(row0.X + 5, row0.Y + 5));
+            Ui.Press(grid, new Point(row0.X + 5, row0.Y + 5));
             Ui.Call(grid, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
             Assert.Equal("Cole Brown Adams", Names(grid.getSelectedObjects()));
             Assert.Equal(4, changes);

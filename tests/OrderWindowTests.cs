@@ -166,12 +166,7 @@ namespace Allafen.Tests
                 click(w, "btn_close");
             });
             // The pointer over the order's Comments cell shows its comments.
-            SELTEZAGrid grid = Ui.Get<SELTEZAGrid>(list, "listOrders");
-            Rectangle comments = grid.GetCellBounds(0, 9);
-            Ui.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, comments.X + 2, comments.Y + 2, 0));
-            Assert.True(grid.pop.Visible);
-            Assert.StartsWith("Order #: 1000\nComments:(use mouse wheel to scoll)\n\nGrey edging : ", Ui.Get<RichTextBox>(grid.pop, "richTextBox1").Text);
-            grid.pop.Hide();
+            Assert.StartsWith("Order #: 1000\nComments:(use mouse wheel to scoll)\n\nGrey edging : ", Ui.Hover(Ui.Get<SELTEZAGrid>(list, "listOrders"), 0, 9));
         }
     
         [Fact]

@@ -182,12 +182,7 @@ namespace Allafen.Tests
             Assert.StartsWith("Client called : " + DateTime.Now.ToString("yyyy-MM-dd"), (string)Card("repair_comments"));
             Assert.Contains("- (admin )", (string)Card("repair_comments"));
             // The pointer over the listed repair card's Comments cell shows them.
-            SELTEZA.Grid.SELTEZAGrid repairs = Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listRepairs");
-            System.Drawing.Rectangle comments = repairs.GetCellBounds(0, 4);
-            Ui.Call(repairs, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, comments.X + 2, comments.Y + 2, 0));
-            Assert.True(repairs.pop.Visible);
-            Assert.Contains("Client called : ", Ui.Get<RichTextBox>(repairs.pop, "richTextBox1").Text);
-            repairs.pop.Hide();
+            Assert.Contains("Client called : ", Ui.Hover(Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listRepairs"), 0, 4));
 
             Ui.Get<ComboBox>(window, "cbRepairBuilder").SelectedIndex = 0;
             Assert.Equal("2", Card("builders"));

@@ -43,13 +43,30 @@ namespace Allafen.Tests
             }
         }
 
-        /// <summary>Clicks a grid's row as the mouse would, so that it becomes the selected one.</summary>
+        /// <summary>Presses and releases the left button at a point of a grid, as the mouse would.</summary>
+        public static void Press(SELTEZA.Grid.SELTEZAGrid grid, System.Drawing.Point p)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            Call(grid, "OnMouseDown", e);
+            Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks a grid's row, so that it becomes the selected one.</summary>
         public static void ClickRow(SELTEZA.Grid.SELTEZAGrid grid, int row)
         {
             System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
-            Call(grid, "OnMouseDown", e);
-            Call(grid, "OnMouseUp", e);
+            Press(grid, new System.Drawing.Point(cell.X + 2, cell.Y + 2));
+        }
+
+        /// <summary>Points at a grid's cell and gives back the text of the popup it shows, or null.</summary>
+        public static string Hover(SELTEZA.Grid.SELTEZAGrid grid, int row, int column)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellBounds(row, column);
+            Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cell.X + 2, cell.Y + 2, 0));
+            string text = grid.pop.Visible ? Get<RichTextBox>(grid.pop, "richTextBox1").Text : null;
+            grid.pop.Hide();
+            return text;
         }
 
         /// <summary>Calls a private method of a form (an event handler) as its event would.</summary>

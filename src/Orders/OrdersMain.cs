@@ -33,20 +33,20 @@ namespace Allafen.Orders
         private void initializeGrids()
         {
             listOrders.initialize("ORDERS");
-            addColumn(listOrders, "Order", 50, o => o.id.ToString(), o => string.Format("{0:00000}", o.id));
-            addColumn(listOrders, "Surname", 90, o => o.surname, null);
-            addColumn(listOrders, "Name", 75, o => o.first_names, null);
-            addColumn(listOrders, "Suburb", 80, o => o.suburb, null);
-            addColumn(listOrders, "Street type", 70, o => o.street_type, null);
-            addColumn(listOrders, "Contract R", 75, o => o.contract_price.ToString("N2"), o => string.Format("{0:000000000.00}", o.contract_price));
-            addColumn(listOrders, "Due R", 70, o => o.payment_due.ToString("N2"), o => string.Format("{0:000000000.00}", o.payment_due));
-            addColumn(listOrders, "Created", 75, o => o.date_created, null);
-            addColumn(listOrders, "Status", 65, o => o.deleted != "no" ? "Cancelled" : o.complete == 1 ? "Completed" : "", null);
-            addColumn(listOrders, "Comments", 180, o => o.actual_comments, null);
+            addOrderColumn("Order", 50, o => o.id.ToString(), o => string.Format("{0:00000}", o.id));
+            addOrderColumn("Surname", 90, o => o.surname, null);
+            addOrderColumn("Name", 75, o => o.first_names, null);
+            addOrderColumn("Suburb", 80, o => o.suburb, null);
+            addOrderColumn("Street type", 70, o => o.street_type, null);
+            addOrderColumn("Contract R", 75, o => o.contract_price.ToString("N2"), o => string.Format("{0:000000000.00}", o.contract_price));
+            addOrderColumn("Due R", 70, o => o.payment_due.ToString("N2"), o => string.Format("{0:000000000.00}", o.payment_due));
+            addOrderColumn("Created", 75, o => o.date_created, null);
+            addOrderColumn("Status", 65, o => o.deleted != "no" ? "Cancelled" : o.complete == 1 ? "Completed" : "", null);
+            addOrderColumn("Comments", 180, o => o.actual_comments, null);
             listOrders.addColumn("Number Jobs", 55).DelegateToDisplayString = w => ((OrderWrapper)w.getObject()).Jobs.Count.ToString();
-            addColumn(listOrders, "Petrol Paid", 55, o => o.petrol_paid == 1 ? "Yes" : "No", null);
+            addOrderColumn("Petrol Paid", 55, o => o.petrol_paid == 1 ? "Yes" : "No", null);
             // Its outstanding stock orders show when the pointer is over the cell.
-            addColumn(listOrders, "Orders", 45, o => "", null);
+            addOrderColumn("Orders", 45, o => "", null);
 
             listRepairs.initialize("REPAIRS");
             addRepairColumn("Repair", 60, r => r.id.ToString()).DelegateToSortingString = w => string.Format("{0:00000}", ((RepairJobcardWrapper)w.getObject()).repairorder.id);
@@ -60,9 +60,9 @@ namespace Allafen.Orders
             addRepairColumn("Comments", 300, r => r.repair_comments);
         }
 
-        private static void addColumn(SELTEZA.Grid.SELTEZAGrid grid, string name, int width, Func<Jobcard, string> display, Func<Jobcard, string> sorting)
+        private void addOrderColumn(string name, int width, Func<Jobcard, string> display, Func<Jobcard, string> sorting)
         {
-            SELTEZA.Grid.SELTEZAColumnStyle column = grid.addColumn(name, width);
+            SELTEZA.Grid.SELTEZAColumnStyle column = listOrders.addColumn(name, width);
             column.DelegateToDisplayString = w => display(((OrderWrapper)w.getObject()).order);
             if (sorting != null)
                 column.DelegateToSortingString = w => sorting(((OrderWrapper)w.getObject()).order);
