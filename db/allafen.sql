@@ -485,6 +485,7 @@ CREATE TABLE IF NOT EXISTS `repair_jobcard` (
   `modified` BIGINT NOT NULL DEFAULT 0,
   `deleted` VARCHAR(45) NOT NULL DEFAULT 'no',
   `builders` TEXT NOT NULL DEFAULT '',
+  `surname` TEXT NOT NULL DEFAULT '',
   `repair_comments` TEXT NOT NULL DEFAULT '',
   `repair_complete` TEXT NOT NULL DEFAULT '',
   `repair_start` TEXT NOT NULL DEFAULT '',

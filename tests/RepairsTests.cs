@@ -162,6 +162,22 @@ namespace Allafen.Tests
             Assert.Equal("275", Label("lblRepairCost"));
         }
 
+        [Fact]
+        public void SearchRepairsFindsCardsBySurnameStartAndByNumber()
+        {
+            TestDb.Scalar("UPDATE repair_jobcard SET surname = 'Botha' WHERE id = 5");
+            TestDb.Scalar("INSERT INTO repair_jobcard (id, deleted, surname) VALUES (6, 'no', 'Naidoo')");
+            SELTEZA.Grid.SELTEZAGrid grid = Ui.Get<SELTEZA.Grid.SELTEZAGrid>(list, "listRepairs");
+            Ui.Set(list, "tbSearch", "Bot");
+            Ui.Click(list, "btnSearchRepair");
+            Assert.Equal(1, grid.getDataView().Count);
+            Assert.Equal(5, ((Allafen.Cache.RepairJobcardWrapper)grid.getObjectFromRow(0)).repairorder.id);
+            Ui.Set(list, "tbSearch", "6");
+            Ui.Click(list, "btnSearchRepair");
+            Assert.Equal(1, grid.getDataView().Count);
+            Assert.Equal(6, ((Allafen.Cache.RepairJobcardWrapper)grid.getObjectFromRow(0)).repairorder.id);
+        }
+
         private static object Card(string column)
         {
             return TestDb.Scalar("SELECT " + column + " FROM repair_jobcard WHERE id = 5");
