@@ -44,23 +44,6 @@ namespace Allafen.Tests
                 .Single(i => ((ComboBoxItem)i).text == "Extra")).id;
         }
 
-        /// <summary>Saves through a shown form, answering Yes to its questions.</summary>
-        private static void SaveAnsweringYes(AddEditExtraStock form)
-        {
-            Timer yes = new Timer();
-            yes.Interval = 100;
-            yes.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
-                }
-            };
-            yes.Start();
-            Ui.Click(form, "btn_save");
-            yes.Stop();
-        }
-
         [Fact]
         public void NewExtraFromTheStockMenuIsPricedCodedAndCached()
         {
@@ -88,7 +71,7 @@ namespace Allafen.Tests
             Ui.Get<CheckBox>(form, "cbCartage").Checked = true;
             Ui.Answering(() => Ui.Click(form, "btn_save"));
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM stock"));
-            SaveAnsweringYes(form);
+            Ui.AnsweringYes(() => Ui.Click(form, "btn_save"));
             Stock cartage = Row("Cartage");
             Assert.Equal(new[] { 1.0, 0, 0, 0 }, new[] { cartage.cartage_stock, cartage.rands_brick, cartage.rands_labour, cartage.price_at_0 });
 
@@ -96,7 +79,7 @@ namespace Allafen.Tests
             form.Show();
             Fill(form, "Petrol", "10", "40", 0, 5);
             Ui.Get<CheckBox>(form, "cbIsPetrol").Checked = true;
-            SaveAnsweringYes(form);
+            Ui.AnsweringYes(() => Ui.Click(form, "btn_save"));
             Stock petrol = Row("Petrol");
             Assert.Equal(new[] { 1.0, 0, 0, 40, 40, 0 }, new[] { petrol.petrol, petrol.rands_brick, petrol.rands_labour,
                 petrol.extra_commission, petrol.price_at_0, petrol.profit });

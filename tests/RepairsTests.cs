@@ -60,21 +60,6 @@ namespace Allafen.Tests
             Ui.Answering(() => Ui.Click(window, "button1"));
         }
 
-        /// <summary>Runs action while every message box it opens is answered Yes.</summary>
-        private static void Yes(Action action)
-        {
-            Timer yes = new Timer();
-            yes.Interval = 100;
-            yes.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    f.DialogResult = DialogResult.Yes;
-            };
-            yes.Start();
-            action();
-            yes.Stop();
-        }
-
         private void TypeCode(string code)
         {
             Ui.Set(window, "tbRepairStockCode", code);
@@ -133,7 +118,7 @@ namespace Allafen.Tests
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + 5, 0);
             Ui.Call(grid, "OnMouseDown", e);
             Ui.Call(grid, "OnMouseUp", e);
-            Yes(() => Ui.Click(window, "button4"));
+            Ui.AnsweringYes(() => Ui.Click(window, "button4"));
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), TestDb.Scalar("SELECT deleted FROM repair_jobs"));
             Assert.Equal("0", Label("lblRepairCost"));
             Assert.Empty(Ui.Get<ListView>(window, "listView2").Items);
@@ -203,7 +188,7 @@ namespace Allafen.Tests
             Ui.Get<ComboBox>(window, "cbRepairBuilder").SelectedIndex = 0;
             Assert.Equal("2", Card("builders"));
 
-            Yes(() => Ui.Click(window, "btnCancelRepair"));
+            Ui.AnsweringYes(() => Ui.Click(window, "btnCancelRepair"));
             Assert.Equal("YES", Card("deleted"));
             Assert.False(window.Visible);
         }

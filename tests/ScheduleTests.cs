@@ -90,30 +90,6 @@ namespace Allafen.Tests
             win.Close();
         }
 
-        /// <summary>Runs action while a timer answers its message boxes Yes.</summary>
-        private static void Yes(Action action)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-        }
-
         [Fact]
         public void TheOrderWindowBooksItsBuildersAtTheStartAndFromPendingToDueAndDeleteClearsThem()
         {
@@ -127,7 +103,7 @@ namespace Allafen.Tests
                 {
                     Ui.Get<TabControl>(w, "tabControl1").SelectedTab = Ui.Get<TabPage>(w, "tabDates");
                     // Save allocations: one booking on the starting date, for the first builder.
-                    Yes(() => Ui.Call(w, "btnsaveOvConComm_Click", w, EventArgs.Empty));
+                    Ui.AnsweringYes(() => Ui.Call(w, "btnsaveOvConComm_Click", w, EventArgs.Empty));
                     Assert.Equal("2 2030-01-01 06:00 2030-01-01 17:30", TestDb.Scalar(live));
 
                     // The dates tab's grid, showing the last builder's week, books this order.
@@ -154,7 +130,7 @@ namespace Allafen.Tests
                     win.Close();
 
                     // Delete in the pending box clears both dates and every booking of the order.
-                    Yes(() => Ui.Call(w, "tbPendingUntil_KeyDown", w, new KeyEventArgs(Keys.Delete)));
+                    Ui.AnsweringYes(() => Ui.Call(w, "tbPendingUntil_KeyDown", w, new KeyEventArgs(Keys.Delete)));
                     Assert.Equal("", Ui.Get<TextBox>(w, "tbPendingUntil").Text + Ui.Get<TextBox>(w, "tbDueDate").Text);
                     Assert.Equal(DBNull.Value, TestDb.Scalar(live));
                 }
