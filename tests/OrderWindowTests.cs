@@ -84,16 +84,24 @@ namespace Allafen.Tests
             return (Leads)AllafenCache.getCache().connect.retrieveAll(new Leads(), "WHERE id = 1")[0];
         }
 
-        /// <summary>Job 1's order, made as LeadsView makes it, then the program's start and its orders list.</summary>
-        private static OrdersMain makeOrderAndOpenTheList()
+        /// <summary>
+        /// Job 1's order, made as LeadsView makes it and filled by fill (else fillOrder), then the
+        /// program's start and its orders list; change, when given, is made in the database first.
+        /// </summary>
+        private static OrdersMain makeOrderAndOpenTheList(Action<OrderWindow> fill = null, string change = null)
         {
             OrderWindow window = new OrderWindow(null, null, 0, null);
             window.populateFromlead(lead());
-            Ui.AnsweringYes(() => window.ShowDialog(), f => fillOrder((OrderWindow)f));
+            Ui.AnsweringYes(() => window.ShowDialog(), f => (fill ?? fillOrder)((OrderWindow)f));
+            if (change != null)
+            {
+                TestDb.Scalar(change);
+                TestDb.LoginAsAdmin();
+            }
             Form1 main = new Form1();
             main.Show();
             Ui.Call(main, "ordersAndLeadsToolStripMenuItem_Click", main, EventArgs.Empty);
-            return Application.OpenForms.OfType<OrdersMain>().First();
+            return Application.OpenForms.OfType<OrdersMain>().Last();
         }
 
         /// <summary>Opens the listed order in the order window and lets work fill it.</summary>
@@ -134,6 +142,21 @@ namespace Allafen.Tests
         }
     
         [Fact]
+        public void ANewOrderKeepsTheOverrideEmployeeChosenOverTheFlaggedOne()
+        {
+            TestDb.Scalar("UPDATE employee SET is_over_ride = '1' WHERE id = 2");
+            TestDb.LoginAsAdmin();
+            OrderWindow w = new OrderWindow(null, null, 0, null);
+            w.populateFromlead(lead());
+            w.Show();
+            ComboBox over = Ui.Get<ComboBox>(w, "cbOverRideAllocated");
+            over.SelectedIndex = over.FindStringExact("Rita Rep");
+            fillOrder(w);
+            Assert.Equal(3, TestDb.Scalar("SELECT allocated_to_employee_id FROM jobcard WHERE id = 1000"));
+            w.Dispose();
+        }
+
+        [Fact]
         public void AnOrderOpenedFromTheListIsChangedSavedAndReopensChanged()
         {
             OrdersMain list = makeOrderAndOpenTheList();
@@ -169,6 +192,43 @@ namespace Allafen.Tests
             Assert.StartsWith("Order #: 1000\nComments:(use mouse wheel to scoll)\n\nGrey edging : ", Ui.Hover(Ui.Get<SELTEZAGrid>(list, "listOrders"), 0, 9));
         }
     
+        [Fact]
+        public void AReopenedOrderKeepsItsPayoutDatesAndOneWithoutALeadIsBalancedAndSaved()
+        {
+            OrdersMain list = makeOrderAndOpenTheList(null, "UPDATE jobcard SET lead = 0, payment_made = 6520.5, payment_due = 0, petrol_paid = 1, petrol_paid_date = '2025-03-01', "
+                + "builder_invoiced = 1, builder_paid_date = '2025-03-02', sales_rep_invoiced = 1, sales_rep_paid_date = '2025-03-03', "
+                + "construction_paid = 1, construction_paid_date = '2025-03-04', funds_paid = 1, funds_paid_date = '2025-03-05' WHERE id = 1000");
+            openOrder(list, 1000, w =>
+            {
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Equal("0 1 1 1 1 1 2025-03-01 2025-03-02 2025-03-03 2025-03-04 2025-03-05", TestDb.Scalar("SELECT CONCAT_WS(' ', lead, petrol_paid, builder_invoiced, sales_rep_invoiced, construction_paid, funds_paid, "
+                + "petrol_paid_date, builder_paid_date, sales_rep_paid_date, construction_paid_date, funds_paid_date) FROM jobcard WHERE id = 1000"));
+        }
+
+        [Fact]
+        public void ALineAddedToASavedOrderIsBudgetedSoABrickSavingStaysProfit()
+        {
+            OrdersMain list = makeOrderAndOpenTheList();
+            openOrder(list, 1000, w =>
+            {
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            // The first line's bricks were bought R100 under their budget.
+            TestDb.Scalar("UPDATE order_stock SET price = 740 WHERE job_id = 1");
+            openOrder(list, 1000, w =>
+            {
+                addLine(w, "treeView1", "PAV1", 5, 905);
+                setContractPrice(w, 7561.25m);
+                click(w, "btnbalance");
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Equal("6575 1825 0", TestDb.Scalar("SELECT CONCAT_WS(' ', sale_price, profit, approved_extra_amount) FROM jobcard WHERE id = 1000"));
+        }
+
         [Fact]
         public void StockLinesTakeTheBandOfTheirPriceAndUnderTheFloorOrAnExpiredSpecialAreRefused()
         {
@@ -236,6 +296,41 @@ namespace Allafen.Tests
             Assert.Contains("ERROR ON MINUS OR 0 VALUE DISPLAYED", Ui.Get<RichTextBox>(w, "tb_comments").Text);
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM jobs"));
             w.Dispose();
+        }
+    
+        [Fact]
+        public void ADeficitALineCannotCoverAtItsDeepestBandIsLeftForTheNextLineInBothBalances()
+        {
+            // 260 short: the line priced 190 over its band covers 225 at 15%, the other the last 35 at 5%.
+            IEnumerable<int> bands = null, oldBands = null;
+            OrdersMain list = makeOrderAndOpenTheList(w =>
+            {
+                addLine(w, "treeView1", "PAV1", 10, 2000);
+                addLine(w, "treeView1", "PAV2", 10, 1810);
+                setContractPrice(w, 3864);
+                click(w, "btnbalance");
+                bands = Ui.Get<ArrayList>(w, "jobs").Cast<Jobs>().Select(j => j.balanced_to_percent).ToArray();
+                click(w, "btn_save");
+            }, "UPDATE jobcard SET new_order = 0; UPDATE global SET region = 'CPT'");
+            // An old order outside JHB is balanced the old way, to the same bands; a price too low
+            // (taken by the balance after the one that stores it) shows the error and its note.
+            string comments = null;
+            openOrder(list, 1000, w =>
+            {
+                click(w, "btnbalance");
+                oldBands = Ui.Get<ArrayList>(w, "jobs").Cast<Jobs>().Select(j => j.balanced_to_percent).ToArray();
+                setContractPrice(w, 1150);
+                click(w, "btnbalance");
+                click(w, "btnbalance");
+                comments = Ui.Get<RichTextBox>(w, "tb_comments").Text;
+                setContractPrice(w, 3864);
+                click(w, "btnbalance");
+                click(w, "btnbalance");
+                click(w, "btn_save");
+            });
+            Assert.Equal(new[] { 15, 5 }, bands);
+            Assert.Equal(new[] { 15, 5 }, oldBands);
+            Assert.Contains("ERROR ON MINUS OR 0 VALUE DISPLAYED", comments);
         }
     
         [Fact]

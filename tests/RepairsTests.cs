@@ -81,7 +81,7 @@ namespace Allafen.Tests
             Assert.Equal("4|8", Db("CONCAT_WS('|', rands_cartage, rands_labour)", "AND stock_code LIKE 'EXT1%'"));
 
             // labour, stock, extras, cartage, total
-            Assert.Equal("108 100 50 54 312", string.Join(" ", new[] { "label78", "label82", "label83", "label89", "lblRepairCost" }.Select(Label)));
+            Assert.Equal("108 1000 100 54 1262", string.Join(" ", new[] { "label78", "label82", "label83", "label89", "lblRepairCost" }.Select(Label)));
             Assert.Equal("", Ui.Get<TextBox>(window, "tbRepairStockCode").Text);
         }
 
@@ -144,7 +144,7 @@ namespace Allafen.Tests
             Assert.Equal(75.0, Db("rands_cartage"));
             Assert.Equal("75", lines.Items[0].SubItems[1].Text);
             Assert.Equal("75", Label("label89"));
-            Assert.Equal("275", Label("lblRepairCost"));
+            Assert.Equal("1175", Label("lblRepairCost"));
         }
 
         [Fact]

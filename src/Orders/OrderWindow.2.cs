@@ -70,12 +70,12 @@ namespace Allafen.Orders
             ComboBoxItem cbi = (ComboBoxItem)cbOverRideAllocated.SelectedItem;
             if (cbi != null)
             {
-                // The combo choice is applied first. For a new order, the loop below then
-                // overwrites it with the first employee flagged is_over_ride, if there is one.
+                // The combo choice is applied first. A new order with no choice takes the first
+                // employee flagged is_over_ride below, if there is one.
                 order.allocated_to_employee_id = cbi.id;
             }
             
-            if (order.id == 0)
+            if (order.id == 0 && cbi == null)
             {
                 // Picks the first match in the order the cache's Employees values are enumerated.
                 foreach (EmployeeWrapper employee in AllafenCache.getCache().AllafenWrapper.Employees.Values)
@@ -436,9 +436,8 @@ namespace Allafen.Orders
             order.deleted = "no";
             order.override_amount = Convert.ToDouble(lblTotalOverride.Text);
             order.total_deductions = Convert.ToDouble(lblDeductions.Text);
-            // Unlike saveOrder, this assumes leadSet is set whenever the order has no lead. If it
-            // is null, this line throws.
-            if (order.lead == 0)
+            // As in saveOrder, a lead chosen on the form is linked only while the order has none.
+            if (order.lead == 0 && leadSet != null)
                 order.lead = leadSet.id;
             ComboBoxItem cbi = (ComboBoxItem)cbOverRideAllocated.SelectedItem;
             if (cbi != null)
@@ -635,7 +634,7 @@ namespace Allafen.Orders
         /// <summary>
         /// Builds a one-sheet workbook through Excel interop: headings, builder lines, sand
         /// deduction and footer, then logo, protection and PDF export. Excel has to be installed.
-        /// Export or open failures are swallowed silently.
+        /// An export or open failure is shown in a message.
         /// </summary>
         private void createReport()
         {
@@ -706,16 +705,19 @@ namespace Allafen.Orders
                 // to the same base path.
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, AllafenCache.getCache().AllafenWrapper.FileLocations + @"BuilderInvoices\Order Number " + order.id.ToString());
 
-                // The workbook is closed without saving and Excel is quit before the PDF opens. If
-                // the export throws, these steps are skipped and the hidden Excel instance stays
-                // running.
-                oWB.Close(false, Type.Missing, Type.Missing);
-                exApp.Quit();
                 Process.Start(AllafenCache.getCache().AllafenWrapper.FileLocations + @"BuilderInvoices\" + "Order Number " + order.id.ToString() + ".pdf");
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("The builder invoice could not be made or opened\n" + ex.Message);
+            }
+            finally
+            {
+                // The workbook is closed without saving and Excel is quit whether or not the
+                // export worked, so no hidden Excel instance stays running.
+                oWB.Close(false, Type.Missing, Type.Missing);
+                exApp.Quit();
             }
         }
 

@@ -145,10 +145,11 @@ namespace Allafen.Orders {
                         id++;
                         item2.balanced_to_percent = (int)item2.discount;
                     }
-                    // Unsaved lines are priced from the live stock record. Saved lines are priced
+                    // Unsaved lines, and lines saved since the order was cached (no snapshot there
+                    // yet), are priced from the live stock record. Other saved lines are priced
                     // from their snapshot, so a later stock price change does not alter an
                     // existing order. profit_only stock adds no brick cost.
-                    if(item2.id == 0)
+                    if(item2.id == 0 || this.orderWrapperPreCached.stock[item2.id] == null)
                     {
                         StockWrapper stockWrapper2 = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[item2.stock];
                         if(stockWrapper2 != null && stockWrapper2.stock.profit_only == 0)
@@ -493,16 +494,18 @@ namespace Allafen.Orders {
                                     }
                                     ArrayList arrayList5 = (ArrayList)arrayList3[1];
                                     decimal num18 = default(decimal);
-                                    // The walk moves up the tiers while a deficit remains. The
-                                    // price change accumulates in num18 against actual_sold_at,
-                                    // and num18 is then subtracted from num8.
+                                    // The walk moves up the tiers while a deficit remains. num18
+                                    // is the line's price change against actual_sold_at so far;
+                                    // the change taken off num8 before is put back, and the new
+                                    // one is taken off, so each change counts once.
                                     for (int num19 = num17; num19 < 4; num19++)
                                     {
                                         string[] array2 = (string[])arrayList5[num19];
                                         double num20 = Convert.ToDouble(array2[1]) * item5.quantity;
                                         if (num20 <= (double)(item5.balanced_to_new_job_price + num8) && num8<0)
                                         {
-                                            num18 += (decimal)num20 - (decimal)item5.actual_sold_at;
+                                            num8 += (double)num18;
+                                            num18 = (decimal)num20 - (decimal)item5.actual_sold_at;
                                             item5.balanced_to_new_job_price = num20;
                                             item5.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(array2[10]) * item5.quantity).ToString()));
                                             item5.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(array2[8]) * item5.quantity).ToString()));
@@ -531,6 +534,8 @@ namespace Allafen.Orders {
                                             item5.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(array2[10]) * item5.quantity).ToString()));
                                             item5.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(array2[8]) * item5.quantity).ToString()));
                                             item5.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(array2[9]) * item5.quantity).ToString()));
+                                            num8 += (double)num18;
+                                            num18 = (decimal)num20 - (decimal)item5.actual_sold_at;
                                             num8 -= (double)num18;
                                             item5.balanced_to_percent = 15;
                                         }

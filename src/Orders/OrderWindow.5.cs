@@ -503,10 +503,12 @@ namespace Allafen.Orders
                                 {
                                     if (amountToBalance < 0)
                                     {
-                                        // diff accumulates across rows and is measured against
-                                        // actual_sold_at, not against the job's current balanced
-                                        // price.
-                                        diff += (decimal)(double)calcPrice - (decimal)job.actual_sold_at;
+                                        // diff is the job's price change against actual_sold_at
+                                        // so far; the change taken off amountToBalance before is
+                                        // put back, and the new one is taken off, so each change
+                                        // counts once.
+                                        amountToBalance += (double)diff;
+                                        diff = (decimal)(double)calcPrice - (decimal)job.actual_sold_at;
 
                                         job.balanced_to_new_job_price = calcPrice;
 
@@ -552,6 +554,8 @@ namespace Allafen.Orders
 									job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[9]) * job.quantity).ToString()));
 
 
+									amountToBalance += (double)diff;
+									diff = (decimal)(double)calcPrice - (decimal)job.actual_sold_at;
 									amountToBalance -= (double)diff;
 									job.balanced_to_percent = 15;
 								}
@@ -732,12 +736,12 @@ namespace Allafen.Orders
             }
                 tbBalancedTo.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands( totalbalanced.ToString());
 			// A zero or negative profit or commission opens the error dialog and writes a
-			// timestamped entry to the comments.
+			// timestamped entry to the comments, with the stock last picked, if any.
 			if(profit <= 0 || repComm <= 0)
 			{
 				Error error = new Error();
 				error.ShowDialog();
-				tb_comments.Text += "\n" +DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  ERROR ON MINUS OR 0 VALUE DISPLAYED " + stockSelected.stock_code + "\n";
+				tb_comments.Text += "\n" +DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  ERROR ON MINUS OR 0 VALUE DISPLAYED " + (stockSelected != null ? stockSelected.stock_code : "") + "\n";
 			}
 
 		}
@@ -796,7 +800,9 @@ namespace Allafen.Orders
 							int arrayCount = 0;
 
 							// Rows are always read from row 0 upward, because arrayCount starts at
-							// 0. textCount only limits how many rows are tried: 3 - textCount.
+							// 0. textCount only limits how many rows are tried: 3 - textCount. The
+							// first row that fits is taken, and its price rise comes off the gap
+							// left for the next jobs.
 							for (int i = textCount; i < 3; i++)
 							{
 								string[] priceString = (string[])eObjects[arrayCount];
@@ -836,9 +842,11 @@ namespace Allafen.Orders
 										job.rands_over = 0d;
 
 									}
+									break;
 								}
 								arrayCount++;
 							}
+							amounttobalance -= (double)diff;
 						}
 					}
 				}

@@ -278,13 +278,15 @@ namespace Allafen.Orders
                 }
 
                 // The already-paid notice is only a warning: the date is still overwritten with
-                // today. startingUp suppresses it while the form fills in stored values.
+                // today. While startingUp the form fills in stored values, so neither the notice
+                // nor the new date applies and the stored date stays.
                 if (order.petrol_paid_date != "" && !startingUp)
                 {
                     MessageBox.Show("Petrol was already paid on\n" + order.petrol_paid_date);
                 }
                 // Unticking leaves the stored date unchanged; only ticking sets it.
-                order.petrol_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.petrol_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -296,7 +298,8 @@ namespace Allafen.Orders
                 {
                     MessageBox.Show("Builder was already paid on\n" + order.builder_paid_date);
                 }
-                order.builder_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.builder_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -305,7 +308,7 @@ namespace Allafen.Orders
             if (this.cbSalesRepInvoiced.Checked)
             {
                 // Payouts require the order to be fully paid. While startingUp, the check is
-                // skipped so stored ticks load without being cleared.
+                // skipped so stored ticks load without being cleared, and their dates stay.
                 if (order.payment_due > 0d && !startingUp)
                 {
                     MessageBox.Show("Payment cannot be made. there is still an amount owing on this order\nIf payment has been made in full please balance and try again");
@@ -316,7 +319,8 @@ namespace Allafen.Orders
                 {
                     MessageBox.Show("Sales rep was already paid on\n" + order.sales_rep_paid_date);
                 }
-                order.sales_rep_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.sales_rep_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -334,7 +338,8 @@ namespace Allafen.Orders
                 {
                     MessageBox.Show("Override was already paid on\n" + order.override_paid_date);
                 }
-                order.override_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.override_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -348,7 +353,8 @@ namespace Allafen.Orders
                     this.cbConstructionPaid.Checked = false;
                     return;
                 }
-                order.construction_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.construction_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -362,7 +368,8 @@ namespace Allafen.Orders
                     this.cbFundsPaid.Checked = false;
                     return;
                 }
-                order.funds_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                if (!startingUp)
+                    order.funds_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -650,11 +657,11 @@ namespace Allafen.Orders
                 // else as stock cost; labour and cartage are summed for all items.
                 if (rj.stock_code.StartsWith("EXT"))
                 {
-                    extraCost += rj.stock_to_order_price;
+                    extraCost += rj.stock_to_order_price * rj.quantity;
                 }
                 else
                 {
-                    stockCost += rj.stock_to_order_price;
+                    stockCost += rj.stock_to_order_price * rj.quantity;
                 }
                 cartage += rj.rands_cartage;
             }
