@@ -171,12 +171,11 @@ namespace Allafen.Reports
                     foreach (Allafen.Objects.Order_Stock rub in rubble)
                     {
                         // Only rubble ordered beyond the stocked quantity is charged; a zero or
-                        // negative excess adds nothing.
-                        if ((rub.rubble_order - rub.quantity) > 0)
+                        // negative excess adds nothing, and so does a row with no quantity to
+                        // price a load by.
+                        if ((rub.rubble_order - rub.quantity) > 0 && rub.quantity != 0)
                         {
-                            // Unit price is cartage plus price spread over the quantity; a zero
-                            // quantity makes this divide by zero in double arithmetic rather than
-                            // throw.
+                            // Unit price is cartage plus price spread over the quantity.
                             double exc_vat = (rub.cartage + rub.price) / rub.quantity;
                             // VAT is the unit price times the VAT percentage over 100, rounded to
                             // cents, then added to give the unit price including VAT. For example,

@@ -167,7 +167,7 @@ namespace Allafen.Reports
 
                     foreach (Objects.Order_Stock order in stock)
                     {
-
+                        column = 1;
                         oSheet.Cells[row, column++] = Allafen.Cache.AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                         oSheet.Cells[row, column++] = jobcard.allocated_to;
                         oSheet.Cells[row, column++] = jobcard.title + ", " + jobcard.first_names + ", " + jobcard.surname;
