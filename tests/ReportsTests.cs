@@ -95,11 +95,16 @@ namespace Allafen.Tests
         [Fact]
         public void GrossProfitDetailedAndSummary()
         {
+            // A card with no sale price, whose line has rubble with no quantity, no loads ordered
+            // on one row and two on the other: it costs nothing and adds nothing.
+            TestDb.Scalar("INSERT INTO jobcard (id, title, surname, completion_date) VALUES (6,'Mr','Zero','2024-03-15');" +
+                "INSERT INTO jobs (id, `order`, stock_type) VALUES (6,6,1); INSERT INTO order_stock (job_id, is_rubble, quantity, rubble_order) VALUES (6,1,0,0),(6,1,0,2)");
             GrossProfit form = Open<GrossProfit>("2024-03-01", "2024-03-31");
             Ui.Get<CheckBox>(form, "cbShowDetails").Checked = true;
             Ui.Click(form, "button1");
             string detailed = Output("");
             Assert.Contains("Smith", detailed);
+            Assert.Contains("Zero", detailed);
             Assert.DoesNotContain("Green", detailed);
             Assert.Contains("GROSS TURNOVER: 8850", detailed);
             Assert.Contains("GROSS PROFIT: 2800", detailed);
@@ -107,7 +112,14 @@ namespace Allafen.Tests
             Ui.Get<CheckBox>(form, "cbShowDetails").Checked = false;
             Ui.Click(form, "button1");
             // Sale prices 15000 (the SUM read back) less costs 6050 gives the profit.
-            Assert.Contains("8950", Output(""));
+            string summary = Output("");
+            Assert.Contains("8950", summary);
+            Assert.Contains("Zero", summary);
+
+            // Jones alone has no brick, only extras: her sale less costs is still the profit.
+            Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = DateTime.Parse("2024-03-16");
+            Ui.Click(form, "button1");
+            Assert.Contains("GROSS PROFIT: \t3300", Output(""));
             form.Close();
         }
 

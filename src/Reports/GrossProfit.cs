@@ -308,8 +308,8 @@ namespace Allafen.Reports
                     foreach (Order_Stock os in stockList)
                     {
                         // Counts only lines not removed from stock whose rubble order exceeds the
-                        // stock quantity.
-                        if (os.remove_from_stock_to_order == 0  && (os.rubble_order - os.quantity > 0))
+                        // stock quantity, and that have a quantity to price a load by.
+                        if (os.remove_from_stock_to_order == 0  && (os.rubble_order - os.quantity > 0) && os.quantity != 0)
                         {
                             //Calculate this items worth
                             double stockPriceTotal = (os.cartage + os.price) / os.quantity;
@@ -366,7 +366,7 @@ namespace Allafen.Reports
                                 else
                                 {
                                     double order_rubble = s.rubble_order;
-                                    if (order_rubble - s.quantity > 0)
+                                    if (order_rubble - s.quantity > 0 || s.quantity == 0)
                                     {//This is 2nd section, not the one that has its stock removed
                                         rubble_remove_from_stock += s.price;
                                     }
@@ -374,7 +374,8 @@ namespace Allafen.Reports
                                     {
                                         // Takes the rubble_order share of the price, i.e. price *
                                         // rubble_order / quantity. Example: price 300, quantity
-                                        // 10, rubble_order 4 gives 300 - 30 * 6 = 120.
+                                        // 10, rubble_order 4 gives 300 - 30 * 6 = 120. A row with no
+                                        // quantity has no share to take and counts whole above.
                                         rubble_remove_from_stock += s.price - (s.price / s.quantity * (s.quantity - order_rubble));
                                     }
                                 }
@@ -501,17 +502,19 @@ namespace Allafen.Reports
 
             row++;
             // Each cost as a share of the card's sale price, written as text. Example: 1500 on
-            // 10000 gives "15.00%". A zero sale_price throws DivideByZeroException here, outside
-            // any catch.
-            oSheet.Cells[row, 3] = ((totalRandsBrick / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 4] = "";
-            oSheet.Cells[row, 5] = ((totalcontruction / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 6] = (((totalfunds + (decimal)jcard.balanced_remaining) / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 7] = ((totallabour / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 8] = ((totalcartage / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 9] = (((decimal)jcard.total_com / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 10] = (((decimal)jcard.override_amount / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 11] = (((decimal)jcard.profit / (decimal)jcard.sale_price) * 100) + "%";
+            // 10000 gives "15.00%". A card with no sale price leaves this row empty.
+            if (jcard.sale_price != 0)
+            {
+                oSheet.Cells[row, 3] = ((totalRandsBrick / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 4] = "";
+                oSheet.Cells[row, 5] = ((totalcontruction / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 6] = (((totalfunds + (decimal)jcard.balanced_remaining) / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 7] = ((totallabour / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 8] = ((totalcartage / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 9] = (((decimal)jcard.total_com / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 10] = (((decimal)jcard.override_amount / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 11] = (((decimal)jcard.profit / (decimal)jcard.sale_price) * 100) + "%";
+            }
 
             // Row 8 is the first row below the heading row (7). Every card redraws borders from
             // there down to its own percentage row.
@@ -669,8 +672,9 @@ namespace Allafen.Reports
                 oSheetCurrent.Cells[row, 3] = ((Convert.ToDecimal(o1) / tot) * 100) + "%";
                 oSheetCurrent.Cells[row, 4] = ((Convert.ToDecimal(o2) / tot) * 100) + "%";
                 // Wastage is shown as a share of brick, not of the total. Example: 500 wastage on
-                // 10000 brick prints "5.00% of Brick".
-                oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(o3) / Convert.ToDecimal(o1) * 100, 2) + "% of Brick";
+                // 10000 brick prints "5.00% of Brick". With no brick the cell stays empty.
+                if (Convert.ToDecimal(o1) != 0)
+                    oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(o3) / Convert.ToDecimal(o1) * 100, 2) + "% of Brick";
                 oSheetCurrent.Cells[row, 6] = ((Convert.ToDecimal(o4) / tot) * 100) + "%";
                 oSheetCurrent.Cells[row, 7] = ((Convert.ToDecimal(o5) / tot) * 100) + "%";
                 oSheetCurrent.Cells[row, 8] = ((Convert.ToDecimal(o6) / tot) * 100) + "%";
@@ -866,7 +870,7 @@ namespace Allafen.Reports
                 {
                     foreach (Order_Stock os in stockList)
                     {
-                        if (os.remove_from_stock_to_order == 0 && (os.rubble_order - os.quantity > 0))
+                        if (os.remove_from_stock_to_order == 0 && (os.rubble_order - os.quantity > 0) && os.quantity != 0)
                         {
                             //Calculate this items worth
                             double stockPriceTotal = (os.cartage + os.price) / os.quantity;
@@ -922,7 +926,7 @@ namespace Allafen.Reports
                                     else
                                     {
                                         double order_rubble = s.rubble_order;
-                                        if (order_rubble - s.quantity > 0)
+                                        if (order_rubble - s.quantity > 0 || s.quantity == 0)
                                         {//This is 2nd section, not the one that has its stock removed
                                             if (job.stock_type == 1)
                                                 randsBrick += s.price;
@@ -1043,15 +1047,19 @@ namespace Allafen.Reports
 
 
             row++;
-            oSheet.Cells[row, 3] = ((totalRandsBrick / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 4] = ((totalRandsExra / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 6] = ((totalcontruction / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 7] = (((totalfunds + (decimal)jcard.balanced_remaining) / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 8] = ((totallabour / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 9] = ((totalcartage / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 10] = (((decimal)jcard.total_com / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 11] = (((decimal)jcard.override_amount / (decimal)jcard.sale_price) * 100) + "%";
-            oSheet.Cells[row, 12] = (((decimal)jcard.profit / (decimal)jcard.sale_price) * 100) + "%";
+            // A card with no sale price leaves its percentage row empty.
+            if (jcard.sale_price != 0)
+            {
+                oSheet.Cells[row, 3] = ((totalRandsBrick / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 4] = ((totalRandsExra / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 6] = ((totalcontruction / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 7] = (((totalfunds + (decimal)jcard.balanced_remaining) / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 8] = ((totallabour / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 9] = ((totalcartage / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 10] = (((decimal)jcard.total_com / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 11] = (((decimal)jcard.override_amount / (decimal)jcard.sale_price) * 100) + "%";
+                oSheet.Cells[row, 12] = (((decimal)jcard.profit / (decimal)jcard.sale_price) * 100) + "%";
+            }
 
             Excel.Range oRng = oSheet.get_Range(oSheet.Cells[8, 1], oSheet.Cells[row, 20]);
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
