@@ -218,6 +218,10 @@ namespace Allafen.Tests
             string pdf = Output("OverRidePaid\\Sam Rep");
             Assert.Contains("JHB3", pdf);
             Assert.Contains("R600.00", pdf);
+            // The cards it pays are marked paid today, so the next run has none to pay.
+            Assert.Equal(3L, TestDb.Scalar("SELECT COUNT(*) FROM jobcard WHERE id IN (1, 2, 3) AND override_paid = 1 AND override_paid_date = CURDATE()"));
+            Ui.Answering(() => Ui.Click(over, "button1"));
+            Assert.Equal(new[] { "There are no outstanding payments for sales rep. Would you like to view Excel report?" }, Ui.Messages);
             over.Close();
 
             InvoiceSalesRep invoice = new InvoiceSalesRep();

@@ -481,6 +481,12 @@ namespace Allafen.Reports
                         // only for display, here and in the footer.
                         Total += jcard.override_amount;
                         row++;
+
+                        // Marking the card's override paid and saving it keeps it out of the next
+                        // run's query.
+                        jcard.override_paid = 1;
+                        jcard.override_paid_date = DateTime.Now.ToString("yyyy-MM-dd");
+                        AllafenCache.getCache().connect.save(jcard);
                     }
                 }
                 else
