@@ -184,6 +184,7 @@ namespace Allafen.Tests
         public void TheBuilderScheduleReportHasASheetPerBuilderWithItsBookings()
         {
             Book("builder_schedule", 2, "Bob job", monday.AddHours(8), monday.AddHours(10));
+            Book("builder_schedule", 2, "Bob early", monday.AddDays(1).AddHours(5), monday.AddDays(1).AddHours(7));
             Book("builder_schedule", 3, "Sam job", monday.AddDays(1).AddHours(6), monday.AddDays(1).AddHours(7));
             Book("builder_schedule", 3, "Sam later", monday.AddDays(9).AddHours(6), monday.AddDays(9).AddHours(7));
             string output = Path.Combine(Path.GetTempPath(), "schedule-report");
@@ -206,6 +207,8 @@ namespace Allafen.Tests
             string[] sheets = File.ReadAllText(Directory.GetFiles(output, "excel-*.txt").Single()).Split(new[] { "Sheet: " }, StringSplitOptions.RemoveEmptyEntries);
             string bob = sheets.Single(s => s.StartsWith("Bob")), sam = sheets.Single(s => s.StartsWith("Sam"));
             Assert.Contains("Bob job", bob);
+            // A start before 6:00 is drawn from the first time column, after the day.
+            Assert.Contains("\tBob early", bob);
             Assert.DoesNotContain("Sam", bob.Substring(3));
             Assert.Contains("Sam job", sam);
             Assert.DoesNotContain("Sam later", sam);

@@ -200,7 +200,7 @@ namespace Allafen.Reports
                         foreach (Builder_Schedule oScheduleToPrint in AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), where))
                         {
                             Console.WriteLine(oScheduleToPrint.start_time + ":" + oScheduleToPrint.end_time + ":" + where);
-                            int startCell = 0;
+                            int startCell = 1;
                             int endCell = 25;
 
                             // Convert.ToDateTime parses with the current culture and throws on
@@ -215,7 +215,7 @@ namespace Allafen.Reports
                             // gives "6:0" and 9:30 gives "9:30". Each half hour from 6:00 to 18:00
                             // maps to index (hour - 6) * 2 + minute / 30 + 1, so 8:30 gives 5 + 1
                             // = 6. A time off the half hour or outside that range keeps the
-                            // defaults set above.
+                            // defaults set above: a start at 6:00, an end at 18:00.
                             switch (tst)
                             {
                                 case "6:0":
