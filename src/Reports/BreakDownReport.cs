@@ -280,7 +280,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = "=SUM(H8:H" + (row - 1) + ")";
             // The commission total subtracts the jobcard's total_fu once, as a literal appended to
             // the formula text, so a job card with fu of 150 yields "=SUM(I8:I12) - 150".
-            oSheet.Cells[row, 9] = "=SUM(I8:I" + (row - 1) + ") - " + fu;
+            oSheet.Cells[row, 9] = "=SUM(I8:I" + (row - 1) + ") - " + fu.ToString(System.Globalization.CultureInfo.InvariantCulture);
             oSheet.Cells[row, 10] = "=SUM(J8:J" + (row - 1) + ")";
             oSheet.Cells[row, 11] = "=SUM(K8:K" + (row - 1) + ")";
             row++;

@@ -385,16 +385,19 @@ namespace Allafen.Reports
 
             // Sums row: the job count goes in A, and formulas total columns C, D and F to J over
             // the data rows. For jobs on rows 7 to 9 this row is 10 and C gets "=SUM(C7:C9)". The
-            // date column and columns K to M are not summed.
+            // date column and columns K to M are not summed. With no jobs there is nothing to sum.
             oSheet.Cells[row, 1] = total;
-            oSheet.Cells[row, 3] = "=SUM(C" + lastRow + ":C" + (row - 1) + ")";
-            oSheet.Cells[row, 4] = "=SUM(D" + lastRow + ":D" + (row - 1) + ")";
+            if (total > 0)
+            {
+                oSheet.Cells[row, 3] = "=SUM(C" + lastRow + ":C" + (row - 1) + ")";
+                oSheet.Cells[row, 4] = "=SUM(D" + lastRow + ":D" + (row - 1) + ")";
 
-            oSheet.Cells[row, 6] = "=SUM(F" + lastRow + ":F" + (row - 1) + ")";
-            oSheet.Cells[row, 7] = "=SUM(G" + lastRow + ":G" + (row - 1) + ")";
-            oSheet.Cells[row, 8] = "=SUM(H" + lastRow + ":H" + (row - 1) + ")";
-            oSheet.Cells[row, 9] = "=SUM(I" + lastRow + ":I" + (row - 1) + ")";
-            oSheet.Cells[row, 10] = "=SUM(J" + lastRow + ":J" + (row - 1) + ")";
+                oSheet.Cells[row, 6] = "=SUM(F" + lastRow + ":F" + (row - 1) + ")";
+                oSheet.Cells[row, 7] = "=SUM(G" + lastRow + ":G" + (row - 1) + ")";
+                oSheet.Cells[row, 8] = "=SUM(H" + lastRow + ":H" + (row - 1) + ")";
+                oSheet.Cells[row, 9] = "=SUM(I" + lastRow + ":I" + (row - 1) + ")";
+                oSheet.Cells[row, 10] = "=SUM(J" + lastRow + ":J" + (row - 1) + ")";
+            }
             oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 11]).
             HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
             oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 11]).Font.Bold = true;

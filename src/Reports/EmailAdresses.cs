@@ -66,14 +66,14 @@ namespace Allafen.Reports
             row++;
             row++;
 
-            oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 4]).MergeCells = true;
-            oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 4]).HorizontalAlignment = Constants.xlCenter;
+            oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 4]).MergeCells = true;
+            oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 4]).HorizontalAlignment = Constants.xlCenter;
             oSheet.Cells[row, 3] = "Email Address's";
             row++;
 
-            oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 4]).MergeCells = true;
-            oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 4]).HorizontalAlignment = Constants.xlCenter;
-            oSheet.get_Range(oSheet.Cells[row, 5], oSheet.Cells[row, 4]).Font.Italic = true;
+            oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 4]).MergeCells = true;
+            oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 4]).HorizontalAlignment = Constants.xlCenter;
+            oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 4]).Font.Italic = true;
 
             oSheet.Cells[row, 3] = Cache.AllafenCache.getCache().AllafenWrapper.FranchiseName;
             row++;

@@ -155,6 +155,9 @@ namespace Allafen.Reports
             }
             catch (Exception)
             {
+                // If folder creation or export fails, Excel is shown instead so the user still
+                // has the invoice on screen.
+                excelApp.Visible = true;
             }
         }
 

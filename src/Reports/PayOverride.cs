@@ -385,6 +385,9 @@ namespace Allafen.Reports
                 }
                 catch (Exception exc)
                 {
+                    // If folder creation or export fails, Excel is shown instead so the user still
+                    // has the statement on screen.
+                    excelApplication.Visible = true;
                 }
             }
 
