@@ -91,6 +91,8 @@ namespace Allafen
             Bitmap bmp = new Bitmap(recMonSund.Width, recMonSund.Height);
             Graphics tmp_g = Graphics.FromImage(bmp);
             paintRows(tmp_g);
+            tmp_g.Dispose();
+            bmp.Dispose();
             this.Refresh();
         }
 
@@ -102,6 +104,8 @@ namespace Allafen
             Bitmap bmp = new Bitmap(recMonSund.Width, recMonSund.Height);
             Graphics tmp_g = Graphics.FromImage(bmp);
             paintRows(tmp_g);
+            tmp_g.Dispose();
+            bmp.Dispose();
             this.Refresh();
         }
 
@@ -167,10 +171,15 @@ namespace Allafen
             if (start.CompareTo(end) > 0 || selectionStart.Y != selectionEnd.Y) { ret = false; }
             else
             {
-                DateTime d = start;
-                if (d.CompareTo(start) > 0 && d.CompareTo(end) <= 0)
+                // A booking that starts inside the range overlaps it, though both end cells are
+                // free.
+                foreach (Builder_Schedule item in builderScheduleList)
                 {
-                    ret = false;
+                    DateTime d = Convert.ToDateTime(item.start_time);
+                    if (d.CompareTo(start) > 0 && d.CompareTo(end) <= 0)
+                    {
+                        ret = false;
+                    }
                 }
             }
             return ret;
@@ -250,6 +259,8 @@ namespace Allafen
                 layerGraphics.DrawString(date.ToString("HH:mm"), FONT, Brushes.Black, layerGraphicsArea, HOUR_STRING_FORMAT);
                 textImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
                 g.DrawImage(textImage, cell);
+                layerGraphics.Dispose();
+                textImage.Dispose();
                 g.DrawRectangle(Pens.Black, cell);
                 // The label advances by two intervals, one hour, to match the two columns drawn in
                 // this pass.
@@ -329,7 +340,7 @@ namespace Allafen
                 g.DrawString(item.name, FONT, Brushes.Black, dest, DATE_STRING_FORMAT);
             }
             g.DrawRectangle(fill, dest);
-            
+            c.Dispose();
         }
 
         // Outline selection rectangle
@@ -360,6 +371,7 @@ namespace Allafen
                         g.DrawLine(p1, new Point(r1.X, r1.Y + r1.Height), new Point(r1.X + r1.Width, r1.Y));
                     }
                 }
+                p.Dispose();
             }
 
         }
@@ -407,6 +419,8 @@ namespace Allafen
             paintSelection(g);
             g.DrawRectangle(Pens.Black, gridBounds);
             mainG.DrawImage(bmp, recto);
+            g.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>

@@ -65,6 +65,8 @@ namespace Allafen.Tests
             Rectangle row0 = grid.GetCellBounds(0, 0), row2 = grid.GetCellBounds(2, 0);
             Ui.Press(grid, new Point(row2.X + 5, row2.Y + 5));
             Assert.Equal("Cole", Names(grid.getSelectedObjects()));
+            // Every row, in the shown order, whatever is selected.
+            Assert.Equal("Adams Brown Cole", Names(grid.getObjects()));
             Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.ShiftKey));
             Ui.Press(grid, new Point(row0.X + 5, row0.Y + 5));
             Ui.Call(grid, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
@@ -88,6 +90,9 @@ namespace Allafen.Tests
         public void SaveExcelWritesTheHeadersAndTheShownTexts()
         {
             SELTEZAGrid grid = ShownGrid();
+            // The painted column's title is hidden: its header cell stays blank and the texts stay
+            // under their headers.
+            ((SELTEZAColumnStyle)grid.dataGridStyle.GridColumnStyles[0]).ExcelHeaderTitleHidden = 1;
             string dir = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "grid-excel");
             if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
             System.IO.Directory.CreateDirectory(dir);
@@ -101,7 +106,7 @@ namespace Allafen.Tests
                 System.Environment.SetEnvironmentVariable("OFFICE_OUTPUT", null);
             }
             string[] lines = System.IO.File.ReadAllLines(System.IO.Directory.GetFiles(dir)[0]);
-            Assert.Equal("FU\tClient\tDue", lines[1]);
+            Assert.Equal("\tClient\tDue", lines[1]);
             Assert.Equal("\tBrown\tR30", lines[2]);
             Assert.Equal("\tCole\tR7", lines[4]);
             grid.FindForm().Close();

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,6 +58,24 @@ namespace Allafen.Tests
             Ui.Call(grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
         }
 
+        [DllImport("libc")]
+        private static extern int malloc_trim(UIntPtr pad);
+
+        /// <summary>
+        /// How many bytes the process's resident memory grows by over 100 repaints of a grid, once
+        /// the memory freed before them has gone back to the system.
+        /// </summary>
+        private static long PaintGrowth(Control grid)
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            malloc_trim(UIntPtr.Zero);
+            Func<long> resident = () => long.Parse(File.ReadAllText("/proc/self/statm").Split(' ')[1]) * Environment.SystemPageSize;
+            long before = resident();
+            for (int i = 0; i < 100; i++) grid.Refresh();
+            return resident() - before;
+        }
+
         [Fact]
         public void TheBuilderScheduleWindowTurnsWeeksBooksAndDeletes()
         {
@@ -81,6 +100,15 @@ namespace Allafen.Tests
             Assert.Equal(tuesday + "08:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "08:00"));
             Assert.Equal(tuesday + "10:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "09:00"));
             Assert.Equal(2, Ui.Get<ArrayList>(grid, "builderScheduleList").Count);
+            // 07:30 to 11:00 covers both bookings though its end cells are free: nothing is booked,
+            // and a click outside the grid drops the selection.
+            Press(grid, 3, 1);
+            Press(grid, 9, 1);
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM builder_schedule WHERE builder_id = 2 AND deleted = 'no' AND start_time LIKE @p0", tuesday + "%"));
+            Press(grid, -1, 1);
+            // Each paint lets go of its bitmaps: 100 paints keep no more than the 25 MB or so that
+            // Mono's RotateFlip of the hour labels holds back.
+            Assert.InRange(PaintGrowth(grid), 0L, 40000000L);
 
             Press(grid, 7, 1);
             Ui.Call(grid, "item_Click", null, EventArgs.Empty);
@@ -163,6 +191,17 @@ namespace Allafen.Tests
             Assert.Equal("Site visit|Green|2|" + wednesday + "08:00|" + wednesday + "08:45",
                 TestDb.Scalar("SELECT CONCAT_WS('|', name, color, builder_id, start_time, end_time) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
             Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+            // 07:45 to 09:15 covers that entry though its end cells are free: no dialog, nothing
+            // saved, and a click outside the grid drops the selection.
+            Press(grid, 7, 2);
+            Ui.Answering(() => Press(grid, 12, 2), f =>
+            {
+                Ui.Set(f, "tbName", "Overlap");
+                Ui.Click(f, "btnOk");
+            });
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
+            Press(grid, -1, 2);
+            Assert.InRange(PaintGrowth(grid), 0L, 40000000L);
 
             Press(grid, 9, 2);
             Ui.Call(grid, "Item2_Click", null, EventArgs.Empty);

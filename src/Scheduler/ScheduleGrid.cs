@@ -134,8 +134,11 @@ namespace Allafen.Scheduler
         {
             selectedRange = monday;
 
-            Graphics g = Graphics.FromImage(new Bitmap(recMonSund.Width, recMonSund.Height));
+            Bitmap bmp = new Bitmap(recMonSund.Width, recMonSund.Height);
+            Graphics g = Graphics.FromImage(bmp);
             paintRows(g);
+            g.Dispose();
+            bmp.Dispose();
             
             this.Refresh();
 
@@ -149,8 +152,11 @@ namespace Allafen.Scheduler
         {
             selectedRange = monday;
 
-            Graphics g = Graphics.FromImage(new Bitmap(recMonSund.Width, recMonSund.Height));
+            Bitmap bmp = new Bitmap(recMonSund.Width, recMonSund.Height);
+            Graphics g = Graphics.FromImage(bmp);
             paintRows(g);
+            g.Dispose();
+            bmp.Dispose();
 
             this.Refresh();
 
@@ -259,11 +265,16 @@ namespace Allafen.Scheduler
             }
             else
             {
-                DateTime s = start;
-
-                if ((s.CompareTo(start) > 0) && (s.CompareTo(end) <= 0))
+                // An entry that starts inside the range overlaps it, though both end cells are
+                // free.
+                foreach (schedule item in builderScheduleList)
                 {
-                    valid = false;
+                    DateTime s = Convert.ToDateTime(item.start_time);
+
+                    if ((s.CompareTo(start) > 0) && (s.CompareTo(end) <= 0))
+                    {
+                        valid = false;
+                    }
                 }
             }
 
@@ -385,6 +396,8 @@ namespace Allafen.Scheduler
                 //Rotate the bitmap and then draw the rotated bitmap
                 bmp.RotateFlip(RotateFlipType.Rotate180FlipNone);
                 g.DrawImage(bmp, offsetRect);
+                bmpG.Dispose();
+                bmp.Dispose();
 
                 //Draw a surrounding rectangle
                 g.DrawRectangle(System.Drawing.Pens.Black, offsetRect);
@@ -466,6 +479,7 @@ namespace Allafen.Scheduler
             }
 
             g.DrawRectangle(borderPen, rec);
+            backgroundBrush.Dispose();
         }
 
         private void paintSelection(Graphics g)
@@ -502,6 +516,7 @@ namespace Allafen.Scheduler
                                 endRec.Y));
                     }
                 }
+                mousePen.Dispose();
             }
         }
 
@@ -571,6 +586,8 @@ namespace Allafen.Scheduler
             // Paint order matters: background, rows, columns, items, selection, then the outer
             // border, each one over the last.
             cg.DrawImage(bmp, pBounds);
+            g.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>

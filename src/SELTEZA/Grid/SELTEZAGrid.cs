@@ -631,7 +631,7 @@ namespace SELTEZA.Grid
 			{
 				try
 				{
-					ret.Add(((ObjectWrapper)view[(int)rowSelection[i]].Row.ItemArray[0]).getObject());
+					ret.Add(((ObjectWrapper)view[i].Row.ItemArray[0]).getObject());
 				}
 				catch { }
 			}
@@ -807,14 +807,14 @@ namespace SELTEZA.Grid
 				SELTEZAColumnStyle colStyle = (SELTEZAColumnStyle)enu.Current;
 				// Plain columns take one cell plus ExcelColGapInFile blank columns. With a gap of
 				// 1 at column 1, the next header goes in column 3. Columns with a hidden title
-				// take no header column.
+				// keep their header cell blank.
 				if(colStyle.ExcelSubcols == 0)
 				{
                     if (colStyle.ExcelHeaderTitleHidden != 1)
                     {
                         oSheet.Cells[1, curCol] = colStyle.HeaderText;
-                        curCol = curCol + colStyle.ExcelColGapInFile + 1;
                     }
+                    curCol = curCol + colStyle.ExcelColGapInFile + 1;
 				}
 				else
 				{
