@@ -18,7 +18,7 @@ namespace Allafen.MYSQL
 
         public ArrayList retrieveAll(object obj, string queryString)
         {
-            var result = Bean;
+            var result = new ArrayList();
 
             try
             {
@@ -35,6 +35,7 @@ namespace Allafen.MYSQL
             }
             catch (Exception)
             {
+                MessageBox.Show("ERROR ON READ!\nPlease contact support");
             }
             finally
             {
@@ -242,7 +243,7 @@ namespace Allafen.MYSQL
 
         public ArrayList retrieveEfile(object obj, string queryString)
         {
-            var results = Bean;
+            var results = new ArrayList();
 
             try
             {
@@ -259,6 +260,7 @@ namespace Allafen.MYSQL
             }
             catch (Exception)
             {
+                MessageBox.Show("ERROR ON READ!\nPlease contact support");
             }
             finally
             {
@@ -575,7 +577,7 @@ namespace Allafen.MYSQL
                                     break;
 
                                 default:
-                                    propInfo.SetValue(newObject, read[j], null); //set the value of that field
+                                    propInfo.SetValue(newObject, read.IsDBNull(j) ? null : read[j], null); //set the value of that field
                                     break;
                             } //end fo switch
                             break; //we out of here! we want to try find the next value            
