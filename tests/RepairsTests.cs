@@ -163,6 +163,18 @@ namespace Allafen.Tests
             Assert.Equal(6, ((Allafen.Cache.RepairJobcardWrapper)grid.getObjectFromRow(0)).repairorder.id);
         }
 
+        [Fact]
+        public void AllOpenOrdersCacheTheRepairCardsLinesNotThoseOfAJobCardWithTheirNumber()
+        {
+            TestDb.Scalar("INSERT INTO jobcard (id, deleted) VALUES (7, 'no')");
+            TestDb.Scalar("INSERT INTO repair_jobs (id, deleted, `order`) VALUES (1, 'no', 7), (2, 'no', 5)");
+            Allafen.Cache.AllafenWrapper cache = Allafen.Cache.AllafenCache.getCache().AllafenWrapper;
+            cache.RepairJobs.Clear();
+            cache.dispatchOrdersAll();
+            Assert.Equal(new object[] { 2 }, cache.RepairJobs.Keys.Cast<object>().ToArray());
+            Assert.True(cache.Orders.ContainsKey(7));
+        }
+
         private static object Card(string column)
         {
             return TestDb.Scalar("SELECT " + column + " FROM repair_jobcard WHERE id = 5");

@@ -408,7 +408,7 @@ namespace Allafen.Cache
                 Where += " or `order` = " + j.id + " AND deleted = 'no'";
             }
             dispatchBeans(AllafenCache.getCache().connect.retrieveAll(new Jobs(), Where));
-            dispatchBeans(AllafenCache.getCache().connect.retrieveAll(new Repair_Jobs(), Where));
+            dispatchBeans(AllafenCache.getCache().connect.retrieveAll(new Repair_Jobs(), "WHERE deleted = 'no' AND `order` IN (SELECT id FROM repair_jobcard WHERE deleted = 'no' AND repair_completed = 0 AND repair_canceled = 0)"));
             dispatchBeans(retrieve);
             
 
