@@ -766,7 +766,7 @@ namespace Allafen.Cache
             this.millis = lastRefresh;
             if (startingUp == 1 && staticLeads.Count == 0)
             {
-                staticLeads = leads;
+                staticLeads = new Hashtable(leads);
             }
             startingUp = 0;
         }
