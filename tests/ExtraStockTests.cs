@@ -77,7 +77,7 @@ namespace Allafen.Tests
 
             form = new AddEditExtraStock(null);
             form.Show();
-            Fill(form, "Petrol", "10", "40", 0, 5);
+            Fill(form, "Petrol", "10", "40", 30, 5);
             Ui.Get<CheckBox>(form, "cbIsPetrol").Checked = true;
             Ui.AnsweringYes(() => Ui.Click(form, "btn_save"));
             Stock petrol = Row("Petrol");
@@ -93,6 +93,17 @@ namespace Allafen.Tests
             Stock profitOnly = Row("Profit");
             Assert.Equal(new[] { 1.0, 0, 0, 110, 110 }, new[] { profitOnly.profit_only, profitOnly.rands_labour,
                 profitOnly.extra_commission, profitOnly.price_at_0, profitOnly.profit });
+        }
+
+        [Fact]
+        public void ACommissionAboveTheProfitLeavesNoProfitAndIsAddedToThePrice()
+        {
+            AddEditExtraStock form = new AddEditExtraStock(null);
+            form.Show();
+            Fill(form, "Kerb", "20", "80", 30, 50);
+            Ui.Click(form, "btn_save");
+            Stock s = Row("Kerb");
+            Assert.Equal(new[] { 150.0, 50.0, 0 }, new[] { s.price_at_0, s.extra_commission, s.profit });
         }
 
         [Fact]
@@ -132,6 +143,12 @@ namespace Allafen.Tests
             Fill(form, "", "20", "80", 30, 5);
             Ui.Answering(() => Ui.Click(form, "btn_save"));
             Assert.Equal(new[] { "Please enter the following data:\nName" + Environment.NewLine }, Ui.Messages);
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM stock"));
+            Ui.Get<ComboBox>(form, "cb_supplier").SelectedIndex = -1;
+            Ui.Set(form, "cb_supplier", "Nobody");
+            Ui.Set(form, "tb_name", "Edging");
+            Ui.Answering(() => Ui.Click(form, "btn_save"));
+            Assert.Equal(new[] { "Please enter the following data:\nSupplier" + Environment.NewLine }, Ui.Messages);
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM stock"));
             Assert.True(form.Visible);
             form.Close();

@@ -281,14 +281,16 @@ namespace Allafen.Construction
 
             // Price is labour plus stock price, marked up by the profit %; the commission % is
             // carved out of that markup. Example: labour 20 + price 80 = 100, profit 30%,
-            // commission 5% gives commission 5, profit 25 and price 130.
+            // commission 5% gives commission 5, profit 25 and price 130. A commission above the
+            // markup leaves no profit (commission 50% gives price 150), and a petrol amount is all
+            // commission, as its stock price is saved as 0.
             var p = (double)this.nudProfitPercent.Value;
             var s = (double)this.nudCom.Value;
 
             var price_orig = Convert.ToDouble(this.tb_Rlabour.Text) + Convert.ToDouble(this.tb_price.Text);
             var profit = (price_orig / 100) * (p - s);
             var commission = (price_orig / 100) * s;
-            var price = price_orig + commission + profit;
+            var price = (this.cbIsPetrol.Checked ? 0 : price_orig) + commission + Math.Max(profit, 0);
 
             if (profit < 0)
             {
@@ -386,7 +388,8 @@ namespace Allafen.Construction
         {
             string fields = "";
 
-            if (this.cb_supplier.Text == "")
+            // A typed name that matches no supplier in the list leaves no supplier to save.
+            if (this.cb_supplier.Text == "" || this.cb_supplier.SelectedItem == null)
             {
                 fields += "Supplier" + Environment.NewLine;
             }
