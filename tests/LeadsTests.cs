@@ -189,6 +189,7 @@ namespace Allafen.Tests
                 Ui.Set(f, "tb_tel_cell", "0831111111");
                 Ui.Set(f, "tb_comment", "Call after five");
                 click(f, "btn_add_comment");
+                type(f, "cb_suburb", "WESTSIDE");
                 Ui.Get<CheckBox>(f, "cbNonlead").Checked = true;
                 click(f, "btn_save");
             });
@@ -209,6 +210,23 @@ namespace Allafen.Tests
             Assert.Equal(new[] { "Updated" }, Ui.Messages);
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM lead_type WHERE name = 'GARDEN'"));
             Assert.Equal(1, TestDb.Scalar("SELECT non_lead FROM leads WHERE id = 1"));
+            Assert.Equal("WESTSIDE", TestDb.Scalar("SELECT suburb FROM leads WHERE id = 1"));
+        }
+
+        [Fact]
+        public void ALeadWhoseClientIsGoneOpensAndOffersANewClient()
+        {
+            TestDb.Scalar("INSERT INTO leads (id, surname, first_names, loaded_date, complete, deleted, non_lead, client) VALUES (1, 'GONE', 'GUS', @p0, 0, 'no', 0, 99)",
+                DateTime.Today.ToString("yyyy-MM-dd HH:mm"));
+            click(list, "btnLoadLeads");
+            Ui.Messages.Clear();
+            openListed(1, f =>
+            {
+                Assert.Equal("GUS", Ui.Get<Control>(f, "tb_name").Text);
+                click(f, "btn_save");
+            });
+            Assert.Equal(new[] { "Do you want to create a new client?", "Updated" }, Ui.Messages);
+            Assert.Equal("GONE", TestDb.Scalar("SELECT surname FROM client WHERE id = (SELECT client FROM leads WHERE id = 1)"));
         }
 
         [Fact]

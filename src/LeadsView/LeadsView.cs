@@ -378,13 +378,14 @@ namespace Allafen.LeadsView
             tbCompanyname.Text = leadSet.company_name;
             
             // The linked client record is applied last, so its contact details replace the copies
-            // stored on the lead.
+            // stored on the lead. A client record that no longer exists leaves the lead's own
+            // details, and the next save offers to create a client.
             if (leadSet.client > 0)
             {
-                client = (Client)AllafenCache.getCache().connect.retrieveAll(new Client(), "WHERE id = " + leadSet.client)[0];
-                if (client != null)
+                ArrayList clients = AllafenCache.getCache().connect.retrieveAll(new Client(), "WHERE id = " + leadSet.client);
+                if (clients.Count > 0)
                 {
-                    setclient(client);
+                    setclient(clients[0]);
                 }
             }
         }
@@ -429,9 +430,13 @@ namespace Allafen.LeadsView
 
         private void cb_suburb_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // An area that matches no item has no suburbs to list.
             ComboBoxItem cbi = (ComboBoxItem)cb_suburb.SelectedItem;
             cb_town.Items.Clear();
-            cb_town.Items.AddRange(AllafenCache.getCache().AllafenWrapper.getSuburbsCB(cbi.id));
+            if (cbi != null)
+            {
+                cb_town.Items.AddRange(AllafenCache.getCache().AllafenWrapper.getSuburbsCB(cbi.id));
+            }
         }
 
         private void cb_town_TextChanged(object sender, EventArgs e)
