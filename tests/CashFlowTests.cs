@@ -13,7 +13,7 @@ namespace Allafen.Tests
     {
         private Form1 main;
         // Monday of the week CashFlow takes as this week.
-        private DateTime mon = DateTime.Today.AddDays(1 - (int)DateTime.Today.DayOfWeek);
+        private DateTime mon = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
 
         public CashFlowTests()
         {
@@ -94,6 +94,10 @@ namespace Allafen.Tests
             Ui.Click(form, "btnNotAllocated");
             Assert.Equal("101 102 103", Ids(form));
             Assert.Equal("18000", Ui.Get<TextBox>(form, "tbTotal").Text);
+            // Sunday picked is still this week; 106 completes on Friday with no start date.
+            Card(106, 900, null, 0, mon.AddDays(4), 900);
+            Ui.Get<DateTimePicker>(form, "dtpDate").Value = mon.AddDays(6);
+            Assert.Equal("11600", Ui.Get<TextBox>(form, "tbGeneral").Text);
             form.Close();
         }
 
@@ -132,6 +136,8 @@ namespace Allafen.Tests
             Ui.Call(form, "nud_deposit_KeyDown", null, new KeyEventArgs(Keys.Return));
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Column(103, "est_start_date"));
             Assert.Equal("", Column(103, "est_completion_date"));
+            Assert.Equal(2000.0, Column(103, "est_start_deposit"));
+            Assert.Equal(4000.0, Column(103, "est_completion_final_payment"));
 
             Search(form, "101");
             Ui.Call(form, "tbStartDeposit_MouseDoubleClick", null, null);
@@ -142,19 +148,16 @@ namespace Allafen.Tests
             form.Close();
         }
 
-        [Fact]
-        public void TheWeekIsExportedAsDaySheetsOrAsOnePage()
+        /// <summary>Exports the shown week as day sheets and as one page: the page's lines, then the sheets'.</summary>
+        private static string[][] Export(CashFlow form)
         {
-            // Owing 13000 on Wednesday, with more paid than the planner's estimated deposit (none).
-            Card(106, 13000, null, 0, mon.AddDays(2), 0);
-            TestDb.Scalar("UPDATE jobcard SET deposit = 2000 WHERE id = 106");
-            CashFlow form = Open(mon);
             string dir = Path.Combine(Directory.GetCurrentDirectory(), "cashflow-excel");
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("OFFICE_OUTPUT", dir);
             try
             {
+                Ui.Get<CheckBox>(form, "checkBox1").Checked = false;
                 Ui.Click(form, "btnPrint");
                 Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
                 Ui.Click(form, "btnPrint");
@@ -163,7 +166,17 @@ namespace Allafen.Tests
             {
                 Environment.SetEnvironmentVariable("OFFICE_OUTPUT", null);
             }
-            string[][] files = Directory.GetFiles(dir).Select(File.ReadAllLines).OrderBy(l => l.Length).ToArray();
+            return Directory.GetFiles(dir).Select(File.ReadAllLines).OrderBy(l => l.Length).ToArray();
+        }
+
+        [Fact]
+        public void TheWeekIsExportedAsDaySheetsOrAsOnePage()
+        {
+            // Owing 13000 on Wednesday, with more paid than the planner's estimated deposit (none).
+            Card(106, 13000, null, 0, mon.AddDays(2), 0);
+            TestDb.Scalar("UPDATE jobcard SET deposit = 2000 WHERE id = 106");
+            CashFlow form = Open(mon);
+            string[][] files = Export(form);
             string[] page = files[0], sheets = files[1];
             Assert.Equal(new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday", "General" },
                 sheets.Where(l => l.StartsWith("Sheet: ")).Select(l => l.Substring(7)));
@@ -172,6 +185,19 @@ namespace Allafen.Tests
             Assert.Contains("TOTAL: R14000", sheets);
             Assert.Single(page.Where(l => l.StartsWith("Sheet: ")));
             Assert.Contains("TOTAL FOR Monday R1500", page);
+            // General lists the orders with a date outside this week or none; not 105, due on Sunday.
+            string[] general = sheets.SkipWhile(l => l != "Sheet: General").Where(l => l.StartsWith("JHB")).ToArray();
+            Assert.Equal(new[] { "101", "102", "103", "106" }, general.Select(l => l.Split('\t')[0].Substring(3)));
+            Assert.Equal(general, page.SkipWhile(l => l != "GENERAL").Where(l => l.StartsWith("JHB")));
+
+            // Last Sunday's week: no order completes in it, and 101's deposit is on its Friday.
+            Ui.Get<DateTimePicker>(form, "dtpDate").Value = mon.AddDays(-1);
+            files = Export(form);
+            Assert.Equal(new[] { "R0", "R0", "R0", "R0", "R3000", "R0", "R0" },
+                files[0].Where(l => l.StartsWith("TOTAL FOR ")).Select(l => l.Split(' ')[3]));
+            Assert.Equal(Enumerable.Repeat("TOTAL: R0", 7), files[1].Where(l => l.StartsWith("TOTAL: ")));
+            Assert.Equal(general, files[1].SkipWhile(l => l != "Sheet: General").Where(l => l.StartsWith("JHB")));
+            Assert.Single(files[1].Where(l => l.StartsWith("TOTAL PAYMENT DUE: R")));
             form.Close();
         }
     }

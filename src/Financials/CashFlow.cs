@@ -108,9 +108,10 @@ namespace Allafen.Financials
         private void showallNotAllocated()
         {
             this.notallocated = true;
-            // DayOfWeek counts Sunday as 0 and Monday as 1. On a Wednesday diff is 2, so start is
-            // that week's Monday, and end (6 - 2 = 4 days on) is the following Sunday.
-            int diff = (int)DateTime.Today.DayOfWeek - 1;
+            // DayOfWeek counts Sunday as 0 and Monday as 1, so diff counts Monday as 0 and Sunday
+            // as 6. On a Wednesday diff is 2, so start is that week's Monday, and end (6 - 2 = 4
+            // days on) is the following Sunday.
+            int diff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
             DateTime start = DateTime.Today.AddDays(-diff);
             DateTime end = DateTime.Today.AddDays(6 - diff);
             // AND binds tighter than OR in SQL, so each OR branch below is a complete condition.
@@ -352,7 +353,7 @@ namespace Allafen.Financials
                         // General mode measures the week from today, not from the picked date:
                         // Monday of this week to the Sunday after.
                         DateTime midnight_sunday = DateTime.Today;
-                        int diff = (int)midnight_sunday.DayOfWeek - 1 ;
+                        int diff = ((int)midnight_sunday.DayOfWeek + 6) % 7;
                         DateTime midnight_saturday = DateTime.Today;
                         midnight_sunday = DateTime.Today;
                         DateTime start = midnight_sunday.AddDays(-diff);
@@ -416,10 +417,10 @@ namespace Allafen.Financials
                 this.tbComments.Text = this.card.cash_flow_comments;
                 this.tbEstCompleteDate.Text = this.card.est_completion_date;
                 this.tbEstStartDate.Text = this.card.est_start_date;
-                // No completion date yet. If some deposit has been paid, the whole payment_due is
-                // planned as the final payment and the deposit shows 0. Otherwise payment_due is
-                // split in half, e.g. 10000 gives 5000 and 5000.
-                if (tbEstCompleteDate.Text == "")
+                // No completion date and no estimates yet. If some deposit has been paid, the whole
+                // payment_due is planned as the final payment and the deposit shows 0. Otherwise
+                // payment_due is split in half, e.g. 10000 gives 5000 and 5000.
+                if (tbEstCompleteDate.Text == "" && this.card.est_actual_deposit == 0 && this.card.est_actual_final_payment == 0)
                 {
                     if (this.card.deposit > 0)
                     {
@@ -617,7 +618,7 @@ namespace Allafen.Financials
         /// </summary>
         public void getalldataforweek()
         {
-            int diff = (int)this.dtpDate.Value.DayOfWeek - 1;
+            int diff = ((int)this.dtpDate.Value.DayOfWeek + 6) % 7;
             DateTime start = this.dtpDate.Value.AddDays(-diff);
             DateTime end = this.dtpDate.Value.AddDays(6 - diff);
             this.firstdayOfWeek = start;
@@ -657,7 +658,7 @@ namespace Allafen.Financials
                     {
                         // The deposit and the final payment are checked separately, so an order
                         // with both in the week adds both, e.g. 2000 plus 6000 gives 8000.
-                        if (Convert.ToDateTime(card.est_start_date) >= start && Convert.ToDateTime(card.est_start_date) <= end)
+                        if (card.est_start_date != "" && Convert.ToDateTime(card.est_start_date) >= start && Convert.ToDateTime(card.est_start_date) <= end)
                         {
                             total += card.est_start_deposit;
                         }
@@ -700,8 +701,8 @@ namespace Allafen.Financials
 
         #region PRINTING as excel file
         /// <summary>
-        /// Builds a workbook with a General sheet and, when orders complete in the week, one sheet
-        /// per day, then hands Excel to the user.
+        /// Builds a workbook with one sheet per day and a General sheet, then hands Excel to the
+        /// user.
         /// </summary>
         public void createReport()
         {
@@ -929,8 +930,7 @@ namespace Allafen.Financials
         }
         /// <summary>
         /// Fills the seven day sheets from orders whose completion date is in the picked week, then
-        /// lists the general orders on the original sheet. When no order completes in the week, no
-        /// day sheets are added and the starting row is returned.
+        /// lists the general orders on the original sheet.
         /// </summary>
         private int printBody(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row, Microsoft.Office.Interop.Excel.Application oXL, Microsoft.Office.Interop.Excel._Workbook oWB)
         {
@@ -938,7 +938,7 @@ namespace Allafen.Financials
 
 
             // The same Monday-to-Sunday week as getalldataforweek, taken from the picked date.
-            int diff = (int)this.dtpDate.Value.DayOfWeek - 1;
+            int diff = ((int)this.dtpDate.Value.DayOfWeek + 6) % 7;
             DateTime start = this.dtpDate.Value.AddDays(-diff);
             DateTime end = this.dtpDate.Value.AddDays(6 - diff);
 
@@ -947,7 +947,8 @@ namespace Allafen.Financials
             string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' and payment_due > 0 ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
             Microsoft.Office.Interop.Excel.Sheets sheets = oWB.Sheets as Microsoft.Office.Interop.Excel.Sheets;
-            if (jcs.Count > 0)
+            // Written even when no order completes in the week: each day then totals R0, and the
+            // General sheet still gets its list and total.
             {
                 DateTime f = this.firstdayOfWeek;
                 // The sheet passed in was the active one and already carries the headings from
@@ -1853,14 +1854,14 @@ namespace Allafen.Financials
                 // The general list is measured from today's week, not the picked week, using the
                 // same conditions as showallNotAllocated.
                 DateTime MidnightSunday = DateTime.Today;
-                int nullify = (int)MidnightSunday.DayOfWeek - 1;
+                int nullify = ((int)MidnightSunday.DayOfWeek + 6) % 7;
                 DateTime Sunday = DateTime.Today;
                 DateTime sunday = Sunday.AddDays(-nullify);
                 DateTime Saturday = DateTime.Today;
                 DateTime saturday = Saturday.AddDays(6 - nullify);
                 string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date >= '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date >= '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
                 sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
                 sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
                 ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2);
@@ -1915,7 +1916,7 @@ namespace Allafen.Financials
         {
             row++;
             // Monday of the picked date's week, as in getalldataforweek.
-            int diff = (int)this.dtpDate.Value.DayOfWeek - 1;
+            int diff = ((int)this.dtpDate.Value.DayOfWeek + 6) % 7;
             DateTime day = this.dtpDate.Value.AddDays(-diff);
             int columnOrder = 1;
             // Set here, after the heading was already printed from the earlier value. Only later
@@ -2020,12 +2021,12 @@ namespace Allafen.Financials
 
             double total_payment_due = 0;
             // The general list uses today's week, as showallNotAllocated does.
-            int todayDiff = (int)DateTime.Today.DayOfWeek - 1;
+            int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
             DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
             DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
             string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-            sqlSelect2 += " or payment_due > 0 AND est_completion_date >= '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_start_date >= '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
             sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
             sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
             foreach (Jobcard job in AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2))
