@@ -113,12 +113,26 @@ namespace Allafen.Tests
                     Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM builder_schedule WHERE deleted = 'no' AND order_id = 7 AND builder_id = 3"));
 
                     // A due date two days after the pending date: three day rows for each builder,
-                    // each builder's earliest booking of the order dropped.
+                    // each builder's earlier bookings of the order dropped.
                     Ui.Set(w, "tbPendingUntil", "2030-01-02 08:30");
                     Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 4, 12, 0, 0);
                     Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return));
                     string days = " 2030-01-02 08:30 2030-01-02 17:00| 2030-01-03 08:00 2030-01-03 17:00| 2030-01-04 08:00 2030-01-04 12:00";
                     Assert.Equal("2" + days.Replace("|", "|2") + "|3" + days.Replace("|", "|3"), TestDb.Scalar(live));
+
+                    // A due date before the pending date is refused: the due date and the rows stay.
+                    Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 1, 12, 0, 0);
+                    Ui.Answering(() => Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return)));
+                    Assert.Equal(new[] { "The due date cannot be before the pending date" }, Ui.Messages);
+                    Assert.Equal("2030-01-04 12:00", Ui.Get<TextBox>(w, "tbDueDate").Text);
+                    Assert.Equal("2" + days.Replace("|", "|2") + "|3" + days.Replace("|", "|3"), TestDb.Scalar(live));
+
+                    // Twelve days after the pending date: all three rows of each builder give way
+                    // to thirteen day rows, the last ending at the due time.
+                    Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 14, 10, 0, 0);
+                    Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return));
+                    Assert.Equal("26 26 2", TestDb.Scalar("SELECT CONCAT_WS(' ', COUNT(*), COUNT(DISTINCT builder_id, start_time), SUM(start_time = '2030-01-14 08:00' AND end_time = '2030-01-14 10:00'))"
+                        + " FROM builder_schedule WHERE deleted = 'no' AND order_id = 7"));
 
                     // A double-click on a builder opens his schedule window for this order.
                     ListView builders = Ui.Get<ListView>(w, "listView1");

@@ -12,6 +12,13 @@ namespace Allafen.Orders
         {
             if (e.KeyCode == Keys.Return)
             {
+                // A due date before the pending date has no schedule to build, so it is refused
+                // and the due date stays as it was.
+                if (this.tbPendingUntil.Text != "" && this.dateTimePicker7.Value < Convert.ToDateTime(this.tbPendingUntil.Text))
+                {
+                    MessageBox.Show("The due date cannot be before the pending date");
+                    return;
+                }
                 // This runs before tbDueDate is overwritten, so the log records the previous due
                 // date.
                 tb_comments.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  Due Date Changed " + tbDueDate.Text + "\n";
@@ -27,9 +34,9 @@ namespace Allafen.Orders
                     {
                         ListViewItem item = (ListViewItem)Item;
                         Employee employee = (Employee)item.Tag;
-                        // Only the earliest live row of this builder on this order is marked
-                        // deleted, by storing today's date instead of "no".
-                        string wh = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND order_id = " + this.order.id + " ORDER by start_time asc limit 1";
+                        // Every live row of this builder on this order is marked deleted, by
+                        // storing today's date instead of "no", as the rows below replace them.
+                        string wh = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND order_id = " + this.order.id + " ORDER by start_time asc";
                         foreach (Builder_Schedule obj in AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), wh))
                         {
                             obj.deleted = DateTime.Now.ToString("yyyy-MM-dd");
@@ -57,9 +64,8 @@ namespace Allafen.Orders
                             // Each later day is a separate 08:00–17:00 row, and the last day ends
                             // at the due time. Pending 08:30 with the due date two days later at
                             // 12:00 gives three rows: 08:30–17:00, 08:00–17:00 and 08:00–12:00.
-                            // The loop stops after nine extra days, so a later due date gets no
-                            // closing row.
-                            for (int i = 1; i < 10; i++)
+                            // The loop runs up to the due day, however far off it is.
+                            for (int i = 1; expecteddate.AddDays(i).Date <= finishingdate.Date; i++)
                             {
 
                                 jsch = new Builder_Schedule();
