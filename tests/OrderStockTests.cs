@@ -238,6 +238,25 @@ namespace Allafen.Tests
         }
 
         [Fact]
+        public void ARubbleRowListedFirstLeavesTheSuppliersOtherRowsOnTheOrderForm()
+        {
+            // Brickco also delivers the rubble, whose row comes first.
+            TestDb.Scalar("INSERT INTO order_stock (order_id, job_id, jobs, stock_id, supplier, emailadress, stockName, quantity, stock_price, price, is_rubble) VALUES"
+                + " (900, 503, '503;', 3, 'Brickco', 'orders@brickco.test', 'Rubble Load  ', 3, 300, 900, 1),"
+                + " (900, 501, '501;', 1, 'Brickco', 'orders@brickco.test', 'Cobble Interlock Grey 60mm', 21, 150, 3150, 0),"
+                + " (900, 502, '502;', 2, 'Brickco', 'orders@brickco.test', 'Kerb Edge Grey 1m', 10, 120, 1200, 0)");
+            OrderStock form = Open();
+            Select(form, 501);
+            PlaceOrder(form, "stock-mail");
+            Directory.Delete("stock-mail", true);
+            string pdf = Pdf("Order" + Row(501, "id"));
+            Assert.Contains("Cobble Interlock Grey 60mm\t1,050.00\t0\t3,150.00\t3,150.00", pdf);
+            Assert.Contains("Kerb Edge Grey 1m\t10\t0\t1,200.00\t1,200.00", pdf);
+            Assert.DoesNotContain("Rubble", pdf);
+            Assert.Contains("TOTAL EXCL VAT\tR4,350.00", pdf);
+        }
+
+        [Fact]
         public void RubbleOfAnOrderNotInTheCacheIsOrderedALoadAtATime()
         {
             OrderStock form = Open();

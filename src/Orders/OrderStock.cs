@@ -995,6 +995,7 @@ namespace Allafen.Orders
             {
 
                 OrderWrapper ow = (OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[this.order.id];
+                isRubble = false;
                 if (ow == null)
                 {
                     if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id]).stock.rubble == 1)
@@ -1010,9 +1011,8 @@ namespace Allafen.Orders
                     }
                 }
 
-                // A rubble row prints only when it is the row the user picked. isRubble is never
-                // reset inside the loop, so once a rubble row has been seen, later rows print only
-                // if they are the picked row.
+                // A rubble row prints only when it is the row the user picked; every other row
+                // prints.
                 if ((isRubble && orders.id == globalOrder.id) || !isRubble)
                 {
                     oSheet.Cells[row, 1] = orders.stockName;
