@@ -233,7 +233,7 @@ namespace Allafen.Orders
         }
         /// <summary>
         /// Builds the manager override slip with the same layout, files it under OverRidePaid, and
-        /// opens it. Failures in the save step are swallowed and Excel stays hidden.
+        /// opens it. A failure in the save step shows the slip in Excel instead.
         /// </summary>
         private void createReport3()
         {
@@ -287,6 +287,8 @@ namespace Allafen.Orders
             }
             catch (Exception)
             {
+                // As for the commission slip, the hidden Excel instance is made visible.
+                application.Visible = true;
             }
         }
 
@@ -372,7 +374,7 @@ namespace Allafen.Orders
 
         /// <summary>
         /// Builds the construction funds slip with the same layout, files it under Construction,
-        /// and opens it. Failures in the save step are swallowed and Excel stays hidden.
+        /// and opens it. A failure in the save step shows the slip in Excel instead.
         /// </summary>
         private void createReport4()
         {
@@ -424,7 +426,7 @@ namespace Allafen.Orders
             }
             catch (Exception)
             {
-
+                application.Visible = true;
             }
         }
 

@@ -329,7 +329,7 @@ namespace Allafen.Orders
 
         /// <summary>
         /// Builds the funds slip like the construction slip, files it under Funds and opens it.
-        /// Failures in the save step are swallowed and Excel stays hidden.
+        /// A failure in the save step shows the slip in Excel instead.
         /// </summary>
         private void createReport5()
         {
@@ -376,6 +376,7 @@ namespace Allafen.Orders
             }
             catch (Exception)
             {
+                application.Visible = true;
             }
         }
 
