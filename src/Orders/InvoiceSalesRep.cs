@@ -245,7 +245,7 @@ namespace Allafen.Orders
                 {
                     try
                     {
-                        Bitmap bitmap = new Bitmap(Resources.allafen_logo);
+                        new Bitmap(Resources.allafen_logo).Dispose();
                         if (File.Exists("C:\\Solteren\\Allafen\\Logo.jpg"))
                         {
                             oSheet.Shapes.AddPicture("C:\\Solteren\\Allafen\\Logo.jpg", Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 5f, 5f, 180f, 60f);
@@ -271,7 +271,7 @@ namespace Allafen.Orders
             {
                 try
                 {
-                    Bitmap bitmap = new Bitmap(Resources.allafen_logo);
+                    new Bitmap(Resources.allafen_logo).Dispose();
                     if (File.Exists("C:\\Solteren\\Allafen\\Logo.jpg"))
                     {
                         oSheet.Shapes.AddPicture("C:\\Solteren\\Allafen\\Logo.jpg", Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 5f, 5f, 180f, 60f);
@@ -295,12 +295,14 @@ namespace Allafen.Orders
                     {
                         Directory.CreateDirectory(AllafenCache.getCache().AllafenWrapper.FileLocations + "salesRepInvoices\\" + this.comboBox1.Text);
                     }
-                    wb.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, AllafenCache.getCache().AllafenWrapper.FileLocations + "salesRepInvoices\\" + this.comboBox1.Text + "//" + "Monthly invoice " + System.DateTime.Now.ToString("yyyyMMddHHmm"), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    // The name is taken once, so the file opened below is the one exported.
+                    string filename = AllafenCache.getCache().AllafenWrapper.FileLocations + "salesRepInvoices\\" + this.comboBox1.Text + "//" + "Monthly invoice " + System.DateTime.Now.ToString("yyyyMMddHHmm");
+                    wb.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, filename, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     // The workbook is closed unsaved because the PDF is the only kept output.
                     // Excel quits before the PDF is opened in the default viewer.
                     wb.Close(false, Type.Missing, Type.Missing);
                     app.Quit();
-                    Process.Start(AllafenCache.getCache().AllafenWrapper.FileLocations + "salesRepInvoices\\" + this.comboBox1.Text + "//" + "Monthly invoice " + System.DateTime.Now.ToString("yyyyMMddHHmm") + ".pdf");
+                    Process.Start(filename + ".pdf");
                 }
                 catch (Exception)
                 {

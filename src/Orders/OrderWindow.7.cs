@@ -282,7 +282,7 @@ namespace Allafen.Orders
             {
                 // The logo is added only if the file exists at this path: at 5,5 points, 180 by 60
                 // points, embedded rather than linked. Any failure is ignored.
-                Bitmap b = new Bitmap(Allafen.Properties.Resources.allafen_logo);
+                new Bitmap(Allafen.Properties.Resources.allafen_logo).Dispose();
                 string tfile = @"C:\Solteren\Allafen\Logo.jpg";
                 if (File.Exists(tfile))
                     oSheet.Shapes.AddPicture(tfile, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 5, 5, 180, 60);
@@ -599,19 +599,23 @@ namespace Allafen.Orders
                 try
                 {
                     // The file is read again by id before writing. If no row matches, indexing
-                    // throws and the exception is ignored.
+                    // throws and the user is told below.
                     f = (Efile)AllafenCache.getCache().connect.retrieveAll(new Efile(), "WHERE id = " + f.id)[0];
                     if (!Directory.Exists(@"C:\Solteren\Allafen\temp\")) Directory.CreateDirectory(@"C:\Solteren\Allafen\temp\");
                     // FileMode.Create overwrites an earlier copy with the same name in the temp
                     // folder.
-                    FileStream fs = new FileStream(@"C:\Solteren\Allafen\temp\" + f.file_name + "." + f.extension, FileMode.Create, FileAccess.Write);
-                    fs.Write(f.file, 0, f.file.Length);
-                    fs.Close();
+                    using (FileStream fs = new FileStream(@"C:\Solteren\Allafen\temp\" + f.file_name + "." + f.extension, FileMode.Create, FileAccess.Write))
+                    {
+                        fs.Write(f.file, 0, f.file.Length);
+                    }
                     // Opens the written copy with whatever program Windows associates with its
                     // extension.
                     System.Diagnostics.Process.Start(@"C:\Solteren\Allafen\temp\" + f.file_name + "." + f.extension);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("The file could not be opened\n\n" + ex.Message);
+                }
             }
         }
 
