@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,6 +58,24 @@ namespace Allafen.Tests
             Ui.Call(grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
         }
 
+        [DllImport("libc")]
+        private static extern int malloc_trim(UIntPtr pad);
+
+        /// <summary>
+        /// How many bytes the process's resident memory grows by over 100 repaints of a grid, once
+        /// the memory freed before them has gone back to the system.
+        /// </summary>
+        private static long PaintGrowth(Control grid)
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            malloc_trim(UIntPtr.Zero);
+            Func<long> resident = () => long.Parse(File.ReadAllText("/proc/self/statm").Split(' ')[1]) * Environment.SystemPageSize;
+            long before = resident();
+            for (int i = 0; i < 100; i++) grid.Refresh();
+            return resident() - before;
+        }
+
         [Fact]
         public void TheBuilderScheduleWindowTurnsWeeksBooksAndDeletes()
         {
@@ -81,6 +100,15 @@ namespace Allafen.Tests
             Assert.Equal(tuesday + "08:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "08:00"));
             Assert.Equal(tuesday + "10:30", TestDb.Scalar("SELECT end_time FROM builder_schedule WHERE start_time = @p0 AND builder_id = 2 AND deleted = 'no'", tuesday + "09:00"));
             Assert.Equal(2, Ui.Get<ArrayList>(grid, "builderScheduleList").Count);
+            // 07:30 to 11:00 covers both bookings though its end cells are free: nothing is booked,
+            // and a click outside the grid drops the selection.
+            Press(grid, 3, 1);
+            Press(grid, 9, 1);
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM builder_schedule WHERE builder_id = 2 AND deleted = 'no' AND start_time LIKE @p0", tuesday + "%"));
+            Press(grid, -1, 1);
+            // Each paint lets go of its bitmaps: 100 paints keep no more than the 25 MB or so that
+            // Mono's RotateFlip of the hour labels holds back.
+            Assert.InRange(PaintGrowth(grid), 0L, 40000000L);
 
             Press(grid, 7, 1);
             Ui.Call(grid, "item_Click", null, EventArgs.Empty);
@@ -113,12 +141,26 @@ namespace Allafen.Tests
                     Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM builder_schedule WHERE deleted = 'no' AND order_id = 7 AND builder_id = 3"));
 
                     // A due date two days after the pending date: three day rows for each builder,
-                    // each builder's earliest booking of the order dropped.
+                    // each builder's earlier bookings of the order dropped.
                     Ui.Set(w, "tbPendingUntil", "2030-01-02 08:30");
                     Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 4, 12, 0, 0);
                     Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return));
                     string days = " 2030-01-02 08:30 2030-01-02 17:00| 2030-01-03 08:00 2030-01-03 17:00| 2030-01-04 08:00 2030-01-04 12:00";
                     Assert.Equal("2" + days.Replace("|", "|2") + "|3" + days.Replace("|", "|3"), TestDb.Scalar(live));
+
+                    // A due date before the pending date is refused: the due date and the rows stay.
+                    Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 1, 12, 0, 0);
+                    Ui.Answering(() => Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return)));
+                    Assert.Equal(new[] { "The due date cannot be before the pending date" }, Ui.Messages);
+                    Assert.Equal("2030-01-04 12:00", Ui.Get<TextBox>(w, "tbDueDate").Text);
+                    Assert.Equal("2" + days.Replace("|", "|2") + "|3" + days.Replace("|", "|3"), TestDb.Scalar(live));
+
+                    // Twelve days after the pending date: all three rows of each builder give way
+                    // to thirteen day rows, the last ending at the due time.
+                    Ui.Get<DateTimePicker>(w, "dateTimePicker7").Value = new DateTime(2030, 1, 14, 10, 0, 0);
+                    Ui.Call(w, "dateTimePicker7_KeyDown", w, new KeyEventArgs(Keys.Return));
+                    Assert.Equal("26 26 2", TestDb.Scalar("SELECT CONCAT_WS(' ', COUNT(*), COUNT(DISTINCT builder_id, start_time), SUM(start_time = '2030-01-14 08:00' AND end_time = '2030-01-14 10:00'))"
+                        + " FROM builder_schedule WHERE deleted = 'no' AND order_id = 7"));
 
                     // A double-click on a builder opens his schedule window for this order.
                     ListView builders = Ui.Get<ListView>(w, "listView1");
@@ -163,6 +205,17 @@ namespace Allafen.Tests
             Assert.Equal("Site visit|Green|2|" + wednesday + "08:00|" + wednesday + "08:45",
                 TestDb.Scalar("SELECT CONCAT_WS('|', name, color, builder_id, start_time, end_time) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
             Assert.Single(Ui.Get<ArrayList>(grid, "builderScheduleList"));
+            // 07:45 to 09:15 covers that entry though its end cells are free: no dialog, nothing
+            // saved, and a click outside the grid drops the selection.
+            Press(grid, 7, 2);
+            Ui.Answering(() => Press(grid, 12, 2), f =>
+            {
+                Ui.Set(f, "tbName", "Overlap");
+                Ui.Click(f, "btnOk");
+            });
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM schedule WHERE deleted = 'no' AND builder_id = 2"));
+            Press(grid, -1, 2);
+            Assert.InRange(PaintGrowth(grid), 0L, 40000000L);
 
             Press(grid, 9, 2);
             Ui.Call(grid, "Item2_Click", null, EventArgs.Empty);
@@ -184,6 +237,7 @@ namespace Allafen.Tests
         public void TheBuilderScheduleReportHasASheetPerBuilderWithItsBookings()
         {
             Book("builder_schedule", 2, "Bob job", monday.AddHours(8), monday.AddHours(10));
+            Book("builder_schedule", 2, "Bob early", monday.AddDays(1).AddHours(5), monday.AddDays(1).AddHours(7));
             Book("builder_schedule", 3, "Sam job", monday.AddDays(1).AddHours(6), monday.AddDays(1).AddHours(7));
             Book("builder_schedule", 3, "Sam later", monday.AddDays(9).AddHours(6), monday.AddDays(9).AddHours(7));
             string output = Path.Combine(Path.GetTempPath(), "schedule-report");
@@ -206,6 +260,8 @@ namespace Allafen.Tests
             string[] sheets = File.ReadAllText(Directory.GetFiles(output, "excel-*.txt").Single()).Split(new[] { "Sheet: " }, StringSplitOptions.RemoveEmptyEntries);
             string bob = sheets.Single(s => s.StartsWith("Bob")), sam = sheets.Single(s => s.StartsWith("Sam"));
             Assert.Contains("Bob job", bob);
+            // A start before 6:00 is drawn from the first time column, after the day.
+            Assert.Contains("\tBob early", bob);
             Assert.DoesNotContain("Sam", bob.Substring(3));
             Assert.Contains("Sam job", sam);
             Assert.DoesNotContain("Sam later", sam);

@@ -171,12 +171,11 @@ namespace Allafen.Reports
                     foreach (Allafen.Objects.Order_Stock rub in rubble)
                     {
                         // Only rubble ordered beyond the stocked quantity is charged; a zero or
-                        // negative excess adds nothing.
-                        if ((rub.rubble_order - rub.quantity) > 0)
+                        // negative excess adds nothing, and so does a row with no quantity to
+                        // price a load by.
+                        if ((rub.rubble_order - rub.quantity) > 0 && rub.quantity != 0)
                         {
-                            // Unit price is cartage plus price spread over the quantity; a zero
-                            // quantity makes this divide by zero in double arithmetic rather than
-                            // throw.
+                            // Unit price is cartage plus price spread over the quantity.
                             double exc_vat = (rub.cartage + rub.price) / rub.quantity;
                             // VAT is the unit price times the VAT percentage over 100, rounded to
                             // cents, then added to give the unit price including VAT. For example,
@@ -281,7 +280,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = "=SUM(H8:H" + (row - 1) + ")";
             // The commission total subtracts the jobcard's total_fu once, as a literal appended to
             // the formula text, so a job card with fu of 150 yields "=SUM(I8:I12) - 150".
-            oSheet.Cells[row, 9] = "=SUM(I8:I" + (row - 1) + ") - " + fu;
+            oSheet.Cells[row, 9] = "=SUM(I8:I" + (row - 1) + ") - " + fu.ToString(System.Globalization.CultureInfo.InvariantCulture);
             oSheet.Cells[row, 10] = "=SUM(J8:J" + (row - 1) + ")";
             oSheet.Cells[row, 11] = "=SUM(K8:K" + (row - 1) + ")";
             row++;
