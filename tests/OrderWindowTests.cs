@@ -222,10 +222,12 @@ namespace Allafen.Tests
             {
                 addLine(w, "treeView1", "PAV1", 5, 905);
                 setContractPrice(w, 7561.25m);
+                // A saved order's balance takes the sale price the one before it stored.
                 click(w, "btnbalance");
                 click(w, "btnbalance");
                 click(w, "btn_save");
             });
+            // The saving is profit, and nothing is left over as an extra amount.
             Assert.Equal("6575 1825 0", TestDb.Scalar("SELECT CONCAT_WS(' ', sale_price, profit, approved_extra_amount) FROM jobcard WHERE id = 1000"));
         }
 
