@@ -1151,10 +1151,10 @@ namespace Allafen.Financials
                                     // shade the start date when both fall on the same day.
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                             		oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1198,10 +1198,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                             		oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1245,10 +1245,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                                     oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1293,10 +1293,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                                     oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1341,10 +1341,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                                     oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1389,10 +1389,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                                     oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1437,10 +1437,10 @@ namespace Allafen.Financials
                                     }
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
                                     oSheet.Cells[row, columnOrder++] = getBuilder(card);
@@ -1493,11 +1493,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1540,11 +1540,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1588,11 +1588,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = "" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1636,11 +1636,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1684,11 +1684,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1732,11 +1732,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1780,11 +1780,11 @@ namespace Allafen.Financials
                                     {
                                         oSheet.Cells[row, columnOrder++] = @"" + (card.est_completion_final_payment + card.est_start_deposit).ToString();
                                     }
-                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                    oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     oSheet.Cells[row, columnOrder++] = card.est_start_date;
                                     if (card.est_completion_date == card.est_start_date)
                                     {
-                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = Color.LightBlue;
+                                        oSheet.get_Range(oSheet.Cells[row, columnOrder], oSheet.Cells[row, columnOrder]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
                                     }
                                     oSheet.Cells[row, columnOrder++] = card.est_completion_date;
                                     oSheet.Cells[row, columnOrder++] = card.cash_flow_comments;
@@ -1932,7 +1932,7 @@ namespace Allafen.Financials
                 Microsoft.Office.Interop.Excel.Range dayRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
                 dayRange.Font.Bold = true;
                 dayRange.MergeCells = true;
-                dayRange.Interior.Color = Color.LightGray;
+                dayRange.Interior.Color = ColorTranslator.ToOle(Color.LightGray);
                 // The heading row is merged across columns 1 to 8, so the text goes in its first
                 // cell.
                 oSheet.Cells[row, 1] = day.DayOfWeek + " " + day.ToString("yyyy-MM-dd");
@@ -1988,7 +1988,7 @@ namespace Allafen.Financials
                 day = day.AddDays(1);
             }
             oSheet.Cells[row, 1] = "GENERAL";
-            oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 1]).Interior.Color = Color.LightBlue;
+            oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 1]).Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
             Microsoft.Office.Interop.Excel.Range generalRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
             generalRange.Font.Bold = true;
             generalRange.MergeCells = true;

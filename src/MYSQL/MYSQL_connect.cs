@@ -395,9 +395,12 @@ namespace Allafen.MYSQL
 
                 //execute the script
                 command.ExecuteNonQuery();
-                connection.Close(); //close the connection
 
-                result = retrieveAll(obj, "ORDER BY id DESC LIMIT 1")[0];
+                //read back the row by this insert's own id: the newest row may be another client's
+                var read = new MySqlCommand("SELECT * FROM `" + objType.Name.ToLower() + "` WHERE id = @insertedId", connection);
+                read.Parameters.AddWithValue("@insertedId", command.LastInsertedId);
+                result = returnObjectData(obj, read.ExecuteReader())[0];
+                connection.Close(); //close the connection
             }
             catch (Exception er)
             {

@@ -768,62 +768,67 @@ namespace Allafen.Orders
             Excel.Application oXL = new Excel.Application();
             Excel._Workbook oWB = (Excel._Workbook)(oXL.Workbooks.Add(System.Reflection.Missing.Value));
             Excel._Worksheet oSheet = (Excel._Worksheet)oWB.ActiveSheet;
-            int row = 1;
-
-            row = printHeadings(oSheet, row);
-            row = printBody(oSheet, row);
-
             try
             {
-                // Zoom must be false for FitToPagesWide to take effect, giving one landscape A4
-                // page wide.
-                oSheet.PageSetup.Zoom = false;
-                oSheet.PageSetup.FitToPagesWide = 1;
-                oSheet.PageSetup.Orientation = Excel.XlPageOrientation.xlLandscape;
-                oSheet.PageSetup.PaperSize = Excel.XlPaperSize.xlPaperA4;
-            }
-            catch (Exception e2) { }
-            oXL.Visible = false;
-            oXL.UserControl = true;
+                int row = 1;
 
+                row = printHeadings(oSheet, row);
+                row = printBody(oSheet, row);
 
-            try
-            {
-                System.Drawing.Bitmap image = new System.Drawing.Bitmap(Resources.allafen_logo);
-                if (File.Exists("C:\\Solteren\\Allafen\\Logo.jpg"))
+                try
                 {
-                    oSheet.Shapes.AddPicture("C:\\Solteren\\Allafen\\Logo.jpg", Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 5, 5, 180, 60);
+                    // Zoom must be false for FitToPagesWide to take effect, giving one landscape A4
+                    // page wide.
+                    oSheet.PageSetup.Zoom = false;
+                    oSheet.PageSetup.FitToPagesWide = 1;
+                    oSheet.PageSetup.Orientation = Excel.XlPageOrientation.xlLandscape;
+                    oSheet.PageSetup.PaperSize = Excel.XlPaperSize.xlPaperA4;
+                }
+                catch (Exception e2) { }
+                oXL.Visible = false;
+                oXL.UserControl = true;
+
+
+                try
+                {
+                    System.Drawing.Bitmap image = new System.Drawing.Bitmap(Resources.allafen_logo);
+                    if (File.Exists("C:\\Solteren\\Allafen\\Logo.jpg"))
+                    {
+                        oSheet.Shapes.AddPicture("C:\\Solteren\\Allafen\\Logo.jpg", Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoCTrue, 5, 5, 180, 60);
+                    }
+                }
+                catch { }
+
+
+                // AutoFit runs before Protect, because a protected sheet rejects formatting changes.
+                oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[100, 100]).EntireColumn.AutoFit();
+                oSheet.Protect("<sheet-protection-password>", oSheet.ProtectDrawingObjects, true,
+                                      oSheet.ProtectScenarios, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                                      Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+
+
+                try
+                {
+                    if (!Directory.Exists(AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\"))
+                    {
+                        Directory.CreateDirectory(AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\");
+
+                    }
+                    // Export failures are swallowed. A missing PDF then fails at the Outlook
+                    // attachment step.
+                    oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\Order" + or.id + ".pdf");
+                }
+                catch (Exception exc0)
+                {
                 }
             }
-            catch { }
-
-
-            // AutoFit runs before Protect, because a protected sheet rejects formatting changes.
-            oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[100, 100]).EntireColumn.AutoFit();
-            oSheet.Protect("<sheet-protection-password>", oSheet.ProtectDrawingObjects, true,
-                                  oSheet.ProtectScenarios, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-                                  Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-
-
-            try
+            finally
             {
-                if (!Directory.Exists(AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\"))
-                {
-                    Directory.CreateDirectory(AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\");
-
-                }
-                // Export failures are swallowed. A missing PDF then fails at the Outlook
-                // attachment step.
-                oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, AllafenCache.getCache().AllafenWrapper.FileLocations + "lastOrder\\Order" + or.id + ".pdf");
+                // The workbook is closed without saving, and Excel quit, whether or not the sheet
+                // was filled and exported; only the PDF is kept.
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
-            catch (Exception exc0)
-            {
-            }
-            // The workbook is closed without saving; only the PDF is kept.
-            oWB.Close(false, Type.Missing, Type.Missing);
-
-
-            oXL.Quit();
             //Launch the saved order
             try
             {

@@ -622,21 +622,22 @@ namespace Allafen.Orders
 
         /// <summary>
         /// Builds and opens the builder invoice PDF, then appends a timestamped, signed note to the
-        /// comments box. The note is kept only if the order is saved afterwards.
+        /// comments box when the PDF was made. The note is kept only if the order is saved
+        /// afterwards.
         /// </summary>
         private void btnInvoiceBuilder_Click(object sender, EventArgs e)
         {
-            createReport();
-            tb_comments.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm")
-                + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  Builder Invoiced report printed \n";
+            if (createReport())
+                tb_comments.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm")
+                    + " - (" + AllafenCache.getCache().employee.employee_name + " ) :  Builder Invoiced report printed \n";
         }
 
         /// <summary>
         /// Builds a one-sheet workbook through Excel interop: headings, builder lines, sand
         /// deduction and footer, then logo, protection and PDF export. Excel has to be installed.
-        /// An export or open failure is shown in a message.
+        /// An export or open failure is shown in a message. Returns whether the PDF was made.
         /// </summary>
-        private void createReport()
+        private bool createReport()
         {
             //do the builder invoice
 
@@ -692,6 +693,7 @@ namespace Allafen.Orders
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
+            bool made = false;
             try
             {
                 // Creates the output folder on first use. FileLocations is expected to end with a
@@ -704,6 +706,7 @@ namespace Allafen.Orders
                 // Excel adds the .pdf extension, which is why Process.Start below appends ".pdf"
                 // to the same base path.
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, AllafenCache.getCache().AllafenWrapper.FileLocations + @"BuilderInvoices\Order Number " + order.id.ToString());
+                made = true;
 
                 Process.Start(AllafenCache.getCache().AllafenWrapper.FileLocations + @"BuilderInvoices\" + "Order Number " + order.id.ToString() + ".pdf");
 
@@ -719,6 +722,7 @@ namespace Allafen.Orders
                 oWB.Close(false, Type.Missing, Type.Missing);
                 exApp.Quit();
             }
+            return made;
         }
 
         /// <summary>

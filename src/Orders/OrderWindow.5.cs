@@ -417,7 +417,10 @@ namespace Allafen.Orders
 											textCount = i;
 										}
 
-										AllafenCache.getCache().connect.save(job);
+										// As in the deficit walk, only a stored job is saved: a new one keeps
+										// its balanced figures until the order is saved.
+										if (job.id > 0)
+											AllafenCache.getCache().connect.save(job);
                                     }
 								}
 

@@ -349,7 +349,7 @@ namespace Allafen.Orders
 
             h2.MergeCells = true;
 
-            h2.Interior.Color = Color.FromArgb(49, 174, 222);
+            h2.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(49, 174, 222));
             h2.Borders[Excel.XlBordersIndex.xlEdgeBottom].LineStyle = Excel.XlLineStyle.xlContinuous;
             h2.Borders[Excel.XlBordersIndex.xlEdgeBottom].Weight = Excel.XlBorderWeight.xlMedium;
             #endregion
