@@ -23,14 +23,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
@@ -52,14 +52,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT rands_cartage FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -81,14 +81,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT stockName FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
@@ -136,14 +136,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT rands_labour FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -164,14 +164,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT id, profit, extra_cartage, extra_brick_added, payment_due, completion_date, total_com, override_amount, first_names, allocated_to, surname, sale_price, contract_price FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -192,14 +192,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT id, supplier_name FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -220,14 +220,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT stock_code, `type`, colour, size, name, price_at_0, price_at_5, price_at_10, price_at_15, comm_price, special, brick_only_special, special_expires FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
@@ -248,14 +248,14 @@ namespace Allafen.MYSQL
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
                 var type = obj.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
+                Reader = command.ExecuteReader(); // Write the values to a reader
                 results = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
@@ -318,7 +318,7 @@ namespace Allafen.MYSQL
                 var epoch = long.Parse(ymdTime.ToString("yyyyMMddHHmmssfff"));
 
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
                 connection.Close(); //make sure the connection is closed
                 connection.Open(); //open connection
 
@@ -421,7 +421,7 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 connection.Close(); //make sure the connection is closed
                 connection.Open(); //open
-                command = (MySqlCommand)connection.CreateCommand(); // alwaya create a command when a connection is open
+                command = connection.CreateCommand(); // alwaya create a command when a connection is open
 
                 //get the object type
                 var type = obj.GetType();
@@ -630,7 +630,7 @@ namespace Allafen.MYSQL
                     try
                     {
                         connection = openConnection(); //must open a connection everytime
-                        command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open                
+                        command = connection.CreateCommand(); // always create a command when a connection is open                
                         command.CommandText = bean; //set the commmand
 
                         connection.Open(); //open connection
