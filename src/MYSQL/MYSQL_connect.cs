@@ -16,7 +16,7 @@ namespace Allafen.MYSQL
 
         public ArrayList Bean = new ArrayList();
 
-        public ArrayList retrieveAll(object obj, string queryString)
+        public ArrayList retrieveAll(object prototype, string queryString)
         {
             var result = new ArrayList();
 
@@ -25,13 +25,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
             {
@@ -45,7 +45,7 @@ namespace Allafen.MYSQL
         }
 
 
-        public ArrayList retrieveAllJobsJustCartage(object obj, string queryString)
+        public ArrayList retrieveAllJobsJustCartage(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -54,13 +54,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT rands_cartage FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -74,7 +74,7 @@ namespace Allafen.MYSQL
         }
 
 
-        public ArrayList retrieveOutstandingStockOrders(object obj, string queryString)
+        public ArrayList retrieveOutstandingStockOrders(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -83,13 +83,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT stockName FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -102,7 +102,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public int getCountOforders(object obj, string queryString)
+        public int getCountOforders(object prototype, string queryString)
         {
             int countOfCurrentOrders = 0;
 
@@ -111,7 +111,7 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT COUNT(*) FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
@@ -129,7 +129,7 @@ namespace Allafen.MYSQL
             return countOfCurrentOrders;
         }
 
-        public ArrayList retrieveAllJobsGrossProfit(object obj, string queryString)
+        public ArrayList retrieveAllJobsGrossProfit(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -138,13 +138,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT rands_labour FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -157,7 +157,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllGrossProfit(object obj, string queryString)
+        public ArrayList retrieveAllGrossProfit(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -166,13 +166,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT id, profit, extra_cartage, extra_brick_added, payment_due, completion_date, total_com, override_amount, first_names, allocated_to, surname, sale_price, contract_price FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -185,7 +185,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllSuppliers(object obj, string queryString)
+        public ArrayList retrieveAllSuppliers(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -194,13 +194,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT id, supplier_name FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -213,7 +213,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllStock(object obj, string queryString)
+        public ArrayList retrieveAllStock(object prototype, string queryString)
         {
             var result = Bean;
 
@@ -222,13 +222,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT stock_code, `type`, colour, size, name, price_at_0, price_at_5, price_at_10, price_at_15, comm_price, special, brick_only_special, special_expires FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -241,7 +241,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveEfile(object obj, string queryString)
+        public ArrayList retrieveEfile(object prototype, string queryString)
         {
             var results = new ArrayList();
 
@@ -250,13 +250,13 @@ namespace Allafen.MYSQL
                 connection = openConnection(); //must open a connection everytime
                 command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
                 Reader = command.ExecuteReader(); // Write the values to a reader
-                results = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                results = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
             {
@@ -269,12 +269,12 @@ namespace Allafen.MYSQL
             return results;
         }
 
-        public object save(object obj) //save changes to retrieved or otherwise populated object object
+        public object save(object record) //save changes to retrieved or otherwise populated object object
         {
             object result = null;
 
             //get the object type
-            var objType = obj.GetType();
+            var objType = record.GetType();
 
             //the property of the object 
             var propertyInfo = objType.GetProperties()
@@ -285,17 +285,17 @@ namespace Allafen.MYSQL
             {
                 if (bean.Name == "id") //determine if we are updating or inserting
                 {
-                    if (Convert.ToInt32(bean.GetValue(obj, null)) == 0)
+                    if (Convert.ToInt32(bean.GetValue(record, null)) == 0)
                     {
-                        result = write(obj);
+                        result = write(record);
 
                         break;
                     }
                     else
                     {
-                        result = obj;
+                        result = record;
 
-                        update(obj);
+                        update(record);
                         break;
                     }
                 }
@@ -305,13 +305,13 @@ namespace Allafen.MYSQL
         } //end if save
 
 
-        public object write(object obj) //insert a new populated object
+        public object write(object record) //insert a new populated object
         {
             object result = null;
             try
             {
                 //get the object type
-                var objType = obj.GetType();
+                var objType = record.GetType();
 
                 //generate timestamp
                 var ymdTime = DateTime.Now;
@@ -325,7 +325,7 @@ namespace Allafen.MYSQL
                 var command_string = "INSERT INTO `" + objType.Name.ToLower() + "` VALUES(";
 
                 //the property of the object 
-                var m_s = obj.GetType().GetProperties()
+                var m_s = record.GetType().GetProperties()
                                .Where(p => p.CanRead && p.CanWrite);
 
                 //build the insert statements
@@ -359,7 +359,7 @@ namespace Allafen.MYSQL
 
                     try
                     {
-                        formatValue = prop.GetValue(obj, null).ToString();
+                        formatValue = prop.GetValue(record, null).ToString();
                     }
                     catch { }
 
@@ -372,7 +372,7 @@ namespace Allafen.MYSQL
 
                     } //end switb
 
-                    if (prop.GetValue(obj, null) == null)
+                    if (prop.GetValue(record, null) == null)
                     {
                         command.Parameters.AddWithValue("@" + prop.Name.ToString(), formatValue);                         
                     }
@@ -386,7 +386,7 @@ namespace Allafen.MYSQL
                                 break;
 
                             default:
-                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), prop.GetValue(obj, null));
+                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), prop.GetValue(record, null));
                                 break;
                         } //end switchh
                     } //end if
@@ -399,7 +399,7 @@ namespace Allafen.MYSQL
                 //read back the row by this insert's own id: the newest row may be another client's
                 var read = new MySqlCommand("SELECT * FROM `" + objType.Name.ToLower() + "` WHERE id = @insertedId", connection);
                 read.Parameters.AddWithValue("@insertedId", command.LastInsertedId);
-                result = returnObjectData(obj, read.ExecuteReader())[0];
+                result = returnObjectData(record, read.ExecuteReader())[0];
                 connection.Close(); //close the connection
             }
             catch (Exception er)
@@ -414,7 +414,7 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public void update(object obj)
+        public void update(object record)
         {
             try
             {
@@ -424,7 +424,7 @@ namespace Allafen.MYSQL
                 command = connection.CreateCommand(); // alwaya create a command when a connection is open
 
                 //get the object type
-                var type = obj.GetType();
+                var type = record.GetType();
 
                 //generate timestamp
                 var ymdTime = DateTime.Now;
@@ -448,7 +448,7 @@ namespace Allafen.MYSQL
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
                     {
-                        var propObj = prop.GetValue(obj, null);
+                        var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
                         properties = "@" + propName;
@@ -463,7 +463,7 @@ namespace Allafen.MYSQL
 
                     if (prop.Name == "id") //ge the incremental id
                     {
-                        id = prop.GetValue(obj, null).ToString();
+                        id = prop.GetValue(record, null).ToString();
                     } //end if
 
                 } //end of foreach
@@ -478,7 +478,7 @@ namespace Allafen.MYSQL
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
                     {
-                        var propObj = prop.GetValue(obj, null);
+                        var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
                         properties = "@" + propName;
@@ -538,12 +538,12 @@ namespace Allafen.MYSQL
             connection.Close();
         } //end of close connection
 
-        public ArrayList returnObjectData(object obj, MySqlDataReader read)
+        public ArrayList returnObjectData(object prototype, MySqlDataReader read)
         {
             //now allocated all the data to the objects
             //we need to create an arraylist with all the properties of the datareader
             var result = new ArrayList();
-            var objType = obj.GetType();
+            var objType = prototype.GetType();
 
             //loop threw our datareader
             while (read.Read())
