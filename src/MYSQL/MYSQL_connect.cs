@@ -281,11 +281,11 @@ namespace Allafen.MYSQL
                            .Where(p => p.CanRead && p.CanWrite);
 
             //foreach of the ptoperties saved in the class
-            foreach (var bean in propertyInfo)
+            foreach (var prop in propertyInfo)
             {
-                if (bean.Name == "id") //determine if we are updating or inserting
+                if (prop.Name == "id") //determine if we are updating or inserting
                 {
-                    if (Convert.ToInt32(bean.GetValue(record, null)) == 0)
+                    if (Convert.ToInt32(prop.GetValue(record, null)) == 0)
                     {
                         result = write(record);
 
@@ -299,7 +299,7 @@ namespace Allafen.MYSQL
                         break;
                     }
                 }
-            } //end for each bean in properties
+            } //end for each prop in properties
 
             return result;
         } //end if save
@@ -325,14 +325,14 @@ namespace Allafen.MYSQL
                 var command_string = "INSERT INTO `" + objType.Name.ToLower() + "` VALUES(";
 
                 //the property of the object 
-                var m_s = record.GetType().GetProperties()
+                var properties = record.GetType().GetProperties()
                                .Where(p => p.CanRead && p.CanWrite);
 
                 //build the insert statements
                 command_string = command_string + "@id, @created, @modified, @deleted ";
-                foreach (var cmd in m_s)
+                foreach (var prop in properties)
                 {
-                    switch (cmd.Name)
+                    switch (prop.Name)
                     {
                         case "id":
                         case "modified":
@@ -341,7 +341,7 @@ namespace Allafen.MYSQL
                             break;
 
                         default:
-                            command_string = command_string + ", @" + cmd.Name;
+                            command_string = command_string + ", @" + prop.Name;
                             break;
 
                     } //end switch 
@@ -353,7 +353,7 @@ namespace Allafen.MYSQL
                 command.Prepare();
 
                 //loop threw the props and set the parameter variables
-                foreach (var prop in m_s)
+                foreach (var prop in properties)
                 {
                     var formatValue = "";
 
@@ -436,7 +436,7 @@ namespace Allafen.MYSQL
                 //the property of the object 
                 IList<PropertyInfo> props = new List<PropertyInfo>(type.GetProperties());
 
-                var properties = "";
+                var parameterName = "";
                 int propsCount = props.Count, propsCounter = 0;
                 var id = "";
 
@@ -451,9 +451,9 @@ namespace Allafen.MYSQL
                         var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
-                        properties = "@" + propName;
+                        parameterName = "@" + propName;
 
-                        update_string = update_string + "`" + propName + "` = " + properties + " ";
+                        update_string = update_string + "`" + propName + "` = " + parameterName + " ";
                     }
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified") && (propsCounter != propsCount))
@@ -481,7 +481,7 @@ namespace Allafen.MYSQL
                         var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
-                        properties = "@" + propName;
+                        parameterName = "@" + propName;
 
                         try
                         {
@@ -491,12 +491,12 @@ namespace Allafen.MYSQL
                             }
                             else
                             {
-                                command.Parameters.AddWithValue(properties, propObj);
+                                command.Parameters.AddWithValue(parameterName, propObj);
                             }
                         }
                         catch
                         {
-                            command.Parameters.AddWithValue(properties, propObj.ToString());
+                            command.Parameters.AddWithValue(parameterName, propObj.ToString());
                         }
 
                     } //end if
@@ -625,13 +625,13 @@ namespace Allafen.MYSQL
         {
             try
             {
-                foreach (string bean in lines)
+                foreach (string sql in lines)
                 {
                     try
                     {
                         connection = openConnection(); //must open a connection everytime
                         command = connection.CreateCommand(); // always create a command when a connection is open                
-                        command.CommandText = bean; //set the commmand
+                        command.CommandText = sql; //set the commmand
 
                         connection.Open(); //open connection
                         command.ExecuteNonQuery(); //send out query
