@@ -16,22 +16,22 @@ namespace Allafen.MYSQL
 
         public ArrayList Bean = new ArrayList();
 
-        public ArrayList retrieveAll(object obj, string queryString)
+        public ArrayList retrieveAll(object prototype, string queryString)
         {
             var result = new ArrayList();
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
             {
@@ -45,22 +45,22 @@ namespace Allafen.MYSQL
         }
 
 
-        public ArrayList retrieveAllJobsJustCartage(object obj, string queryString)
+        public ArrayList retrieveAllJobsJustCartage(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT rands_cartage FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -74,22 +74,22 @@ namespace Allafen.MYSQL
         }
 
 
-        public ArrayList retrieveOutstandingStockOrders(object obj, string queryString)
+        public ArrayList retrieveOutstandingStockOrders(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT stockName FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -102,16 +102,16 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public int getCountOforders(object obj, string queryString)
+        public int getCountOforders(object prototype, string queryString)
         {
             int countOfCurrentOrders = 0;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT COUNT(*) FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
@@ -129,22 +129,22 @@ namespace Allafen.MYSQL
             return countOfCurrentOrders;
         }
 
-        public ArrayList retrieveAllJobsGrossProfit(object obj, string queryString)
+        public ArrayList retrieveAllJobsGrossProfit(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT rands_labour FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -157,22 +157,22 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllGrossProfit(object obj, string queryString)
+        public ArrayList retrieveAllGrossProfit(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT id, profit, extra_cartage, extra_brick_added, payment_due, completion_date, total_com, override_amount, first_names, allocated_to, surname, sale_price, contract_price FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -185,22 +185,22 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllSuppliers(object obj, string queryString)
+        public ArrayList retrieveAllSuppliers(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT id, supplier_name FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -213,22 +213,22 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveAllStock(object obj, string queryString)
+        public ArrayList retrieveAllStock(object prototype, string queryString)
         {
             var result = Bean;
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT stock_code, `type`, colour, size, name, price_at_0, price_at_5, price_at_10, price_at_15, comm_price, special, brick_only_special, special_expires FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                result = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                result = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception ex)
             {
@@ -241,22 +241,22 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public ArrayList retrieveEfile(object obj, string queryString)
+        public ArrayList retrieveEfile(object prototype, string queryString)
         {
             var results = new ArrayList();
 
             try
             {
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
 
-                var type = obj.GetType();
+                var type = prototype.GetType();
 
                 command.CommandText = "SELECT * FROM `" + type.Name.ToLower() + "` " + queryString; //build the command
 
                 connection.Open(); //open connection
-                Reader = (MySqlDataReader)command.ExecuteReader(); // Write the values to a reader
-                results = returnObjectData(obj, Reader); //send out reader and object to the  function to get data essembled to an object array
+                Reader = command.ExecuteReader(); // Write the values to a reader
+                results = returnObjectData(prototype, Reader); //send out reader and object to the  function to get data essembled to an object array
             }
             catch (Exception)
             {
@@ -269,70 +269,70 @@ namespace Allafen.MYSQL
             return results;
         }
 
-        public object save(object obj) //save changes to retrieved or otherwise populated object object
+        public object save(object record) //save changes to retrieved or otherwise populated object object
         {
             object result = null;
 
             //get the object type
-            var objType = obj.GetType();
+            var objType = record.GetType();
 
             //the property of the object 
             var propertyInfo = objType.GetProperties()
                            .Where(p => p.CanRead && p.CanWrite);
 
             //foreach of the ptoperties saved in the class
-            foreach (var bean in propertyInfo)
+            foreach (var prop in propertyInfo)
             {
-                if (bean.Name == "id") //determine if we are updating or inserting
+                if (prop.Name == "id") //determine if we are updating or inserting
                 {
-                    if (Convert.ToInt32(bean.GetValue(obj, null)) == 0)
+                    if (Convert.ToInt32(prop.GetValue(record, null)) == 0)
                     {
-                        result = write(obj);
+                        result = write(record);
 
                         break;
                     }
                     else
                     {
-                        result = obj;
+                        result = record;
 
-                        update(obj);
+                        update(record);
                         break;
                     }
                 }
-            } //end for each bean in properties
+            } //end for each prop in properties
 
             return result;
         } //end if save
 
 
-        public object write(object obj) //insert a new populated object
+        public object write(object record) //insert a new populated object
         {
             object result = null;
             try
             {
                 //get the object type
-                var objType = obj.GetType();
+                var objType = record.GetType();
 
                 //generate timestamp
                 var ymdTime = DateTime.Now;
                 var epoch = long.Parse(ymdTime.ToString("yyyyMMddHHmmssfff"));
 
                 connection = openConnection(); //must open a connection everytime
-                command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open
+                command = connection.CreateCommand(); // always create a command when a connection is open
                 connection.Close(); //make sure the connection is closed
                 connection.Open(); //open connection
 
                 var command_string = "INSERT INTO `" + objType.Name.ToLower() + "` VALUES(";
 
                 //the property of the object 
-                var m_s = obj.GetType().GetProperties()
+                var properties = record.GetType().GetProperties()
                                .Where(p => p.CanRead && p.CanWrite);
 
                 //build the insert statements
                 command_string = command_string + "@id, @created, @modified, @deleted ";
-                foreach (var cmd in m_s)
+                foreach (var prop in properties)
                 {
-                    switch (cmd.Name)
+                    switch (prop.Name)
                     {
                         case "id":
                         case "modified":
@@ -341,7 +341,7 @@ namespace Allafen.MYSQL
                             break;
 
                         default:
-                            command_string = command_string + ", @" + cmd.Name;
+                            command_string = command_string + ", @" + prop.Name;
                             break;
 
                     } //end switch 
@@ -353,13 +353,13 @@ namespace Allafen.MYSQL
                 command.Prepare();
 
                 //loop threw the props and set the parameter variables
-                foreach (var prop in m_s)
+                foreach (var prop in properties)
                 {
                     var formatValue = "";
 
                     try
                     {
-                        formatValue = prop.GetValue(obj, null).ToString();
+                        formatValue = prop.GetValue(record, null).ToString();
                     }
                     catch { }
 
@@ -372,7 +372,7 @@ namespace Allafen.MYSQL
 
                     } //end switb
 
-                    if (prop.GetValue(obj, null) == null)
+                    if (prop.GetValue(record, null) == null)
                     {
                         command.Parameters.AddWithValue("@" + prop.Name.ToString(), formatValue);                         
                     }
@@ -386,7 +386,7 @@ namespace Allafen.MYSQL
                                 break;
 
                             default:
-                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), prop.GetValue(obj, null));
+                                command.Parameters.AddWithValue("@" + prop.Name.ToString(), prop.GetValue(record, null));
                                 break;
                         } //end switchh
                     } //end if
@@ -399,7 +399,7 @@ namespace Allafen.MYSQL
                 //read back the row by this insert's own id: the newest row may be another client's
                 var read = new MySqlCommand("SELECT * FROM `" + objType.Name.ToLower() + "` WHERE id = @insertedId", connection);
                 read.Parameters.AddWithValue("@insertedId", command.LastInsertedId);
-                result = returnObjectData(obj, read.ExecuteReader())[0];
+                result = returnObjectData(record, read.ExecuteReader())[0];
                 connection.Close(); //close the connection
             }
             catch (Exception er)
@@ -414,17 +414,17 @@ namespace Allafen.MYSQL
             return result;
         }
 
-        public void update(object obj)
+        public void update(object record)
         {
             try
             {
                 connection = openConnection(); //must open a connection everytime
                 connection.Close(); //make sure the connection is closed
                 connection.Open(); //open
-                command = (MySqlCommand)connection.CreateCommand(); // alwaya create a command when a connection is open
+                command = connection.CreateCommand(); // alwaya create a command when a connection is open
 
                 //get the object type
-                var type = obj.GetType();
+                var type = record.GetType();
 
                 //generate timestamp
                 var ymdTime = DateTime.Now;
@@ -436,7 +436,7 @@ namespace Allafen.MYSQL
                 //the property of the object 
                 IList<PropertyInfo> props = new List<PropertyInfo>(type.GetProperties());
 
-                var properties = "";
+                var parameterName = "";
                 int propsCount = props.Count, propsCounter = 0;
                 var id = "";
 
@@ -448,12 +448,12 @@ namespace Allafen.MYSQL
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
                     {
-                        var propObj = prop.GetValue(obj, null);
+                        var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
-                        properties = "@" + propName;
+                        parameterName = "@" + propName;
 
-                        update_string = update_string + "`" + propName + "` = " + properties + " ";
+                        update_string = update_string + "`" + propName + "` = " + parameterName + " ";
                     }
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified") && (propsCounter != propsCount))
@@ -463,7 +463,7 @@ namespace Allafen.MYSQL
 
                     if (prop.Name == "id") //ge the incremental id
                     {
-                        id = prop.GetValue(obj, null).ToString();
+                        id = prop.GetValue(record, null).ToString();
                     } //end if
 
                 } //end of foreach
@@ -478,10 +478,10 @@ namespace Allafen.MYSQL
 
                     if ((prop.Name != "id") && (prop.Name != "created") && (prop.Name != "modified"))
                     {
-                        var propObj = prop.GetValue(obj, null);
+                        var propObj = prop.GetValue(record, null);
                         var propName = prop.Name.ToString();
 
-                        properties = "@" + propName;
+                        parameterName = "@" + propName;
 
                         try
                         {
@@ -491,12 +491,12 @@ namespace Allafen.MYSQL
                             }
                             else
                             {
-                                command.Parameters.AddWithValue(properties, propObj);
+                                command.Parameters.AddWithValue(parameterName, propObj);
                             }
                         }
                         catch
                         {
-                            command.Parameters.AddWithValue(properties, propObj.ToString());
+                            command.Parameters.AddWithValue(parameterName, propObj.ToString());
                         }
 
                     } //end if
@@ -538,12 +538,12 @@ namespace Allafen.MYSQL
             connection.Close();
         } //end of close connection
 
-        public ArrayList returnObjectData(object obj, MySqlDataReader read)
+        public ArrayList returnObjectData(object prototype, MySqlDataReader read)
         {
             //now allocated all the data to the objects
             //we need to create an arraylist with all the properties of the datareader
             var result = new ArrayList();
-            var objType = obj.GetType();
+            var objType = prototype.GetType();
 
             //loop threw our datareader
             while (read.Read())
@@ -625,13 +625,13 @@ namespace Allafen.MYSQL
         {
             try
             {
-                foreach (string bean in lines)
+                foreach (string sql in lines)
                 {
                     try
                     {
                         connection = openConnection(); //must open a connection everytime
-                        command = (MySqlCommand)connection.CreateCommand(); // always create a command when a connection is open                
-                        command.CommandText = bean; //set the commmand
+                        command = connection.CreateCommand(); // always create a command when a connection is open                
+                        command.CommandText = sql; //set the commmand
 
                         connection.Open(); //open connection
                         command.ExecuteNonQuery(); //send out query
