@@ -218,7 +218,7 @@ namespace Allafen.Tests
             Assert.InRange(PaintGrowth(grid), 0L, 40000000L);
 
             Press(grid, 9, 2);
-            Ui.Call(grid, "Item2_Click", null, EventArgs.Empty);
+            Ui.Call(grid, "moveItem_Click", null, EventArgs.Empty);
             Press(grid, 16, 3);
             Press(grid, 19, 3);
             string thursday = monday.AddDays(3).ToString("yyyy-MM-dd ");

@@ -100,13 +100,13 @@ namespace Allafen.Scheduler
             DateTime sunday = selectedRange.AddDays(6 - offset);
             selectedRange = monday;
 
-            MenuItem item = new MenuItem("Delete");
-            item.Click += new EventHandler(item_Click);
-            menu.MenuItems.Add(item);
+            MenuItem deleteItem = new MenuItem("Delete");
+            deleteItem.Click += new EventHandler(item_Click);
+            menu.MenuItems.Add(deleteItem);
 
-            MenuItem item2 = new MenuItem("Move");
-            item2.Click += new EventHandler(Item2_Click);
-            menu.MenuItems.Add(item2);
+            MenuItem moveItem = new MenuItem("Move");
+            moveItem.Click += new EventHandler(moveItem_Click);
+            menu.MenuItems.Add(moveItem);
 
             // The week's entries load as soon as the grid is created, so the database connection
             // in the cache must already be usable at this point.
@@ -117,7 +117,7 @@ namespace Allafen.Scheduler
         /// Move takes the entry off the grid and marks it "move" in memory only; nothing is saved
         /// until a valid new range is clicked in OnMouseDown.
         /// </summary>
-        private void Item2_Click(object sender, EventArgs e)
+        private void moveItem_Click(object sender, EventArgs e)
         {
             if (selectedItem != null) 
             {
