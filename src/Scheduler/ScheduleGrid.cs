@@ -227,14 +227,14 @@ namespace Allafen.Scheduler
 
             // The row comes from the y position's share of the grid height. Any point outside the
             // rows or columns becomes (-1, -1), which matches blankPoint.
-            int ny = (int)Math.Floor((double)(point.Y - offsetY) /
+            int row = (int)Math.Floor((double)(point.Y - offsetY) /
                 (double)(gridBounds.Height) * rows);
 
-            int nx1 = (int)Math.Floor((double)(nx) /
+            int column = (int)Math.Floor((double)(nx) /
                 (double)(gridBounds.Width) * cols);
 
-            Point gridPoint = new Point(nx1, ny);
-            if (ny < 0 || ny >= rows || nx1 < 0 || nx1 >= cols)
+            Point gridPoint = new Point(column, row);
+            if (row < 0 || row >= rows || column < 0 || column >= cols)
             {
                 gridPoint = new Point(-1, -1);
             }
