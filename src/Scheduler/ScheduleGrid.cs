@@ -666,7 +666,7 @@ namespace Allafen.Scheduler
                                 /*
                                  * Create a new schedule item
                                  * */
-                                        schedule w = new schedule();
+                                        schedule entry = new schedule();
 
                                         /**
                                          * Get information to add on the schedule item
@@ -683,18 +683,18 @@ namespace Allafen.Scheduler
                                             return;
                                         }
 
-                                        w.name = addSch.tbName.Text;
-                                        w.color = addSch.color;
-                                        w.start_time = start.ToString("yyyy-MM-dd HH:mm");
-                                        w.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
-                                        w.deleted = "no";
-                                        w.builder_id = this.builder_id;
-                                        w.order_id = 0;
+                                        entry.name = addSch.tbName.Text;
+                                        entry.color = addSch.color;
+                                        entry.start_time = start.ToString("yyyy-MM-dd HH:mm");
+                                        entry.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
+                                        entry.deleted = "no";
+                                        entry.builder_id = this.builder_id;
+                                        entry.order_id = 0;
 
                                         /**
                                          * Save the schedule item to the database and add it to the builder schedule list
                                          * */
-                                     schedule scheduleSave = (schedule) AllafenCache.getCache().connect.save(w);
+                                     schedule scheduleSave = (schedule) AllafenCache.getCache().connect.save(entry);
                                      builderScheduleList.Add(scheduleSave);
 
                                         selectionStarted = false;
