@@ -629,7 +629,7 @@ namespace Allafen.Scheduler
                         selectedItem.start_time = start.ToString("yyyy-MM-dd HH:mm");
                         // end_time is kept one slot past the last selected cell so that end_time
                         // stays exclusive.
-                        selectedItem.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
+                        selectedItem.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
                         selectedItem.deleted = "no";
                         AllafenCache.getCache().connect.save(selectedItem);
                         selectionStarted = false;
@@ -686,7 +686,7 @@ namespace Allafen.Scheduler
                                         entry.name = addSch.tbName.Text;
                                         entry.color = addSch.color;
                                         entry.start_time = start.ToString("yyyy-MM-dd HH:mm");
-                                        entry.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
+                                        entry.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
                                         entry.deleted = "no";
                                         entry.builder_id = this.builder_id;
                                         entry.order_id = 0;
