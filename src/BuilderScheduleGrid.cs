@@ -465,25 +465,25 @@ namespace Allafen
                                 {
                                     DateTime start = gridPointToDate(selectionStart);
                                     DateTime end = gridPointToDate(selectionEnd);
-                                    Builder_Schedule i = new Builder_Schedule();
+                                    Builder_Schedule booking = new Builder_Schedule();
                                     // The name is built from the region prefix, then the card id
                                     // with no space between them, then the customer details.
-                                    i.name = AllafenCache.getCache().AllafenWrapper.glob.region + card.id + " " + card.title + ", " + card.first_names + ", " + card.surname + " " + card.suburb;
+                                    booking.name = AllafenCache.getCache().AllafenWrapper.glob.region + card.id + " " + card.title + ", " + card.first_names + ", " + card.surname + " " + card.suburb;
                                     // Times are stored as text in "yyyy-MM-dd HH:mm", which is the
                                     // format read back by Convert.ToDateTime when painting.
-                                    i.start_time = start.ToString("yyyy-MM-dd HH:mm");
-                                    i.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
-                                    i.deleted = "no";
-                                    i.builder_id = builder_id;
-                                    i.order_id = card.id;
+                                    booking.start_time = start.ToString("yyyy-MM-dd HH:mm");
+                                    booking.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
+                                    booking.deleted = "no";
+                                    booking.builder_id = builder_id;
+                                    booking.order_id = card.id;
                                     
                                     // With no builder chosen (id 0), nothing is saved, but the
                                     // selection is still cleared and the screen repopulated. bs
                                     // must already be set.
                                     if (builder_id != 0)
                                     {
-                                        Builder_Schedule n = (Builder_Schedule)AllafenCache.getCache().connect.save(i);
-                                        builderScheduleList.Add(n);
+                                        Builder_Schedule saved = (Builder_Schedule)AllafenCache.getCache().connect.save(booking);
+                                        builderScheduleList.Add(saved);
 
                                         AllafenCache.getCache().AllafenWrapper.refresh();
                                     }
@@ -595,10 +595,10 @@ namespace Allafen
                     // The booking is saved first, so that populate() below no longer loads it.
                     AllafenCache.getCache().connect.save(selectedItem);
                     // The booked job loses its start date.
-                    ArrayList hmm = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE id = " + selectedItem.order_id);
-                    if (hmm.Count > 0)
+                    ArrayList jobcards = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE id = " + selectedItem.order_id);
+                    if (jobcards.Count > 0)
                     {
-                        Jobcard j = (Jobcard)hmm[0];
+                        Jobcard j = (Jobcard)jobcards[0];
                         j.starting_date = "";
                         AllafenCache.getCache().connect.save(j);
                         AllafenCache.getCache().AllafenWrapper.refresh();
