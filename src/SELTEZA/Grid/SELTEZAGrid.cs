@@ -436,13 +436,13 @@ namespace SELTEZA.Grid
 		{
 
 			int headerHeight = 20;
-			int updn =  this.seltezaRowHeight;
-			int adjust = point.X - updn;
+			int rowHeight =  this.seltezaRowHeight;
+			int x = point.X - rowHeight;
 			// Rows are counted below a 20 px header and rounded. With a 35 px row height, Y = 90
 			// gives (90 - 20) / 35 = 2.
-			int adjust2 =  (int)Math.Round((((double)(point.Y-headerHeight))/(double)this.seltezaRowHeight));
-			int adjust3 = (int)Math.Floor((double)adjust/(double)this.Width);
-			return new Point(adjust3,adjust2);
+			int row =  (int)Math.Round((((double)(point.Y-headerHeight))/(double)this.seltezaRowHeight));
+			int column = (int)Math.Floor((double)x/(double)this.Width);
+			return new Point(column,row);
         }
     
         protected override void OnMouseUp(MouseEventArgs e)
