@@ -315,21 +315,21 @@ namespace SELTEZA.Grid
 
 					string columnName =  retrieveColumnName(colNum);
 					
-					var obj = this.getObjectFromRow(rowNum);
+					var rowObject = this.getObjectFromRow(rowNum);
 					// Comments rows may hold either wrapper type. A failed OrderWrapper cast falls
 					// through to the repair jobcard wrapper.
 					if (columnName == "Comments")
 					{
                         try
                         {
-                            OrderWrapper ow = ((OrderWrapper)obj);
+                            OrderWrapper ow = ((OrderWrapper)rowObject);
                             pop.setText("Order #: " + ow.order.id + "\nComments:(use mouse wheel to scoll)\n\n" + ow.order.actual_comments);
                             pop.Location = PointToScreen(point);
                             pop.Size = new Size(250, 250);
                             pop.Show();
                         }
                         catch {
-                            RepairJobcardWrapper rw = ((RepairJobcardWrapper)obj);
+                            RepairJobcardWrapper rw = ((RepairJobcardWrapper)rowObject);
                             pop.setText("Order #: " + rw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rw.repairorder.repair_comments);
                             pop.Location = PointToScreen(point);
                             pop.Size = new Size(250, 250);
@@ -339,9 +339,9 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Number Jobs")
 					{
-						string text="Order #: "+((OrderWrapper)obj).order.id+"\n";
+						string text="Order #: "+((OrderWrapper)rowObject).order.id+"\n";
 						int jobnumber=1;
-						foreach(JobsWrapper j in (((OrderWrapper)obj).Jobs).Values)
+						foreach(JobsWrapper j in (((OrderWrapper)rowObject).Jobs).Values)
 						{
 							text=text+jobnumber+": "+j.job.stock_code+"\n";
 							jobnumber++;
@@ -353,7 +353,7 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Petrol Paid")
 					{
-						string petrol_date=((OrderWrapper)obj).order.petrol_paid_date;
+						string petrol_date=((OrderWrapper)rowObject).order.petrol_paid_date;
 						pop.setText(petrol_date);
 						point.X = e.X + 20;
 						point.Y = e.Y + 50;
@@ -363,7 +363,7 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Orders")
 					{
-						OrderWrapper ow = ((OrderWrapper)obj);
+						OrderWrapper ow = ((OrderWrapper)rowObject);
 						ArrayList stockOrders = AllafenCache.getCache().connect.retrieveOutstandingStockOrders(new Allafen.Objects.Order_Stock(),"WHERE deleted = 'no' AND ordered = 0 AND order_id = "+ow.order.id +" order by supplier ASC");
 						
 						string text = "Outstanding:\n";
@@ -857,7 +857,7 @@ namespace SELTEZA.Grid
 			while(enu.MoveNext())
 			{
 				DataRowView dr = (DataRowView)enu.Current;
-				object obj = getObjectFromRow(tableItterator);
+				object rowObject = getObjectFromRow(tableItterator);
 				tableItterator++;
 				nextCol = 1;
 				for(int itt = 0 ; itt < dr.Row.ItemArray.Length; itt++)
