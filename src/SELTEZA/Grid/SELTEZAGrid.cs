@@ -775,9 +775,9 @@ namespace SELTEZA.Grid
 				// The return value is the last header row: 2 when any column has subcolumns,
 				// otherwise 1. Data starts on the row after it.
 				int headerSpace = setExcelHeaders(oSheet);
-				Excel.Range cr6 =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace-1), (object)dataGridStyle.GridColumnStyles.Count]);
+				Excel.Range fitRange =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace-1), (object)dataGridStyle.GridColumnStyles.Count]);
 				setExcelData(oSheet, view, headerSpace);
-				cr6.EntireColumn.AutoFit();
+				fitRange.EntireColumn.AutoFit();
 				Excel.Range cr =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace), (object)dataGridStyle.GridColumnStyles.Count]);
 				cr.BorderAround(Excel.XlLineStyle.xlContinuous,Excel.XlBorderWeight.xlMedium,Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 				oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[1, 1]).EntireColumn.AutoFit();
@@ -836,12 +836,12 @@ namespace SELTEZA.Grid
 					curCol += colStyle.ExcelSubcols;
 				}
 			}
-			Excel.Range cr5 = oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[nextRow,curCol-1]);
-			cr5.Font.Bold = true;
-			cr5.HorizontalAlignment= Excel.XlHAlign.xlHAlignCenter;
-			cr5.Borders.Weight = Excel.XlBorderWeight.xlMedium;
-			cr5.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gainsboro);
-			cr5.RowHeight = 50;
+			Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[nextRow,curCol-1]);
+			headerRange.Font.Bold = true;
+			headerRange.HorizontalAlignment= Excel.XlHAlign.xlHAlignCenter;
+			headerRange.Borders.Weight = Excel.XlBorderWeight.xlMedium;
+			headerRange.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gainsboro);
+			headerRange.RowHeight = 50;
 			return nextRow;
 		}
 
@@ -886,9 +886,9 @@ namespace SELTEZA.Grid
 				}
 				nextRow++;
 			}
-			Excel.Range cr7 = oSheet.get_Range(oSheet.Cells[(object)1, (object)10],oSheet.Cells[nextRow-1, (object)10]);
-			cr7 = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[nextRow-1, (object)(nextCol-1)]);
-			cr7.EntireColumn.AutoFit();
+			Excel.Range fitRange = oSheet.get_Range(oSheet.Cells[(object)1, (object)10],oSheet.Cells[nextRow-1, (object)10]);
+			fitRange = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[nextRow-1, (object)(nextCol-1)]);
+			fitRange.EntireColumn.AutoFit();
 			Excel.Range cr = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[(object)(nextRow-1), (object)(nextCol-1)]);
 			cr.BorderAround(Excel.XlLineStyle.xlContinuous,Excel.XlBorderWeight.xlMedium,Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             cr.Font.Bold = false;
