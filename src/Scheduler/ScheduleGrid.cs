@@ -100,13 +100,13 @@ namespace Allafen.Scheduler
             DateTime sunday = selectedRange.AddDays(6 - offset);
             selectedRange = monday;
 
-            MenuItem item = new MenuItem("Delete");
-            item.Click += new EventHandler(item_Click);
-            menu.MenuItems.Add(item);
+            MenuItem deleteItem = new MenuItem("Delete");
+            deleteItem.Click += new EventHandler(item_Click);
+            menu.MenuItems.Add(deleteItem);
 
-            MenuItem item2 = new MenuItem("Move");
-            item2.Click += new EventHandler(Item2_Click);
-            menu.MenuItems.Add(item2);
+            MenuItem moveItem = new MenuItem("Move");
+            moveItem.Click += new EventHandler(moveItem_Click);
+            menu.MenuItems.Add(moveItem);
 
             // The week's entries load as soon as the grid is created, so the database connection
             // in the cache must already be usable at this point.
@@ -117,7 +117,7 @@ namespace Allafen.Scheduler
         /// Move takes the entry off the grid and marks it "move" in memory only; nothing is saved
         /// until a valid new range is clicked in OnMouseDown.
         /// </summary>
-        private void Item2_Click(object sender, EventArgs e)
+        private void moveItem_Click(object sender, EventArgs e)
         {
             if (selectedItem != null) 
             {
@@ -227,14 +227,14 @@ namespace Allafen.Scheduler
 
             // The row comes from the y position's share of the grid height. Any point outside the
             // rows or columns becomes (-1, -1), which matches blankPoint.
-            int ny = (int)Math.Floor((double)(point.Y - offsetY) /
+            int row = (int)Math.Floor((double)(point.Y - offsetY) /
                 (double)(gridBounds.Height) * rows);
 
-            int nx1 = (int)Math.Floor((double)(nx) /
+            int column = (int)Math.Floor((double)(nx) /
                 (double)(gridBounds.Width) * cols);
 
-            Point gridPoint = new Point(nx1, ny);
-            if (ny < 0 || ny >= rows || nx1 < 0 || nx1 >= cols)
+            Point gridPoint = new Point(column, row);
+            if (row < 0 || row >= rows || column < 0 || column >= cols)
             {
                 gridPoint = new Point(-1, -1);
             }
@@ -629,7 +629,7 @@ namespace Allafen.Scheduler
                         selectedItem.start_time = start.ToString("yyyy-MM-dd HH:mm");
                         // end_time is kept one slot past the last selected cell so that end_time
                         // stays exclusive.
-                        selectedItem.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
+                        selectedItem.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
                         selectedItem.deleted = "no";
                         AllafenCache.getCache().connect.save(selectedItem);
                         selectionStarted = false;
@@ -666,7 +666,7 @@ namespace Allafen.Scheduler
                                 /*
                                  * Create a new schedule item
                                  * */
-                                        schedule w = new schedule();
+                                        schedule entry = new schedule();
 
                                         /**
                                          * Get information to add on the schedule item
@@ -683,18 +683,18 @@ namespace Allafen.Scheduler
                                             return;
                                         }
 
-                                        w.name = addSch.tbName.Text;
-                                        w.color = addSch.color;
-                                        w.start_time = start.ToString("yyyy-MM-dd HH:mm");
-                                        w.end_time = end.AddMinutes(15).ToString("yyyy-MM-dd HH:mm");
-                                        w.deleted = "no";
-                                        w.builder_id = this.builder_id;
-                                        w.order_id = 0;
+                                        entry.name = addSch.tbName.Text;
+                                        entry.color = addSch.color;
+                                        entry.start_time = start.ToString("yyyy-MM-dd HH:mm");
+                                        entry.end_time = end.AddMinutes(timeInterval).ToString("yyyy-MM-dd HH:mm");
+                                        entry.deleted = "no";
+                                        entry.builder_id = this.builder_id;
+                                        entry.order_id = 0;
 
                                         /**
                                          * Save the schedule item to the database and add it to the builder schedule list
                                          * */
-                                     schedule scheduleSave = (schedule) AllafenCache.getCache().connect.save(w);
+                                     schedule scheduleSave = (schedule) AllafenCache.getCache().connect.save(entry);
                                      builderScheduleList.Add(scheduleSave);
 
                                         selectionStarted = false;

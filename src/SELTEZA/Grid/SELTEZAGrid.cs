@@ -315,21 +315,21 @@ namespace SELTEZA.Grid
 
 					string columnName =  retrieveColumnName(colNum);
 					
-					var obj = this.getObjectFromRow(rowNum);
+					var rowObject = this.getObjectFromRow(rowNum);
 					// Comments rows may hold either wrapper type. A failed OrderWrapper cast falls
 					// through to the repair jobcard wrapper.
 					if (columnName == "Comments")
 					{
                         try
                         {
-                            OrderWrapper ow = ((OrderWrapper)obj);
+                            OrderWrapper ow = ((OrderWrapper)rowObject);
                             pop.setText("Order #: " + ow.order.id + "\nComments:(use mouse wheel to scoll)\n\n" + ow.order.actual_comments);
                             pop.Location = PointToScreen(point);
                             pop.Size = new Size(250, 250);
                             pop.Show();
                         }
                         catch {
-                            RepairJobcardWrapper rw = ((RepairJobcardWrapper)obj);
+                            RepairJobcardWrapper rw = ((RepairJobcardWrapper)rowObject);
                             pop.setText("Order #: " + rw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rw.repairorder.repair_comments);
                             pop.Location = PointToScreen(point);
                             pop.Size = new Size(250, 250);
@@ -339,9 +339,9 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Number Jobs")
 					{
-						string text="Order #: "+((OrderWrapper)obj).order.id+"\n";
+						string text="Order #: "+((OrderWrapper)rowObject).order.id+"\n";
 						int jobnumber=1;
-						foreach(JobsWrapper j in (((OrderWrapper)obj).Jobs).Values)
+						foreach(JobsWrapper j in (((OrderWrapper)rowObject).Jobs).Values)
 						{
 							text=text+jobnumber+": "+j.job.stock_code+"\n";
 							jobnumber++;
@@ -353,7 +353,7 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Petrol Paid")
 					{
-						string petrol_date=((OrderWrapper)obj).order.petrol_paid_date;
+						string petrol_date=((OrderWrapper)rowObject).order.petrol_paid_date;
 						pop.setText(petrol_date);
 						point.X = e.X + 20;
 						point.Y = e.Y + 50;
@@ -363,7 +363,7 @@ namespace SELTEZA.Grid
 					}
 					else if (columnName == "Orders")
 					{
-						OrderWrapper ow = ((OrderWrapper)obj);
+						OrderWrapper ow = ((OrderWrapper)rowObject);
 						ArrayList stockOrders = AllafenCache.getCache().connect.retrieveOutstandingStockOrders(new Allafen.Objects.Order_Stock(),"WHERE deleted = 'no' AND ordered = 0 AND order_id = "+ow.order.id +" order by supplier ASC");
 						
 						string text = "Outstanding:\n";
@@ -436,13 +436,13 @@ namespace SELTEZA.Grid
 		{
 
 			int headerHeight = 20;
-			int updn =  this.seltezaRowHeight;
-			int adjust = point.X - updn;
+			int rowHeight =  this.seltezaRowHeight;
+			int x = point.X - rowHeight;
 			// Rows are counted below a 20 px header and rounded. With a 35 px row height, Y = 90
 			// gives (90 - 20) / 35 = 2.
-			int adjust2 =  (int)Math.Round((((double)(point.Y-headerHeight))/(double)this.seltezaRowHeight));
-			int adjust3 = (int)Math.Floor((double)adjust/(double)this.Width);
-			return new Point(adjust3,adjust2);
+			int row =  (int)Math.Round((((double)(point.Y-headerHeight))/(double)this.seltezaRowHeight));
+			int column = (int)Math.Floor((double)x/(double)this.Width);
+			return new Point(column,row);
         }
     
         protected override void OnMouseUp(MouseEventArgs e)
@@ -775,9 +775,9 @@ namespace SELTEZA.Grid
 				// The return value is the last header row: 2 when any column has subcolumns,
 				// otherwise 1. Data starts on the row after it.
 				int headerSpace = setExcelHeaders(oSheet);
-				Excel.Range cr6 =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace-1), (object)dataGridStyle.GridColumnStyles.Count]);
+				Excel.Range fitRange =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace-1), (object)dataGridStyle.GridColumnStyles.Count]);
 				setExcelData(oSheet, view, headerSpace);
-				cr6.EntireColumn.AutoFit();
+				fitRange.EntireColumn.AutoFit();
 				Excel.Range cr =  oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[(object)(view.Count+ headerSpace), (object)dataGridStyle.GridColumnStyles.Count]);
 				cr.BorderAround(Excel.XlLineStyle.xlContinuous,Excel.XlBorderWeight.xlMedium,Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 				oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[1, 1]).EntireColumn.AutoFit();
@@ -836,12 +836,12 @@ namespace SELTEZA.Grid
 					curCol += colStyle.ExcelSubcols;
 				}
 			}
-			Excel.Range cr5 = oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[nextRow,curCol-1]);
-			cr5.Font.Bold = true;
-			cr5.HorizontalAlignment= Excel.XlHAlign.xlHAlignCenter;
-			cr5.Borders.Weight = Excel.XlBorderWeight.xlMedium;
-			cr5.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gainsboro);
-			cr5.RowHeight = 50;
+			Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[nextRow,curCol-1]);
+			headerRange.Font.Bold = true;
+			headerRange.HorizontalAlignment= Excel.XlHAlign.xlHAlignCenter;
+			headerRange.Borders.Weight = Excel.XlBorderWeight.xlMedium;
+			headerRange.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gainsboro);
+			headerRange.RowHeight = 50;
 			return nextRow;
 		}
 
@@ -857,7 +857,7 @@ namespace SELTEZA.Grid
 			while(enu.MoveNext())
 			{
 				DataRowView dr = (DataRowView)enu.Current;
-				object obj = getObjectFromRow(tableItterator);
+				object rowObject = getObjectFromRow(tableItterator);
 				tableItterator++;
 				nextCol = 1;
 				for(int itt = 0 ; itt < dr.Row.ItemArray.Length; itt++)
@@ -886,9 +886,9 @@ namespace SELTEZA.Grid
 				}
 				nextRow++;
 			}
-			Excel.Range cr7 = oSheet.get_Range(oSheet.Cells[(object)1, (object)10],oSheet.Cells[nextRow-1, (object)10]);
-			cr7 = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[nextRow-1, (object)(nextCol-1)]);
-			cr7.EntireColumn.AutoFit();
+			Excel.Range fitRange = oSheet.get_Range(oSheet.Cells[(object)1, (object)10],oSheet.Cells[nextRow-1, (object)10]);
+			fitRange = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[nextRow-1, (object)(nextCol-1)]);
+			fitRange.EntireColumn.AutoFit();
 			Excel.Range cr = oSheet.get_Range(oSheet.Cells[(object)1, (object)1],oSheet.Cells[(object)(nextRow-1), (object)(nextCol-1)]);
 			cr.BorderAround(Excel.XlLineStyle.xlContinuous,Excel.XlBorderWeight.xlMedium,Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             cr.Font.Bold = false;
