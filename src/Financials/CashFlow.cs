@@ -1853,17 +1853,14 @@ namespace Allafen.Financials
                 row = 8;
                 // The general list is measured from today's week, not the picked week, using the
                 // same conditions as showallNotAllocated.
-                DateTime MidnightSunday = DateTime.Today;
-                int nullify = ((int)MidnightSunday.DayOfWeek + 6) % 7;
-                DateTime Sunday = DateTime.Today;
-                DateTime sunday = Sunday.AddDays(-nullify);
-                DateTime Saturday = DateTime.Today;
-                DateTime saturday = Saturday.AddDays(6 - nullify);
+                int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
+                DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
+                DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
                 string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
                 ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2);
                 foreach (Jobcard job in other_jbs)
                 {
