@@ -352,13 +352,9 @@ namespace Allafen.Financials
                         
                         // General mode measures the week from today, not from the picked date:
                         // Monday of this week to the Sunday after.
-                        DateTime midnight_sunday = DateTime.Today;
-                        int diff = ((int)midnight_sunday.DayOfWeek + 6) % 7;
-                        DateTime midnight_saturday = DateTime.Today;
-                        midnight_sunday = DateTime.Today;
-                        DateTime start = midnight_sunday.AddDays(-diff);
-                        midnight_saturday = DateTime.Today;
-                        DateTime end = midnight_saturday.AddDays(6 - diff);
+                        int diff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
+                        DateTime start = DateTime.Today.AddDays(-diff);
+                        DateTime end = DateTime.Today.AddDays(6 - diff);
                         // An empty date becomes DateTime.MinValue, which never falls inside the
                         // week. An order with no estimates therefore shows its whole payment_due.
                         DateTime est_dep = (job.est_start_date != "" ) ? Convert.ToDateTime(job.est_start_date):new DateTime();
