@@ -942,7 +942,7 @@ namespace Allafen.Financials
             // deposit rows are placed by the deposit date's weekday.
             string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' and payment_due > 0 ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
-            Microsoft.Office.Interop.Excel.Sheets sheets = oWB.Sheets as Microsoft.Office.Interop.Excel.Sheets;
+            Microsoft.Office.Interop.Excel.Sheets sheets = oWB.Sheets;
             // Written even when no order completes in the week: each day then totals R0, and the
             // General sheet still gets its list and total.
             {
