@@ -788,13 +788,13 @@ namespace Allafen.Financials
             row++;
             row++;
             int j = i;
-			Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-			oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+			Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+			headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = 2;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                 oSheet.Cells[row, i++] = "ORDER#";
                 oSheet.Cells[row, i++] = "CLIENT                                                                               ";
@@ -896,13 +896,13 @@ namespace Allafen.Financials
             row++;
             row++;
             int j = i;
-            Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-            oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+            Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+            headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = 2;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
             oSheet.Cells[row, i++] = "ORDER#";
             oSheet.Cells[row, i++] = "CLIENT                                                                               ";
@@ -1164,11 +1164,11 @@ namespace Allafen.Financials
                                     {
                                         full_monday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
                                 }
@@ -1211,11 +1211,11 @@ namespace Allafen.Financials
                                     {
                                         full_tuesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
                                 }
@@ -1258,11 +1258,11 @@ namespace Allafen.Financials
                                     {
                                         full_wednesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
                                 }
@@ -1306,11 +1306,11 @@ namespace Allafen.Financials
                                     {
                                         full_thursday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
                                 }
@@ -1354,11 +1354,11 @@ namespace Allafen.Financials
                                     {
                                         full_friday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
                                 }
@@ -1402,11 +1402,11 @@ namespace Allafen.Financials
                                     {
                                         full_saturday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
                                 }
@@ -1450,11 +1450,11 @@ namespace Allafen.Financials
                                     {
                                         full_sunday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
                                 }
@@ -1508,11 +1508,11 @@ namespace Allafen.Financials
                                     {
                                         full_monday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
                                 }
@@ -1555,11 +1555,11 @@ namespace Allafen.Financials
                                     {
                                         full_tuesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
                                 }
@@ -1603,11 +1603,11 @@ namespace Allafen.Financials
                                     {
                                         full_wednesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
                                 }
@@ -1651,11 +1651,11 @@ namespace Allafen.Financials
                                     {
                                         full_thursday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
                                 }
@@ -1699,11 +1699,11 @@ namespace Allafen.Financials
                                     {
                                         full_friday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
                                 }
@@ -1747,11 +1747,11 @@ namespace Allafen.Financials
                                     {
                                         full_saturday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
                                 }
@@ -1795,11 +1795,11 @@ namespace Allafen.Financials
                                     {
                                         full_sunday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
                                 }
@@ -1875,11 +1875,11 @@ namespace Allafen.Financials
                         oSheet.get_Range(oSheet.Cells[row, columnOrder - 1], oSheet.Cells[row, columnOrder - 1]).EntireColumn.WrapText = true;
                         
                         total_payment_due += (job.payment_due);
-                        Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                        Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                        oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                        oSheet2.Borders.Weight = 2;
-                        oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                        jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                        jobRow.Borders.Weight = 2;
+                        jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                         
                         row++;
                     }
@@ -1986,13 +1986,13 @@ namespace Allafen.Financials
             generalRange.Font.Bold = true;
             generalRange.MergeCells = true;
             row++;
-            Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-            oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+            Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+            headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = 2;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
             columnOrder = 1;
             oSheet.Cells[row, columnOrder++] = "ORDER#";
             oSheet.Cells[row, columnOrder++] = "CLIENT                                                                               ";
