@@ -793,7 +793,7 @@ namespace Allafen.Financials
 			headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                 oSheet.Cells[row, i++] = "ORDER#";
@@ -901,7 +901,7 @@ namespace Allafen.Financials
             headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
             oSheet.Cells[row, i++] = "ORDER#";
@@ -1167,7 +1167,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
@@ -1214,7 +1214,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
@@ -1261,7 +1261,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
@@ -1309,7 +1309,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
@@ -1357,7 +1357,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
@@ -1405,7 +1405,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
@@ -1453,7 +1453,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
@@ -1511,7 +1511,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
@@ -1558,7 +1558,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
@@ -1606,7 +1606,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
@@ -1654,7 +1654,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
@@ -1702,7 +1702,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
@@ -1750,7 +1750,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
@@ -1798,7 +1798,7 @@ namespace Allafen.Financials
                                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    jobRow.Borders.Weight = 2;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
@@ -1878,7 +1878,7 @@ namespace Allafen.Financials
                         Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
                         jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                        jobRow.Borders.Weight = 2;
+                        jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                         jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                         
                         row++;
@@ -1969,7 +1969,7 @@ namespace Allafen.Financials
                 // R0.
                 Microsoft.Office.Interop.Excel.Range dayRows = oSheet.get_Range(oSheet.Cells[dayStartRow, 1], oSheet.Cells[row, 8]);
                 dayRows.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                dayRows.Borders.Weight = 2;
+                dayRows.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                 dayRows.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                 oSheet.Cells[row, 1] = "TOTAL FOR " + day.DayOfWeek + " R" + dayTotal;
                 Microsoft.Office.Interop.Excel.Range totalRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
@@ -1991,7 +1991,7 @@ namespace Allafen.Financials
             headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
             columnOrder = 1;
             oSheet.Cells[row, columnOrder++] = "ORDER#";
@@ -2039,7 +2039,7 @@ namespace Allafen.Financials
                     total_payment_due += job.payment_due;
                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder - 1]);
                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                    jobRow.Borders.Weight = 2;
+                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                     row++;
                 }
