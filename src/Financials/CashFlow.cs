@@ -622,15 +622,15 @@ namespace Allafen.Financials
             string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
             sql = "WHERE est_start_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_start_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_start_date DESC";
-            ArrayList jcs2 = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
-            foreach (Jobcard c in jcs2)
+            ArrayList startJcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
+            foreach (Jobcard c in startJcs)
             {
                 // An order with both dates in the week appears in both lists. The done list below
                 // keeps it from being counted twice.
                 jcs.Add(c);
             }
-            double total = 0;
-            double total2 = 0;
+            double deposits = 0;
+            double finalPayments = 0;
             this.weekJobcards = jcs;
             ArrayList done = new ArrayList();
             foreach (Jobcard card in jcs)
@@ -656,11 +656,11 @@ namespace Allafen.Financials
                         // with both in the week adds both, e.g. 2000 plus 6000 gives 8000.
                         if (card.est_start_date != "" && Convert.ToDateTime(card.est_start_date) >= start && Convert.ToDateTime(card.est_start_date) <= end)
                         {
-                            total += card.est_start_deposit;
+                            deposits += card.est_start_deposit;
                         }
                         if (Convert.ToDateTime(card.est_completion_date) >= start && Convert.ToDateTime(card.est_completion_date) <= end)
                         {
-                            total2 += card.est_completion_final_payment;
+                            finalPayments += card.est_completion_final_payment;
                         }
                     }
                     catch { }
@@ -669,7 +669,7 @@ namespace Allafen.Financials
                     done.Add(card.id);
                 }
             }
-            this.tbGeneral.Text = (total + total2).ToString();
+            this.tbGeneral.Text = (deposits + finalPayments).ToString();
             double gt = 0;
             // Covers every order in the cache, not only this week's.
             foreach(OrderWrapper ow in AllafenCache.getCache().AllafenWrapper.Orders.Values){
