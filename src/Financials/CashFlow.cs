@@ -1852,12 +1852,12 @@ namespace Allafen.Financials
                 int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
                 DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
                 DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
-                string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2);
+                string generalSql = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
+                generalSql += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), generalSql);
                 foreach (Jobcard job in other_jbs)
                 {
                     if (job.payment_due > 0)
@@ -2017,12 +2017,12 @@ namespace Allafen.Financials
             int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
             DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
             DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
-            string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-            sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            foreach (Jobcard job in AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2))
+            string generalSql = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
+            generalSql += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            foreach (Jobcard job in AllafenCache.getCache().connect.retrieveAll(new Jobcard(), generalSql))
             {
                 if (job.payment_due > 0)
                 {
