@@ -396,8 +396,7 @@ namespace Allafen.Financials
             colStyle.fixedWidth = true;
             colStyle.DelegateToDisplayString = delegate(ObjectWrapper wrap)
             {
-                String s = "";
-                return s;
+                return "";
             };
         }
         /// <summary>
