@@ -352,13 +352,9 @@ namespace Allafen.Financials
                         
                         // General mode measures the week from today, not from the picked date:
                         // Monday of this week to the Sunday after.
-                        DateTime midnight_sunday = DateTime.Today;
-                        int diff = ((int)midnight_sunday.DayOfWeek + 6) % 7;
-                        DateTime midnight_saturday = DateTime.Today;
-                        midnight_sunday = DateTime.Today;
-                        DateTime start = midnight_sunday.AddDays(-diff);
-                        midnight_saturday = DateTime.Today;
-                        DateTime end = midnight_saturday.AddDays(6 - diff);
+                        int diff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
+                        DateTime start = DateTime.Today.AddDays(-diff);
+                        DateTime end = DateTime.Today.AddDays(6 - diff);
                         // An empty date becomes DateTime.MinValue, which never falls inside the
                         // week. An order with no estimates therefore shows its whole payment_due.
                         DateTime est_dep = (job.est_start_date != "" ) ? Convert.ToDateTime(job.est_start_date):new DateTime();
@@ -400,8 +396,7 @@ namespace Allafen.Financials
             colStyle.fixedWidth = true;
             colStyle.DelegateToDisplayString = delegate(ObjectWrapper wrap)
             {
-                String s = "";
-                return s;
+                return "";
             };
         }
         /// <summary>
@@ -626,15 +621,15 @@ namespace Allafen.Financials
             string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
             sql = "WHERE est_start_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_start_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' ORDER by est_start_date DESC";
-            ArrayList jcs2 = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
-            foreach (Jobcard c in jcs2)
+            ArrayList startJcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
+            foreach (Jobcard c in startJcs)
             {
                 // An order with both dates in the week appears in both lists. The done list below
                 // keeps it from being counted twice.
                 jcs.Add(c);
             }
-            double total = 0;
-            double total2 = 0;
+            double deposits = 0;
+            double finalPayments = 0;
             this.weekJobcards = jcs;
             ArrayList done = new ArrayList();
             foreach (Jobcard card in jcs)
@@ -660,11 +655,11 @@ namespace Allafen.Financials
                         // with both in the week adds both, e.g. 2000 plus 6000 gives 8000.
                         if (card.est_start_date != "" && Convert.ToDateTime(card.est_start_date) >= start && Convert.ToDateTime(card.est_start_date) <= end)
                         {
-                            total += card.est_start_deposit;
+                            deposits += card.est_start_deposit;
                         }
                         if (Convert.ToDateTime(card.est_completion_date) >= start && Convert.ToDateTime(card.est_completion_date) <= end)
                         {
-                            total2 += card.est_completion_final_payment;
+                            finalPayments += card.est_completion_final_payment;
                         }
                     }
                     catch { }
@@ -673,7 +668,7 @@ namespace Allafen.Financials
                     done.Add(card.id);
                 }
             }
-            this.tbGeneral.Text = (total + total2).ToString();
+            this.tbGeneral.Text = (deposits + finalPayments).ToString();
             double gt = 0;
             // Covers every order in the cache, not only this week's.
             foreach(OrderWrapper ow in AllafenCache.getCache().AllafenWrapper.Orders.Values){
@@ -792,13 +787,13 @@ namespace Allafen.Financials
             row++;
             row++;
             int j = i;
-			Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-			oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+			Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+			headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                 oSheet.Cells[row, i++] = "ORDER#";
                 oSheet.Cells[row, i++] = "CLIENT                                                                               ";
@@ -900,13 +895,13 @@ namespace Allafen.Financials
             row++;
             row++;
             int j = i;
-            Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-            oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+            Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+            headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
             oSheet.Cells[row, i++] = "ORDER#";
             oSheet.Cells[row, i++] = "CLIENT                                                                               ";
@@ -946,7 +941,7 @@ namespace Allafen.Financials
             // deposit rows are placed by the deposit date's weekday.
             string sql = "WHERE est_completion_date >= '" + start.ToString("yyyy-MM-dd") + "' AND est_completion_date <='" + end.ToString("yyyy-MM-dd") + "' AND deleted = 'no' and payment_due > 0 ORDER by est_completion_date DESC";
             ArrayList jcs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sql);
-            Microsoft.Office.Interop.Excel.Sheets sheets = oWB.Sheets as Microsoft.Office.Interop.Excel.Sheets;
+            Microsoft.Office.Interop.Excel.Sheets sheets = oWB.Sheets;
             // Written even when no order completes in the week: each day then totals R0, and the
             // General sheet still gets its list and total.
             {
@@ -1168,11 +1163,11 @@ namespace Allafen.Financials
                                     {
                                         full_monday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
                                 }
@@ -1215,11 +1210,11 @@ namespace Allafen.Financials
                                     {
                                         full_tuesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
                                 }
@@ -1262,11 +1257,11 @@ namespace Allafen.Financials
                                     {
                                         full_wednesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
                                 }
@@ -1310,11 +1305,11 @@ namespace Allafen.Financials
                                     {
                                         full_thursday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
                                 }
@@ -1358,11 +1353,11 @@ namespace Allafen.Financials
                                     {
                                         full_friday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
                                 }
@@ -1406,11 +1401,11 @@ namespace Allafen.Financials
                                     {
                                         full_saturday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
                                 }
@@ -1454,11 +1449,11 @@ namespace Allafen.Financials
                                     {
                                         full_sunday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
                                 }
@@ -1512,11 +1507,11 @@ namespace Allafen.Financials
                                     {
                                         full_monday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     mondayRow++;
                                 }
@@ -1559,11 +1554,11 @@ namespace Allafen.Financials
                                     {
                                         full_tuesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     tuesdayRow++;
                                 }
@@ -1607,11 +1602,11 @@ namespace Allafen.Financials
                                     {
                                         full_wednesday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     wednesdayRow++;
                                 }
@@ -1655,11 +1650,11 @@ namespace Allafen.Financials
                                     {
                                         full_thursday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     thursdayRow++;
                                 }
@@ -1703,11 +1698,11 @@ namespace Allafen.Financials
                                     {
                                         full_friday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     fridayRow++;
                                 }
@@ -1751,11 +1746,11 @@ namespace Allafen.Financials
                                     {
                                         full_saturday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     saturdayRow++;
                                 }
@@ -1799,11 +1794,11 @@ namespace Allafen.Financials
                                     {
                                         full_sunday += (card.est_start_deposit + card.est_completion_final_payment);
                                     }
-                                    Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                                    Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                                    oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                                    oSheet2.Borders.Weight = 2;
-                                    oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                                    jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                                    jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
                                     sundayRow++;
                                 }
@@ -1853,18 +1848,15 @@ namespace Allafen.Financials
                 row = 8;
                 // The general list is measured from today's week, not the picked week, using the
                 // same conditions as showallNotAllocated.
-                DateTime MidnightSunday = DateTime.Today;
-                int nullify = ((int)MidnightSunday.DayOfWeek + 6) % 7;
-                DateTime Sunday = DateTime.Today;
-                DateTime sunday = Sunday.AddDays(-nullify);
-                DateTime Saturday = DateTime.Today;
-                DateTime saturday = Saturday.AddDays(6 - nullify);
-                string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + saturday.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + sunday.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-                ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2);
+                int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
+                DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
+                DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
+                string generalSql = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
+                generalSql += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                generalSql += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+                ArrayList other_jbs = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), generalSql);
                 foreach (Jobcard job in other_jbs)
                 {
                     if (job.payment_due > 0)
@@ -1882,11 +1874,11 @@ namespace Allafen.Financials
                         oSheet.get_Range(oSheet.Cells[row, columnOrder - 1], oSheet.Cells[row, columnOrder - 1]).EntireColumn.WrapText = true;
                         
                         total_payment_due += (job.payment_due);
-                        Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
+                        Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder-1]);
                                     
-                        oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                        oSheet2.Borders.Weight = 2;
-                        oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+                        jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+                        jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+                        jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                         
                         row++;
                     }
@@ -1976,7 +1968,7 @@ namespace Allafen.Financials
                 // R0.
                 Microsoft.Office.Interop.Excel.Range dayRows = oSheet.get_Range(oSheet.Cells[dayStartRow, 1], oSheet.Cells[row, 8]);
                 dayRows.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                dayRows.Borders.Weight = 2;
+                dayRows.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                 dayRows.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                 oSheet.Cells[row, 1] = "TOTAL FOR " + day.DayOfWeek + " R" + dayTotal;
                 Microsoft.Office.Interop.Excel.Range totalRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
@@ -1993,13 +1985,13 @@ namespace Allafen.Financials
             generalRange.Font.Bold = true;
             generalRange.MergeCells = true;
             row++;
-            Microsoft.Office.Interop.Excel.Range oSheet2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
-            oSheet2.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
-            oSheet2.Font.Bold = true;
-            oSheet2.Select();
-            oSheet2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            oSheet2.Borders.Weight = 2;
-            oSheet2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
+            Microsoft.Office.Interop.Excel.Range headerRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 8]);
+            headerRange.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
+            headerRange.Font.Bold = true;
+            headerRange.Select();
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
+            headerRange.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            headerRange.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
             columnOrder = 1;
             oSheet.Cells[row, columnOrder++] = "ORDER#";
             oSheet.Cells[row, columnOrder++] = "CLIENT                                                                               ";
@@ -2024,12 +2016,12 @@ namespace Allafen.Financials
             int todayDiff = ((int)DateTime.Today.DayOfWeek + 6) % 7;
             DateTime weekStart = DateTime.Today.AddDays(-todayDiff);
             DateTime weekEnd = DateTime.Today.AddDays(6 - todayDiff);
-            string sqlSelect2 = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
-            sqlSelect2 += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            sqlSelect2 += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
-            foreach (Jobcard job in AllafenCache.getCache().connect.retrieveAll(new Jobcard(), sqlSelect2))
+            string generalSql = "WHERE est_start_date = '' AND deleted = 'no' and payment_due > 0 or est_completion_date = '' AND deleted = 'no' and payment_due > 0";
+            generalSql += " or payment_due > 0 AND est_completion_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_start_date > '" + weekEnd.ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_completion_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            generalSql += " or payment_due > 0 AND est_start_date <= '" + weekStart.AddDays(-1).ToString("yyyy-MM-dd") + "' AND deleted = 'no'";
+            foreach (Jobcard job in AllafenCache.getCache().connect.retrieveAll(new Jobcard(), generalSql))
             {
                 if (job.payment_due > 0)
                 {
@@ -2046,7 +2038,7 @@ namespace Allafen.Financials
                     total_payment_due += job.payment_due;
                     Microsoft.Office.Interop.Excel.Range jobRow = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, columnOrder - 1]);
                     jobRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-                    jobRow.Borders.Weight = 2;
+                    jobRow.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                     jobRow.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
                     row++;
                 }
