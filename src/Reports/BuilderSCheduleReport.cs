@@ -442,8 +442,8 @@ namespace Allafen.Reports
             headingRange.MergeCells = true;
             headingRange.Interior.Color = System.Drawing.Color.Gray;
             headingRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            headingRange.Borders.Weight = 2;
-            headingRange.Borders.LineStyle = 1;
+            headingRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            headingRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             headingRange.Cells.EntireColumn.AutoFit();
             // The orange colour depends on the caption text, which is set only for id 0 with no
             // cached employee.
@@ -486,8 +486,8 @@ namespace Allafen.Reports
             headingRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             headingRange.Font.Bold = true;
             headingRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            headingRange.Borders.Weight = 2;
-            headingRange.Borders.LineStyle = 1;
+            headingRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            headingRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             headingRange.Cells.EntireColumn.AutoFit();
             headingRange.Interior.Color = System.Drawing.Color.FromArgb(49, 174, 222);
             headingRange.Font.Color = System.Drawing.Color.White;

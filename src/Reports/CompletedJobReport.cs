@@ -158,7 +158,7 @@ namespace Allafen.Reports
             oRngt.Select();
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
 
@@ -375,7 +375,7 @@ namespace Allafen.Reports
                     oRing.VerticalAlignment = Excel.Constants.xlCenter;
 
                     // now print the grid
-                    oRing.Borders.Weight = 2;
+                    oRing.Borders.Weight = XlBorderWeight.xlThin;
                     oRing.Borders.LineStyle = Excel.Constants.xlContinuous;
                     oRing.Cells.EntireColumn.AutoFit();
                     row++;
@@ -430,7 +430,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
 
@@ -444,7 +444,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
             oRng.Interior.Color = System.Drawing.Color.Gray;
@@ -460,7 +460,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
 
@@ -524,7 +524,7 @@ namespace Allafen.Reports
             oRngt.Interior.Color = System.Drawing.Color.Gray;
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
 
@@ -576,7 +576,7 @@ namespace Allafen.Reports
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
             oRngt.Interior.Color = System.Drawing.Color.FromArgb(49, 174, 222);

@@ -98,8 +98,8 @@ namespace Allafen.Reports
             range1.Font.Bold = true;
             range1.Select();
             range1.HorizontalAlignment = Constants.xlLeft;
-            range1.Borders.Weight = 2;
-            range1.Borders.LineStyle = 1;
+            range1.Borders.Weight = XlBorderWeight.xlThin;
+            range1.Borders.LineStyle = XlLineStyle.xlContinuous;
             range1.Cells.EntireColumn.AutoFit();
 
 

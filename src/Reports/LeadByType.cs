@@ -198,7 +198,7 @@ namespace Allafen.Reports
             range2.Font.Bold = true;
             range2.Select();
             range2.HorizontalAlignment = Constants.xlLeft;
-            range2.Borders.Weight = 2;
+            range2.Borders.Weight = XlBorderWeight.xlThin;
             range2.Borders.LineStyle = Constants.xlContinuous;
             range2.Cells.EntireColumn.AutoFit();
 

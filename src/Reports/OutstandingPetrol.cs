@@ -128,7 +128,7 @@ namespace Allafen.Reports
             range2.Font.Bold = true;
             range2.Select();
             range2.HorizontalAlignment = Constants.xlLeft;
-            range2.Borders.Weight = 2;
+            range2.Borders.Weight = XlBorderWeight.xlThin;
             range2.Borders.LineStyle = Constants.xlContinuous;
             range2.Cells.EntireColumn.AutoFit();
 
@@ -262,7 +262,7 @@ namespace Allafen.Reports
                 Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[startrow, 1], oSheet.Cells[row, 8]);
                 range.Select();
                 range.HorizontalAlignment = Constants.xlLeft;
-                range.Borders.Weight = 2;
+                range.Borders.Weight = XlBorderWeight.xlThin;
                 range.Borders.LineStyle = Constants.xlContinuous;
                 row++;
             }

@@ -211,7 +211,7 @@ namespace Allafen.Reports
             formatRange = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 4]);
             formatRange.Select();
             formatRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            formatRange.Borders.Weight = 2;
+            formatRange.Borders.Weight = XlBorderWeight.xlThin;
             formatRange.Borders.LineStyle = Excel.Constants.xlSolid;
             formatRange.Cells.EntireColumn.AutoFit();
             row++;
@@ -296,7 +296,7 @@ namespace Allafen.Reports
             // one empty row.
             formatRange.Select();
             formatRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            formatRange.Borders.Weight = 2;
+            formatRange.Borders.Weight = XlBorderWeight.xlThin;
             formatRange.Borders.LineStyle = Excel.Constants.xlSolid;
 
             return row;

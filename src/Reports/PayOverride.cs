@@ -149,7 +149,7 @@ namespace Allafen.Reports
             theader.Font.Bold = true;
             theader.Select();
             theader.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            theader.Borders.Weight = 2;
+            theader.Borders.Weight = Excel.XlBorderWeight.xlThin;
             theader.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             theader.Cells.EntireColumn.AutoFit();
 
@@ -446,7 +446,7 @@ namespace Allafen.Reports
             Excel.Range theader = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 3]);
             theader.Select();
             theader.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            theader.Borders.Weight = 2;
+            theader.Borders.Weight = Excel.XlBorderWeight.xlThin;
             theader.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             theader.Cells.EntireColumn.AutoFit();
 
@@ -516,7 +516,7 @@ namespace Allafen.Reports
             theader = oSheet.get_Range(oSheet.Cells[rowStart, 1], oSheet.Cells[row, 3]);
             theader.Select();
             theader.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            theader.Borders.Weight = 2;
+            theader.Borders.Weight = Excel.XlBorderWeight.xlThin;
             theader.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
 
             #endregion
