@@ -645,42 +645,42 @@ namespace Allafen.Reports
             //calculation
             row++;
             // Grand totals are read back from the cells just written, in column order 3 to 11.
-            Object o1 = (oSheetCurrent.Cells[row - 1, 3] as Excel.Range).Value;
-            Object o2 = (oSheetCurrent.Cells[row - 1, 4] as Excel.Range).Value;
-            Object o3 = (oSheetCurrent.Cells[row - 1, 5] as Excel.Range).Value;
-            Object o4 = (oSheetCurrent.Cells[row - 1, 6] as Excel.Range).Value;
-            Object o5 = (oSheetCurrent.Cells[row - 1, 7] as Excel.Range).Value;
-            Object o6 = (oSheetCurrent.Cells[row - 1 , 8] as Excel.Range).Value;
-            Object o7 = (oSheetCurrent.Cells[row - 1, 9] as Excel.Range).Value;
-            Object o8 = (oSheetCurrent.Cells[row - 1, 10] as Excel.Range).Value;
-            Object o9 = (oSheetCurrent.Cells[row - 1, 11] as Excel.Range).Value;
+            Object brickTotal = (oSheetCurrent.Cells[row - 1, 3] as Excel.Range).Value;
+            Object extraTotal = (oSheetCurrent.Cells[row - 1, 4] as Excel.Range).Value;
+            Object wastageTotal = (oSheetCurrent.Cells[row - 1, 5] as Excel.Range).Value;
+            Object constructionTotal = (oSheetCurrent.Cells[row - 1, 6] as Excel.Range).Value;
+            Object fundsTotal = (oSheetCurrent.Cells[row - 1, 7] as Excel.Range).Value;
+            Object labourTotal = (oSheetCurrent.Cells[row - 1 , 8] as Excel.Range).Value;
+            Object cartageTotal = (oSheetCurrent.Cells[row - 1, 9] as Excel.Range).Value;
+            Object commTotal = (oSheetCurrent.Cells[row - 1, 10] as Excel.Range).Value;
+            Object overrideTotal = (oSheetCurrent.Cells[row - 1, 11] as Excel.Range).Value;
 
             // Sums column N, the per-card sale prices, from the top of the sheet down to this
             // cell's row.
             oSheetCurrent.Cells[row+1, 2] = "=SUM(N1:N" + (row+1);
-            Object o10 = (oSheetCurrent.Cells[row + 1, 2] as Excel.Range).Value;
+            Object salesTotal = (oSheetCurrent.Cells[row + 1, 2] as Excel.Range).Value;
 
-            // Adds every grand total read back above except wastage (o3) and profit. diff is what
+            // Adds every grand total read back above except wastage and profit. diff is what
             // is left of the summed sale prices, rounded to 2 places, and it stands in as profit.
             // Example: sales 100000 and costs 70000 give diff 30000, so tot becomes 100000 and
             // profit shows as 30%.
-            decimal tot = (Convert.ToDecimal(o1) + Convert.ToDecimal(o2) + Convert.ToDecimal(o5) + Convert.ToDecimal(o6) + Convert.ToDecimal(o7) + Convert.ToDecimal(o8) + Convert.ToDecimal(o9) + Convert.ToDecimal(o4));
-            decimal diff = Math.Round(Convert.ToDecimal(o10) - tot, 2);
+            decimal tot = (Convert.ToDecimal(brickTotal) + Convert.ToDecimal(extraTotal) + Convert.ToDecimal(fundsTotal) + Convert.ToDecimal(labourTotal) + Convert.ToDecimal(cartageTotal) + Convert.ToDecimal(commTotal) + Convert.ToDecimal(overrideTotal) + Convert.ToDecimal(constructionTotal));
+            decimal diff = Math.Round(Convert.ToDecimal(salesTotal) - tot, 2);
             tot = tot + diff;
             try//if exception then total is 0 and we dont need to recalculate
             {
-                oSheetCurrent.Cells[row, 3] = ((Convert.ToDecimal(o1) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 4] = ((Convert.ToDecimal(o2) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 3] = ((Convert.ToDecimal(brickTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 4] = ((Convert.ToDecimal(extraTotal) / tot) * 100) + "%";
                 // Wastage is shown as a share of brick, not of the total. Example: 500 wastage on
                 // 10000 brick prints "5.00% of Brick". With no brick the cell stays empty.
-                if (Convert.ToDecimal(o1) != 0)
-                    oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(o3) / Convert.ToDecimal(o1) * 100, 2) + "% of Brick";
-                oSheetCurrent.Cells[row, 6] = ((Convert.ToDecimal(o4) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 7] = ((Convert.ToDecimal(o5) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 8] = ((Convert.ToDecimal(o6) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 9] = ((Convert.ToDecimal(o7) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 10] = ((Convert.ToDecimal(o8) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 11] = ((Convert.ToDecimal(o9) / tot) * 100) + "%";
+                if (Convert.ToDecimal(brickTotal) != 0)
+                    oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(wastageTotal) / Convert.ToDecimal(brickTotal) * 100, 2) + "% of Brick";
+                oSheetCurrent.Cells[row, 6] = ((Convert.ToDecimal(constructionTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 7] = ((Convert.ToDecimal(fundsTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 8] = ((Convert.ToDecimal(labourTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 9] = ((Convert.ToDecimal(cartageTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 10] = ((Convert.ToDecimal(commTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 11] = ((Convert.ToDecimal(overrideTotal) / tot) * 100) + "%";
                 oSheetCurrent.Cells[row, 12] = ((Convert.ToDecimal(diff) / tot) * 100) + "%";
 
                 // Replaces the PROFIT grand total (Finaltotalprofit) with diff. If the percentage
