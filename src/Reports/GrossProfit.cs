@@ -292,7 +292,7 @@ namespace Allafen.Reports
            
             row++;
 
-            double total1 = 0;
+            double cardTotal = 0;
             double rands_fu_total = 0;
             double rubbleTotalAfterWriteOff = 0;
             double profitAccumNoFU = 0;
@@ -468,7 +468,7 @@ namespace Allafen.Reports
                 // Uses the job's rands_cartage and rands_override, and leaves out wastage. The
                 // sheet shows the stock cartage and the actual-or-planned override. TOTAL
                 // therefore need not equal the sum of the printed columns.
-                total1 += rubble_remove_from_stock + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
+                cardTotal += rubble_remove_from_stock + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
 
 
                 row++;
@@ -531,14 +531,14 @@ namespace Allafen.Reports
             xlRng.Font.Bold = true;
 
             oSheet.Cells[row, 1] = "TOTAL";
-            oSheet.Cells[row, 2] = total1;
+            oSheet.Cells[row, 2] = cardTotal;
             row++;
             oSheet.Cells[row, 1] = "SALE PRICE";
             oSheet.Cells[row, 2] = jcard.sale_price;
             row++;
             oSheet.Cells[row, 1] = "OVERQUOTE";
             // Sale price less the summed costs above.
-            oSheet.Cells[row, 2] = jcard.sale_price - total1;
+            oSheet.Cells[row, 2] = jcard.sale_price - cardTotal;
             row++;
             oSheet.Cells[row, 1] = "PROFIT DIFF";
             // Card profit less the per-job actual-or-planned profit sum. Example: card profit 5000
@@ -856,7 +856,7 @@ namespace Allafen.Reports
 
             
 
-            double total1 = 0;
+            double cardTotal = 0;
             double rands_fu_total = 0;
             double rubbleTotalAfterWriteOff = 0;
             double profitAccumNoFU = 0;
@@ -1012,7 +1012,7 @@ namespace Allafen.Reports
 
                 profitAccumNoFU += job.actual_profit;
 
-                total1 += randsExtra + randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
+                cardTotal += randsExtra + randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
             }
 
             // Columns 9 to 11 are rewritten here with cartage, commission and override, replacing
@@ -1078,11 +1078,11 @@ namespace Allafen.Reports
             xlRng.Font.Bold = true;
 
             //calculation
-            string x = ((row - 2)).ToString();
+            string cardRow = (row - 2).ToString();
             // Sums brick, extra, construction, funds, labour, cartage, commission, override and
             // profit on the card row, skipping wastage in column E. For row 8 this gives
             // =SUM(C8+D8+F8+G8+H8+I8+J8+K8+L8).
-            string tmpFormula = "=SUM(C" + x + "+D" + x + "+F" + x + "+G" + x + "+H" + x + "+I" + x + "+J" + x + "+K" + x + "+L" + x + ")";
+            string tmpFormula = "=SUM(C" + cardRow + "+D" + cardRow + "+F" + cardRow + "+G" + cardRow + "+H" + cardRow + "+I" + cardRow + "+J" + cardRow + "+K" + cardRow + "+L" + cardRow + ")";
             // The card row is two above the returned row, since the percentage row and the
             // following row come after it.
             oSheet.Cells[row - 2, 13] = tmpFormula;
