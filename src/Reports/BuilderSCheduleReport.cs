@@ -137,7 +137,7 @@ namespace Allafen.Reports
 
             row++;
 
-            Excel.Sheets excelSheets = oWB.Sheets as Excel.Sheets;
+            Excel.Sheets excelSheets = oWB.Sheets;
 
             foreach (EmployeeWrapper employeeWrapper in AllafenCache.getCache().AllafenWrapper.Employees.Values)
             {

@@ -225,7 +225,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
 
             row++;
-            range1 = (Excel.Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 11]);
+            range1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 11]);
             range1.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range1.Font.Bold = true;
             row++;
@@ -234,11 +234,11 @@ namespace Allafen.Reports
             int r = row;
             int cSP = column;                       // starting column for the table
 
-            hRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 11]);
+            hRange = oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 11]);
             hRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 
             // Rows r and 1 give the same columns, so only columns A to K are auto-fitted.
-            Excel.Range cRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 11]);
+            Excel.Range cRange = oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 11]);
             cRange.EntireColumn.AutoFit();
 
 
@@ -774,7 +774,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
 
             row++;
-            range1 = (Excel.Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 20]);
+            range1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 20]);
             range1.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range1.Font.Bold = true;
             row++;
@@ -783,10 +783,10 @@ namespace Allafen.Reports
             int r = row;
             int cSP = column;                       // starting column for the table
 
-            hRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 20]);
+            hRange = oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 20]);
             hRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 
-            Excel.Range cRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 20]);
+            Excel.Range cRange = oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 20]);
             cRange.EntireColumn.AutoFit();
 
 
