@@ -105,9 +105,9 @@ namespace Allafen.Reports
             ArrayList exclude = new ArrayList();
             foreach( Leads l in list)
             {
-                ArrayList arr = AllafenCache.getCache().connect.retrieveAll(new Leads(), "WHERE surname = '" + escape(l.surname) + "' AND first_names = '" + escape(l.first_names) + "' AND email_address = '" + escape(l.email_address) + "' AND loaded_date > '" + dtpTo.Value.ToString("yyyy-MM-dd 23:59:59")+"'");
+                ArrayList laterLeads = AllafenCache.getCache().connect.retrieveAll(new Leads(), "WHERE surname = '" + escape(l.surname) + "' AND first_names = '" + escape(l.first_names) + "' AND email_address = '" + escape(l.email_address) + "' AND loaded_date > '" + dtpTo.Value.ToString("yyyy-MM-dd 23:59:59")+"'");
 
-                if (arr.Count == 0)
+                if (laterLeads.Count == 0)
                     exclude.Add(l);
             }
 
@@ -234,20 +234,20 @@ namespace Allafen.Reports
         private int printBody(_Worksheet oSheet, int row, ArrayList list, object card)
         {
             row++;
-            foreach (Leads whosebeen in list)
+            foreach (Leads lead in list)
             {
                 int col = 1;
 
                 string to_clean = "";
-                if (whosebeen.to_clean != null && whosebeen.to_clean.Length > 0)
-                    to_clean = whosebeen.to_clean;
+                if (lead.to_clean != null && lead.to_clean.Length > 0)
+                    to_clean = lead.to_clean;
 
-                oSheet.Cells[row, col++] = whosebeen.title + " " + whosebeen.first_names + " " + whosebeen.surname;
-                oSheet.Cells[row, col++] = whosebeen.loaded_date;
-                oSheet.Cells[row, col++] = whosebeen.street_type;
-                oSheet.Cells[row, col++] = (to_clean.Length > 0 ? to_clean : whosebeen.area_to_pave);
+                oSheet.Cells[row, col++] = lead.title + " " + lead.first_names + " " + lead.surname;
+                oSheet.Cells[row, col++] = lead.loaded_date;
+                oSheet.Cells[row, col++] = lead.street_type;
+                oSheet.Cells[row, col++] = (to_clean.Length > 0 ? to_clean : lead.area_to_pave);
                 
-                oSheet.Cells[row, col++] = whosebeen.email_address;
+                oSheet.Cells[row, col++] = lead.email_address;
 
                 row++;
             }
