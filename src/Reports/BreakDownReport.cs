@@ -190,7 +190,7 @@ namespace Allafen.Reports
                     }
                 }
 
-                double rb1 = 0, comm = 0, profit = 0, rbfu = 0, rows;
+                double randsBrick = 0, comm = 0, profit = 0, rbfu = 0, rowTotal;
                 Allafen.Objects.stock_as_is so;
 
                 so = (Allafen.Objects.stock_as_is)order.stock[job.id];
@@ -200,7 +200,7 @@ namespace Allafen.Reports
                     // 0 for that job.
                     if (so.profit_only == 0)
                     {
-                        rb1 += (so.rands_brick * job.quantity);
+                        randsBrick += (so.rands_brick * job.quantity);
                     }
                 }
 
@@ -219,7 +219,7 @@ namespace Allafen.Reports
                 }
                 startCol++;
                 oSheet.Cells[row, startCol++] = job.stock_code;
-                oSheet.Cells[row, startCol++] = rb1;
+                oSheet.Cells[row, startCol++] = randsBrick;
                 oSheet.Cells[row, startCol++] = job.rands_wastage_amount_in_rands;
                 oSheet.Cells[row, startCol++] = job.rands_construction;
                 oSheet.Cells[row, startCol++] = job.rands_funds;
@@ -260,10 +260,10 @@ namespace Allafen.Reports
 
                 // comm and profit are reset for every job, so each row total holds only that job's
                 // own commission and profit.
-                rows = rb1 + job.rands_wastage_amount_in_rands + job.rands_construction + job.rands_funds +
+                rowTotal = randsBrick + job.rands_wastage_amount_in_rands + job.rands_construction + job.rands_funds +
                     job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
 
-                total += rows;
+                total += rowTotal;
                 row++;
 
             }
