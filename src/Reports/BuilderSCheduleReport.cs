@@ -207,8 +207,8 @@ namespace Allafen.Reports
                             // text it cannot read, which stops the whole report.
                             DateTime startTime = Convert.ToDateTime(oScheduleToPrint.start_time);
                             DateTime endTime = Convert.ToDateTime(oScheduleToPrint.end_time);
-                            string tst = startTime.Hour + ":" + startTime.Minute;
-                            string tet = endTime.Hour + ":" + endTime.Minute;
+                            string startText = startTime.Hour + ":" + startTime.Minute;
+                            string endText = endTime.Hour + ":" + endTime.Minute;
 
 
                             // Both switches key on hour and minute without zero padding: 6:00
@@ -216,7 +216,7 @@ namespace Allafen.Reports
                             // maps to index (hour - 6) * 2 + minute / 30 + 1, so 8:30 gives 5 + 1
                             // = 6. A time off the half hour or outside that range keeps the
                             // defaults set above: a start at 6:00, an end at 18:00.
-                            switch (tst)
+                            switch (startText)
                             {
                                 case "6:0":
                                     startCell = 1;
@@ -295,7 +295,7 @@ namespace Allafen.Reports
                                     break;
 
                             }
-                            switch (tet)
+                            switch (endText)
                             {
                                 case "6:0":
                                     endCell = 1;
