@@ -135,17 +135,17 @@ namespace Allafen.Reports
             ArrayList list = Allafen.Cache.AllafenCache.getCache().connect.retrieveAll(new Allafen.Objects.Client(), "WHERE deleted = '' AND created > '" + MySqlHelper.EscapeString(from ?? "") + "' AND created < '" + MySqlHelper.EscapeString(to ?? "") + "' order by surname");
             ArrayList emails = new ArrayList();
 
-            foreach (Objects.Client value in list)
+            foreach (Objects.Client client in list)
             {
                 // ArrayList.Contains uses string equality, so only exact, case-sensitive
                 // duplicates are dropped and the first client in surname order is kept.
-                if (!emails.Contains(value.email))
+                if (!emails.Contains(client.email))
                 {
-                    emails.Add(value.email);
-                    oSheet.Cells[row, 1] = value.title;
-                    oSheet.Cells[row, 2] = value.name;
-                    oSheet.Cells[row, 3] = value.surname;
-                    oSheet.Cells[row, 4] = value.email;
+                    emails.Add(client.email);
+                    oSheet.Cells[row, 1] = client.title;
+                    oSheet.Cells[row, 2] = client.name;
+                    oSheet.Cells[row, 3] = client.surname;
+                    oSheet.Cells[row, 4] = client.email;
 
                     row++;
                 }
