@@ -205,14 +205,14 @@ namespace Allafen.Reports
 
         private int printBody(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row, ArrayList list)
         {
-            // Job rows start just below the column headings. lastRow keeps that first data row for
+            // Job rows start just below the column headings. firstRow keeps that first data row for
             // the SUM formulas.
             row++;
             double actual_m2 = 0, salvage_m2 = 0, tjobs = 0;
             double tsalvage_m2 = 0, tactual_m2 = 0, tsale_price = 0, tcontract_price = 0, tvat = 0, tpayment_made = 0, tpayment_due = 0;
             int total = 0;
 
-            int lastRow = row;
+            int firstRow = row;
 
             foreach (Allafen.Objects.Jobcard jc in list)
             {
@@ -389,14 +389,14 @@ namespace Allafen.Reports
             oSheet.Cells[row, 1] = total;
             if (total > 0)
             {
-                oSheet.Cells[row, 3] = "=SUM(C" + lastRow + ":C" + (row - 1) + ")";
-                oSheet.Cells[row, 4] = "=SUM(D" + lastRow + ":D" + (row - 1) + ")";
+                oSheet.Cells[row, 3] = "=SUM(C" + firstRow + ":C" + (row - 1) + ")";
+                oSheet.Cells[row, 4] = "=SUM(D" + firstRow + ":D" + (row - 1) + ")";
 
-                oSheet.Cells[row, 6] = "=SUM(F" + lastRow + ":F" + (row - 1) + ")";
-                oSheet.Cells[row, 7] = "=SUM(G" + lastRow + ":G" + (row - 1) + ")";
-                oSheet.Cells[row, 8] = "=SUM(H" + lastRow + ":H" + (row - 1) + ")";
-                oSheet.Cells[row, 9] = "=SUM(I" + lastRow + ":I" + (row - 1) + ")";
-                oSheet.Cells[row, 10] = "=SUM(J" + lastRow + ":J" + (row - 1) + ")";
+                oSheet.Cells[row, 6] = "=SUM(F" + firstRow + ":F" + (row - 1) + ")";
+                oSheet.Cells[row, 7] = "=SUM(G" + firstRow + ":G" + (row - 1) + ")";
+                oSheet.Cells[row, 8] = "=SUM(H" + firstRow + ":H" + (row - 1) + ")";
+                oSheet.Cells[row, 9] = "=SUM(I" + firstRow + ":I" + (row - 1) + ")";
+                oSheet.Cells[row, 10] = "=SUM(J" + firstRow + ":J" + (row - 1) + ")";
             }
             oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 11]).
             HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
@@ -404,7 +404,7 @@ namespace Allafen.Reports
 
             // One blank row separates the sums row from the totals block.
             row++;
-            lastRow = row;
+            firstRow = row;
 
             row++;
             int col2 = 1;
