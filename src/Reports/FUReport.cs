@@ -130,16 +130,16 @@ namespace Allafen.Reports
             row++;
             Objects.Jobcard jobcard = (Objects.Jobcard)card;
 
-            foreach (Objects.Jobs jobs in list)
+            foreach (Objects.Jobs job in list)
             {
                 int column = 1;
 
                 // For a follow-up job, all of its stock lines are summed with VAT and the labour
                 // is added once. For example, with price 100, cartage 20 and VAT 15, the line adds
                 // 120/100*15 + 120 = 138.
-                if (jobs.fu == 1)
+                if (job.fu == 1)
                 {
-                    ArrayList stock = Allafen.Cache.AllafenCache.getCache().connect.retrieveAll(new Allafen.Objects.Order_Stock(), "WHERE job_id = " + jobs.id);
+                    ArrayList stock = Allafen.Cache.AllafenCache.getCache().connect.retrieveAll(new Allafen.Objects.Order_Stock(), "WHERE job_id = " + job.id);
                     double total = 0;
 
                     foreach (Objects.Order_Stock order in stock)
@@ -152,8 +152,8 @@ namespace Allafen.Reports
                     oSheet.Cells[row, column++] = Allafen.Cache.AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                     oSheet.Cells[row, column++] = jobcard.allocated_to;
                     oSheet.Cells[row, column++] = jobcard.title + ", " + jobcard.first_names + ", " + jobcard.surname;
-                    oSheet.Cells[row, column++] = jobs.stock_code;
-                    oSheet.Cells[row, column++] = total + jobs.rands_labour;
+                    oSheet.Cells[row, column++] = job.stock_code;
+                    oSheet.Cells[row, column++] = total + job.rands_labour;
 
                     row++;
                 }
@@ -163,7 +163,7 @@ namespace Allafen.Reports
                     // for the units ordered beyond quantity. For example, with price 90, cartage
                     // 10, quantity 4 and rubble_order 6, the cost is 100/4*2 = 50, or 57.5 with 15
                     // VAT.
-                    ArrayList stock = Allafen.Cache.AllafenCache.getCache().connect.retrieveAll(new Allafen.Objects.Order_Stock(), "WHERE job_id = " + jobs.id + " AND is_rubble = 1");
+                    ArrayList stock = Allafen.Cache.AllafenCache.getCache().connect.retrieveAll(new Allafen.Objects.Order_Stock(), "WHERE job_id = " + job.id + " AND is_rubble = 1");
 
                     foreach (Objects.Order_Stock order in stock)
                     {
@@ -171,7 +171,7 @@ namespace Allafen.Reports
                         oSheet.Cells[row, column++] = Allafen.Cache.AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                         oSheet.Cells[row, column++] = jobcard.allocated_to;
                         oSheet.Cells[row, column++] = jobcard.title + ", " + jobcard.first_names + ", " + jobcard.surname;
-                        oSheet.Cells[row, column++] = jobs.stock_code;
+                        oSheet.Cells[row, column++] = job.stock_code;
                         double total = (((order.price + order.cartage) / order.quantity) * (order.rubble_order - order.quantity));
                         oSheet.Cells[row, column++] = total + total / 100 * Allafen.Cache.AllafenCache.getCache().AllafenWrapper.returnVAT(null);
 
