@@ -176,16 +176,16 @@ namespace Allafen.Reports
                         if ((rub.rubble_order - rub.quantity) > 0 && rub.quantity != 0)
                         {
                             // Unit price is cartage plus price spread over the quantity.
-                            double exc_vat = (rub.cartage + rub.price) / rub.quantity;
+                            double unitPrice = (rub.cartage + rub.price) / rub.quantity;
                             // VAT is the unit price times the VAT percentage over 100, rounded to
                             // cents, then added to give the unit price including VAT. For example,
                             // 100 at 15 gives 15.00, so the unit charge is 115.
-                            double inc_vat = ((rub.cartage + rub.price) / rub.quantity) / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(null);
-                            inc_vat = (double)Math.Round((decimal)inc_vat, 2, MidpointRounding.AwayFromZero);
-                            exc_vat = exc_vat + inc_vat;
+                            double unitVat = ((rub.cartage + rub.price) / rub.quantity) / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(null);
+                            unitVat = (double)Math.Round((decimal)unitVat, 2, MidpointRounding.AwayFromZero);
+                            unitPrice = unitPrice + unitVat;
                             // The charge is the VAT-inclusive unit price times the excess, summed
                             // across every job on the card.
-                            rubble_price = rubble_price + (exc_vat * (rub.rubble_order - rub.quantity));
+                            rubble_price = rubble_price + (unitPrice * (rub.rubble_order - rub.quantity));
                         }
                     }
                 }
