@@ -327,7 +327,7 @@ namespace Allafen.Reports
                     }
                 }
 
-                double commAccum = 0.0, profitAccum = 0.0, rubble_remove_from_stock = 0.0, cartageTmp = 0.0;
+                double commAccum = 0.0, profitAccum = 0.0, randsBrick = 0.0, cartage = 0.0;
 
                 // Any exception here leaves brick and cartage at 0 for this job. The job row is
                 // still written.
@@ -360,7 +360,7 @@ namespace Allafen.Reports
                                     // of brick.
                                     if (s.price != job.rands_profit)
                                     {
-                                        rubble_remove_from_stock += s.price;
+                                        randsBrick += s.price;
                                     }
                                 }
                                 else
@@ -368,7 +368,7 @@ namespace Allafen.Reports
                                     double order_rubble = s.rubble_order;
                                     if (order_rubble - s.quantity > 0 || s.quantity == 0)
                                     {//This is 2nd section, not the one that has its stock removed
-                                        rubble_remove_from_stock += s.price;
+                                        randsBrick += s.price;
                                     }
                                     else
                                     {
@@ -376,14 +376,14 @@ namespace Allafen.Reports
                                         // rubble_order / quantity. Example: price 300, quantity
                                         // 10, rubble_order 4 gives 300 - 30 * 6 = 120. A row with no
                                         // quantity has no share to take and counts whole above.
-                                        rubble_remove_from_stock += s.price - (s.price / s.quantity * (s.quantity - order_rubble));
+                                        randsBrick += s.price - (s.price / s.quantity * (s.quantity - order_rubble));
                                     }
                                 }
                             }
 
                             // Cartage is taken only when the first stock row has not been removed
                             // from stock. Otherwise it stays 0.
-                            cartageTmp = s.cartage;
+                            cartage = s.cartage;
                         }
                     }
                 }
@@ -408,18 +408,18 @@ namespace Allafen.Reports
                 }
                     
                 oSheet.Cells[row, 2] = job.stock_code;
-                oSheet.Cells[row, 3] = rubble_remove_from_stock;
+                oSheet.Cells[row, 3] = randsBrick;
                 oSheet.Cells[row, 4] = job.rands_wastage_amount_in_rands;
                 oSheet.Cells[row, 5] = job.rands_construction;
                 oSheet.Cells[row, 6] = job.rands_funds;
                 oSheet.Cells[row, 7] = job.rands_labour;
-                oSheet.Cells[row, 8] = cartageTmp;
-                totalRandsBrick += (decimal)rubble_remove_from_stock;
+                oSheet.Cells[row, 8] = cartage;
+                totalRandsBrick += (decimal)randsBrick;
                 totalRandsWastage += (decimal)job.rands_wastage_amount_in_rands;
                 totalcontruction += (decimal)job.rands_construction;
                 totalfunds += (decimal)job.rands_funds;
                 totallabour += (decimal)job.rands_labour;
-                totalcartage += (decimal)cartageTmp;
+                totalcartage += (decimal)cartage;
 
                 // Actual commission wins when non-zero, else the planned figure is used. Override
                 // and profit below follow the same rule.
@@ -468,7 +468,7 @@ namespace Allafen.Reports
                 // Uses the job's rands_cartage and rands_override, and leaves out wastage. The
                 // sheet shows the stock cartage and the actual-or-planned override. TOTAL
                 // therefore need not equal the sum of the printed columns.
-                cardTotal += rubble_remove_from_stock + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
+                cardTotal += randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
 
 
                 row++;
