@@ -226,13 +226,13 @@ namespace Allafen.Reports
                     // zero or less, are ignored.
                     foreach (String s in (jc.builders ?? "").Split(';'))
                     {
-                        int em = 0;
-                        int.TryParse(s, out em);
-                        if (em > 0)
+                        int builderId = 0;
+                        int.TryParse(s, out builderId);
+                        if (builderId > 0)
                         {
                             Allafen.Cache.EmployeeWrapper ew =
                                 (Allafen.Cache.EmployeeWrapper)AllafenCache.getCache().
-                                    AllafenWrapper.Employees[em];
+                                    AllafenWrapper.Employees[builderId];
 
                             if (ew != null)
                             {
