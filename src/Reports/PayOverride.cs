@@ -140,8 +140,8 @@ namespace Allafen.Reports
             row++;
             row++;
 
-            int j = col;
-            Excel.Range theader = oSheet.get_Range(oSheet.Cells[row, j], oSheet.Cells[row, 10]);
+            int startCol = col;
+            Excel.Range theader = oSheet.get_Range(oSheet.Cells[row, startCol], oSheet.Cells[row, 10]);
             theader.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous,
                     Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,
                     Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
@@ -162,7 +162,7 @@ namespace Allafen.Reports
             if (col == 0)
                 col = 1;
 
-            Excel.Range vendorNameRowHeader = oSheet.get_Range(oSheet.Cells[row, j++], oSheet.Cells[row, col]);
+            Excel.Range vendorNameRowHeader = oSheet.get_Range(oSheet.Cells[row, startCol++], oSheet.Cells[row, col]);
             vendorNameRowHeader.Font.Bold = true;
 
             #endregion
