@@ -176,21 +176,21 @@ namespace Allafen.Reports
                         if ((rub.rubble_order - rub.quantity) > 0 && rub.quantity != 0)
                         {
                             // Unit price is cartage plus price spread over the quantity.
-                            double exc_vat = (rub.cartage + rub.price) / rub.quantity;
+                            double unitPrice = (rub.cartage + rub.price) / rub.quantity;
                             // VAT is the unit price times the VAT percentage over 100, rounded to
                             // cents, then added to give the unit price including VAT. For example,
                             // 100 at 15 gives 15.00, so the unit charge is 115.
-                            double inc_vat = ((rub.cartage + rub.price) / rub.quantity) / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(null);
-                            inc_vat = (double)Math.Round((decimal)inc_vat, 2, MidpointRounding.AwayFromZero);
-                            exc_vat = exc_vat + inc_vat;
+                            double unitVat = ((rub.cartage + rub.price) / rub.quantity) / 100 * AllafenCache.getCache().AllafenWrapper.returnVAT(null);
+                            unitVat = (double)Math.Round((decimal)unitVat, 2, MidpointRounding.AwayFromZero);
+                            unitPrice = unitPrice + unitVat;
                             // The charge is the VAT-inclusive unit price times the excess, summed
                             // across every job on the card.
-                            rubble_price = rubble_price + (exc_vat * (rub.rubble_order - rub.quantity));
+                            rubble_price = rubble_price + (unitPrice * (rub.rubble_order - rub.quantity));
                         }
                     }
                 }
 
-                double rb1 = 0, comm = 0, profit = 0, rbfu = 0, rows;
+                double randsBrick = 0, comm = 0, profit = 0, rbfu = 0, rowTotal;
                 Allafen.Objects.stock_as_is so;
 
                 so = (Allafen.Objects.stock_as_is)order.stock[job.id];
@@ -200,7 +200,7 @@ namespace Allafen.Reports
                     // 0 for that job.
                     if (so.profit_only == 0)
                     {
-                        rb1 += (so.rands_brick * job.quantity);
+                        randsBrick += (so.rands_brick * job.quantity);
                     }
                 }
 
@@ -219,7 +219,7 @@ namespace Allafen.Reports
                 }
                 startCol++;
                 oSheet.Cells[row, startCol++] = job.stock_code;
-                oSheet.Cells[row, startCol++] = rb1;
+                oSheet.Cells[row, startCol++] = randsBrick;
                 oSheet.Cells[row, startCol++] = job.rands_wastage_amount_in_rands;
                 oSheet.Cells[row, startCol++] = job.rands_construction;
                 oSheet.Cells[row, startCol++] = job.rands_funds;
@@ -260,10 +260,10 @@ namespace Allafen.Reports
 
                 // comm and profit are reset for every job, so each row total holds only that job's
                 // own commission and profit.
-                rows = rb1 + job.rands_wastage_amount_in_rands + job.rands_construction + job.rands_funds +
+                rowTotal = randsBrick + job.rands_wastage_amount_in_rands + job.rands_construction + job.rands_funds +
                     job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
 
-                total += rows;
+                total += rowTotal;
                 row++;
 
             }

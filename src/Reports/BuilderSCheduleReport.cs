@@ -137,7 +137,7 @@ namespace Allafen.Reports
 
             row++;
 
-            Excel.Sheets excelSheets = oWB.Sheets as Excel.Sheets;
+            Excel.Sheets excelSheets = oWB.Sheets;
 
             foreach (EmployeeWrapper employeeWrapper in AllafenCache.getCache().AllafenWrapper.Employees.Values)
             {
@@ -207,8 +207,8 @@ namespace Allafen.Reports
                             // text it cannot read, which stops the whole report.
                             DateTime startTime = Convert.ToDateTime(oScheduleToPrint.start_time);
                             DateTime endTime = Convert.ToDateTime(oScheduleToPrint.end_time);
-                            string tst = startTime.Hour + ":" + startTime.Minute;
-                            string tet = endTime.Hour + ":" + endTime.Minute;
+                            string startText = startTime.Hour + ":" + startTime.Minute;
+                            string endText = endTime.Hour + ":" + endTime.Minute;
 
 
                             // Both switches key on hour and minute without zero padding: 6:00
@@ -216,7 +216,7 @@ namespace Allafen.Reports
                             // maps to index (hour - 6) * 2 + minute / 30 + 1, so 8:30 gives 5 + 1
                             // = 6. A time off the half hour or outside that range keeps the
                             // defaults set above: a start at 6:00, an end at 18:00.
-                            switch (tst)
+                            switch (startText)
                             {
                                 case "6:0":
                                     startCell = 1;
@@ -295,7 +295,7 @@ namespace Allafen.Reports
                                     break;
 
                             }
-                            switch (tet)
+                            switch (endText)
                             {
                                 case "6:0":
                                     endCell = 1;
@@ -442,8 +442,8 @@ namespace Allafen.Reports
             headingRange.MergeCells = true;
             headingRange.Interior.Color = System.Drawing.Color.Gray;
             headingRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            headingRange.Borders.Weight = 2;
-            headingRange.Borders.LineStyle = 1;
+            headingRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            headingRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             headingRange.Cells.EntireColumn.AutoFit();
             // The orange colour depends on the caption text, which is set only for id 0 with no
             // cached employee.
@@ -486,8 +486,8 @@ namespace Allafen.Reports
             headingRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             headingRange.Font.Bold = true;
             headingRange.HorizontalAlignment = Excel.Constants.xlLeft;
-            headingRange.Borders.Weight = 2;
-            headingRange.Borders.LineStyle = 1;
+            headingRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            headingRange.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             headingRange.Cells.EntireColumn.AutoFit();
             headingRange.Interior.Color = System.Drawing.Color.FromArgb(49, 174, 222);
             headingRange.Font.Color = System.Drawing.Color.White;

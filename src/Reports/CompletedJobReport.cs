@@ -158,7 +158,7 @@ namespace Allafen.Reports
             oRngt.Select();
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
 
@@ -205,14 +205,14 @@ namespace Allafen.Reports
 
         private int printBody(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row, ArrayList list)
         {
-            // Job rows start just below the column headings. lastRow keeps that first data row for
+            // Job rows start just below the column headings. firstRow keeps that first data row for
             // the SUM formulas.
             row++;
             double actual_m2 = 0, salvage_m2 = 0, tjobs = 0;
             double tsalvage_m2 = 0, tactual_m2 = 0, tsale_price = 0, tcontract_price = 0, tvat = 0, tpayment_made = 0, tpayment_due = 0;
             int total = 0;
 
-            int lastRow = row;
+            int firstRow = row;
 
             foreach (Allafen.Objects.Jobcard jc in list)
             {
@@ -226,13 +226,13 @@ namespace Allafen.Reports
                     // zero or less, are ignored.
                     foreach (String s in (jc.builders ?? "").Split(';'))
                     {
-                        int em = 0;
-                        int.TryParse(s, out em);
-                        if (em > 0)
+                        int builderId = 0;
+                        int.TryParse(s, out builderId);
+                        if (builderId > 0)
                         {
                             Allafen.Cache.EmployeeWrapper ew =
                                 (Allafen.Cache.EmployeeWrapper)AllafenCache.getCache().
-                                    AllafenWrapper.Employees[em];
+                                    AllafenWrapper.Employees[builderId];
 
                             if (ew != null)
                             {
@@ -375,7 +375,7 @@ namespace Allafen.Reports
                     oRing.VerticalAlignment = Excel.Constants.xlCenter;
 
                     // now print the grid
-                    oRing.Borders.Weight = 2;
+                    oRing.Borders.Weight = XlBorderWeight.xlThin;
                     oRing.Borders.LineStyle = Excel.Constants.xlContinuous;
                     oRing.Cells.EntireColumn.AutoFit();
                     row++;
@@ -389,14 +389,14 @@ namespace Allafen.Reports
             oSheet.Cells[row, 1] = total;
             if (total > 0)
             {
-                oSheet.Cells[row, 3] = "=SUM(C" + lastRow + ":C" + (row - 1) + ")";
-                oSheet.Cells[row, 4] = "=SUM(D" + lastRow + ":D" + (row - 1) + ")";
+                oSheet.Cells[row, 3] = "=SUM(C" + firstRow + ":C" + (row - 1) + ")";
+                oSheet.Cells[row, 4] = "=SUM(D" + firstRow + ":D" + (row - 1) + ")";
 
-                oSheet.Cells[row, 6] = "=SUM(F" + lastRow + ":F" + (row - 1) + ")";
-                oSheet.Cells[row, 7] = "=SUM(G" + lastRow + ":G" + (row - 1) + ")";
-                oSheet.Cells[row, 8] = "=SUM(H" + lastRow + ":H" + (row - 1) + ")";
-                oSheet.Cells[row, 9] = "=SUM(I" + lastRow + ":I" + (row - 1) + ")";
-                oSheet.Cells[row, 10] = "=SUM(J" + lastRow + ":J" + (row - 1) + ")";
+                oSheet.Cells[row, 6] = "=SUM(F" + firstRow + ":F" + (row - 1) + ")";
+                oSheet.Cells[row, 7] = "=SUM(G" + firstRow + ":G" + (row - 1) + ")";
+                oSheet.Cells[row, 8] = "=SUM(H" + firstRow + ":H" + (row - 1) + ")";
+                oSheet.Cells[row, 9] = "=SUM(I" + firstRow + ":I" + (row - 1) + ")";
+                oSheet.Cells[row, 10] = "=SUM(J" + firstRow + ":J" + (row - 1) + ")";
             }
             oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 11]).
             HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
@@ -404,7 +404,7 @@ namespace Allafen.Reports
 
             // One blank row separates the sums row from the totals block.
             row++;
-            lastRow = row;
+            firstRow = row;
 
             row++;
             int col2 = 1;
@@ -430,7 +430,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
 
@@ -444,7 +444,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
             oRng.Interior.Color = System.Drawing.Color.Gray;
@@ -460,7 +460,7 @@ namespace Allafen.Reports
             oRng.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRng.Borders.Weight = 2;
+            oRng.Borders.Weight = XlBorderWeight.xlThin;
             oRng.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRng.Cells.EntireColumn.AutoFit();
 
@@ -524,7 +524,7 @@ namespace Allafen.Reports
             oRngt.Interior.Color = System.Drawing.Color.Gray;
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
 
@@ -576,7 +576,7 @@ namespace Allafen.Reports
             oRngt.HorizontalAlignment = Excel.Constants.xlLeft;
 
             // now print the grid
-            oRngt.Borders.Weight = 2;
+            oRngt.Borders.Weight = XlBorderWeight.xlThin;
             oRngt.Borders.LineStyle = Excel.Constants.xlContinuous;
             oRngt.Cells.EntireColumn.AutoFit();
             oRngt.Interior.Color = System.Drawing.Color.FromArgb(49, 174, 222);

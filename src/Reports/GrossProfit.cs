@@ -225,7 +225,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
 
             row++;
-            range1 = (Excel.Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 11]);
+            range1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 11]);
             range1.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range1.Font.Bold = true;
             row++;
@@ -234,11 +234,11 @@ namespace Allafen.Reports
             int r = row;
             int cSP = column;                       // starting column for the table
 
-            hRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 11]);
+            hRange = oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 11]);
             hRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 
             // Rows r and 1 give the same columns, so only columns A to K are auto-fitted.
-            Excel.Range cRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 11]);
+            Excel.Range cRange = oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 11]);
             cRange.EntireColumn.AutoFit();
 
 
@@ -292,7 +292,7 @@ namespace Allafen.Reports
            
             row++;
 
-            double total1 = 0;
+            double cardTotal = 0;
             double rands_fu_total = 0;
             double rubbleTotalAfterWriteOff = 0;
             double profitAccumNoFU = 0;
@@ -327,7 +327,7 @@ namespace Allafen.Reports
                     }
                 }
 
-                double commAccum = 0.0, profitAccum = 0.0, rubble_remove_from_stock = 0.0, cartageTmp = 0.0;
+                double commAccum = 0.0, profitAccum = 0.0, randsBrick = 0.0, cartage = 0.0;
 
                 // Any exception here leaves brick and cartage at 0 for this job. The job row is
                 // still written.
@@ -360,7 +360,7 @@ namespace Allafen.Reports
                                     // of brick.
                                     if (s.price != job.rands_profit)
                                     {
-                                        rubble_remove_from_stock += s.price;
+                                        randsBrick += s.price;
                                     }
                                 }
                                 else
@@ -368,7 +368,7 @@ namespace Allafen.Reports
                                     double order_rubble = s.rubble_order;
                                     if (order_rubble - s.quantity > 0 || s.quantity == 0)
                                     {//This is 2nd section, not the one that has its stock removed
-                                        rubble_remove_from_stock += s.price;
+                                        randsBrick += s.price;
                                     }
                                     else
                                     {
@@ -376,14 +376,14 @@ namespace Allafen.Reports
                                         // rubble_order / quantity. Example: price 300, quantity
                                         // 10, rubble_order 4 gives 300 - 30 * 6 = 120. A row with no
                                         // quantity has no share to take and counts whole above.
-                                        rubble_remove_from_stock += s.price - (s.price / s.quantity * (s.quantity - order_rubble));
+                                        randsBrick += s.price - (s.price / s.quantity * (s.quantity - order_rubble));
                                     }
                                 }
                             }
 
                             // Cartage is taken only when the first stock row has not been removed
                             // from stock. Otherwise it stays 0.
-                            cartageTmp = s.cartage;
+                            cartage = s.cartage;
                         }
                     }
                 }
@@ -408,18 +408,18 @@ namespace Allafen.Reports
                 }
                     
                 oSheet.Cells[row, 2] = job.stock_code;
-                oSheet.Cells[row, 3] = rubble_remove_from_stock;
+                oSheet.Cells[row, 3] = randsBrick;
                 oSheet.Cells[row, 4] = job.rands_wastage_amount_in_rands;
                 oSheet.Cells[row, 5] = job.rands_construction;
                 oSheet.Cells[row, 6] = job.rands_funds;
                 oSheet.Cells[row, 7] = job.rands_labour;
-                oSheet.Cells[row, 8] = cartageTmp;
-                totalRandsBrick += (decimal)rubble_remove_from_stock;
+                oSheet.Cells[row, 8] = cartage;
+                totalRandsBrick += (decimal)randsBrick;
                 totalRandsWastage += (decimal)job.rands_wastage_amount_in_rands;
                 totalcontruction += (decimal)job.rands_construction;
                 totalfunds += (decimal)job.rands_funds;
                 totallabour += (decimal)job.rands_labour;
-                totalcartage += (decimal)cartageTmp;
+                totalcartage += (decimal)cartage;
 
                 // Actual commission wins when non-zero, else the planned figure is used. Override
                 // and profit below follow the same rule.
@@ -468,7 +468,7 @@ namespace Allafen.Reports
                 // Uses the job's rands_cartage and rands_override, and leaves out wastage. The
                 // sheet shows the stock cartage and the actual-or-planned override. TOTAL
                 // therefore need not equal the sum of the printed columns.
-                total1 += rubble_remove_from_stock + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
+                cardTotal += randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + commAccum + job.rands_override + profitAccum;
 
 
                 row++;
@@ -531,14 +531,14 @@ namespace Allafen.Reports
             xlRng.Font.Bold = true;
 
             oSheet.Cells[row, 1] = "TOTAL";
-            oSheet.Cells[row, 2] = total1;
+            oSheet.Cells[row, 2] = cardTotal;
             row++;
             oSheet.Cells[row, 1] = "SALE PRICE";
             oSheet.Cells[row, 2] = jcard.sale_price;
             row++;
             oSheet.Cells[row, 1] = "OVERQUOTE";
             // Sale price less the summed costs above.
-            oSheet.Cells[row, 2] = jcard.sale_price - total1;
+            oSheet.Cells[row, 2] = jcard.sale_price - cardTotal;
             row++;
             oSheet.Cells[row, 1] = "PROFIT DIFF";
             // Card profit less the per-job actual-or-planned profit sum. Example: card profit 5000
@@ -645,42 +645,42 @@ namespace Allafen.Reports
             //calculation
             row++;
             // Grand totals are read back from the cells just written, in column order 3 to 11.
-            Object o1 = (oSheetCurrent.Cells[row - 1, 3] as Excel.Range).Value;
-            Object o2 = (oSheetCurrent.Cells[row - 1, 4] as Excel.Range).Value;
-            Object o3 = (oSheetCurrent.Cells[row - 1, 5] as Excel.Range).Value;
-            Object o4 = (oSheetCurrent.Cells[row - 1, 6] as Excel.Range).Value;
-            Object o5 = (oSheetCurrent.Cells[row - 1, 7] as Excel.Range).Value;
-            Object o6 = (oSheetCurrent.Cells[row - 1 , 8] as Excel.Range).Value;
-            Object o7 = (oSheetCurrent.Cells[row - 1, 9] as Excel.Range).Value;
-            Object o8 = (oSheetCurrent.Cells[row - 1, 10] as Excel.Range).Value;
-            Object o9 = (oSheetCurrent.Cells[row - 1, 11] as Excel.Range).Value;
+            Object brickTotal = (oSheetCurrent.Cells[row - 1, 3] as Excel.Range).Value;
+            Object extraTotal = (oSheetCurrent.Cells[row - 1, 4] as Excel.Range).Value;
+            Object wastageTotal = (oSheetCurrent.Cells[row - 1, 5] as Excel.Range).Value;
+            Object constructionTotal = (oSheetCurrent.Cells[row - 1, 6] as Excel.Range).Value;
+            Object fundsTotal = (oSheetCurrent.Cells[row - 1, 7] as Excel.Range).Value;
+            Object labourTotal = (oSheetCurrent.Cells[row - 1 , 8] as Excel.Range).Value;
+            Object cartageTotal = (oSheetCurrent.Cells[row - 1, 9] as Excel.Range).Value;
+            Object commTotal = (oSheetCurrent.Cells[row - 1, 10] as Excel.Range).Value;
+            Object overrideTotal = (oSheetCurrent.Cells[row - 1, 11] as Excel.Range).Value;
 
             // Sums column N, the per-card sale prices, from the top of the sheet down to this
             // cell's row.
             oSheetCurrent.Cells[row+1, 2] = "=SUM(N1:N" + (row+1);
-            Object o10 = (oSheetCurrent.Cells[row + 1, 2] as Excel.Range).Value;
+            Object salesTotal = (oSheetCurrent.Cells[row + 1, 2] as Excel.Range).Value;
 
-            // Adds every grand total read back above except wastage (o3) and profit. diff is what
+            // Adds every grand total read back above except wastage and profit. diff is what
             // is left of the summed sale prices, rounded to 2 places, and it stands in as profit.
             // Example: sales 100000 and costs 70000 give diff 30000, so tot becomes 100000 and
             // profit shows as 30%.
-            decimal tot = (Convert.ToDecimal(o1) + Convert.ToDecimal(o2) + Convert.ToDecimal(o5) + Convert.ToDecimal(o6) + Convert.ToDecimal(o7) + Convert.ToDecimal(o8) + Convert.ToDecimal(o9) + Convert.ToDecimal(o4));
-            decimal diff = Math.Round(Convert.ToDecimal(o10) - tot, 2);
+            decimal tot = (Convert.ToDecimal(brickTotal) + Convert.ToDecimal(extraTotal) + Convert.ToDecimal(fundsTotal) + Convert.ToDecimal(labourTotal) + Convert.ToDecimal(cartageTotal) + Convert.ToDecimal(commTotal) + Convert.ToDecimal(overrideTotal) + Convert.ToDecimal(constructionTotal));
+            decimal diff = Math.Round(Convert.ToDecimal(salesTotal) - tot, 2);
             tot = tot + diff;
             try//if exception then total is 0 and we dont need to recalculate
             {
-                oSheetCurrent.Cells[row, 3] = ((Convert.ToDecimal(o1) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 4] = ((Convert.ToDecimal(o2) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 3] = ((Convert.ToDecimal(brickTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 4] = ((Convert.ToDecimal(extraTotal) / tot) * 100) + "%";
                 // Wastage is shown as a share of brick, not of the total. Example: 500 wastage on
                 // 10000 brick prints "5.00% of Brick". With no brick the cell stays empty.
-                if (Convert.ToDecimal(o1) != 0)
-                    oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(o3) / Convert.ToDecimal(o1) * 100, 2) + "% of Brick";
-                oSheetCurrent.Cells[row, 6] = ((Convert.ToDecimal(o4) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 7] = ((Convert.ToDecimal(o5) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 8] = ((Convert.ToDecimal(o6) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 9] = ((Convert.ToDecimal(o7) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 10] = ((Convert.ToDecimal(o8) / tot) * 100) + "%";
-                oSheetCurrent.Cells[row, 11] = ((Convert.ToDecimal(o9) / tot) * 100) + "%";
+                if (Convert.ToDecimal(brickTotal) != 0)
+                    oSheetCurrent.Cells[row, 5] = Math.Round(Convert.ToDecimal(wastageTotal) / Convert.ToDecimal(brickTotal) * 100, 2) + "% of Brick";
+                oSheetCurrent.Cells[row, 6] = ((Convert.ToDecimal(constructionTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 7] = ((Convert.ToDecimal(fundsTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 8] = ((Convert.ToDecimal(labourTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 9] = ((Convert.ToDecimal(cartageTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 10] = ((Convert.ToDecimal(commTotal) / tot) * 100) + "%";
+                oSheetCurrent.Cells[row, 11] = ((Convert.ToDecimal(overrideTotal) / tot) * 100) + "%";
                 oSheetCurrent.Cells[row, 12] = ((Convert.ToDecimal(diff) / tot) * 100) + "%";
 
                 // Replaces the PROFIT grand total (Finaltotalprofit) with diff. If the percentage
@@ -774,7 +774,7 @@ namespace Allafen.Reports
             oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
 
             row++;
-            range1 = (Excel.Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 20]);
+            range1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[row, 20]);
             range1.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range1.Font.Bold = true;
             row++;
@@ -783,10 +783,10 @@ namespace Allafen.Reports
             int r = row;
             int cSP = column;                       // starting column for the table
 
-            hRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 20]);
+            hRange = oSheet.get_Range(oSheet.Cells[row, cSP], oSheet.Cells[row, 20]);
             hRange.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
 
-            Excel.Range cRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 20]);
+            Excel.Range cRange = oSheet.get_Range(oSheet.Cells[r, 1], oSheet.Cells[1, 20]);
             cRange.EntireColumn.AutoFit();
 
 
@@ -856,7 +856,7 @@ namespace Allafen.Reports
 
             
 
-            double total1 = 0;
+            double cardTotal = 0;
             double rands_fu_total = 0;
             double rubbleTotalAfterWriteOff = 0;
             double profitAccumNoFU = 0;
@@ -1012,7 +1012,7 @@ namespace Allafen.Reports
 
                 profitAccumNoFU += job.actual_profit;
 
-                total1 += randsExtra + randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
+                cardTotal += randsExtra + randsBrick + job.rands_construction + job.rands_funds + job.rands_labour + job.rands_cartage + comm + job.rands_override + profit;
             }
 
             // Columns 9 to 11 are rewritten here with cartage, commission and override, replacing
@@ -1078,11 +1078,11 @@ namespace Allafen.Reports
             xlRng.Font.Bold = true;
 
             //calculation
-            string x = ((row - 2)).ToString();
+            string cardRow = (row - 2).ToString();
             // Sums brick, extra, construction, funds, labour, cartage, commission, override and
             // profit on the card row, skipping wastage in column E. For row 8 this gives
             // =SUM(C8+D8+F8+G8+H8+I8+J8+K8+L8).
-            string tmpFormula = "=SUM(C" + x + "+D" + x + "+F" + x + "+G" + x + "+H" + x + "+I" + x + "+J" + x + "+K" + x + "+L" + x + ")";
+            string tmpFormula = "=SUM(C" + cardRow + "+D" + cardRow + "+F" + cardRow + "+G" + cardRow + "+H" + cardRow + "+I" + cardRow + "+J" + cardRow + "+K" + cardRow + "+L" + cardRow + ")";
             // The card row is two above the returned row, since the percentage row and the
             // following row come after it.
             oSheet.Cells[row - 2, 13] = tmpFormula;
