@@ -67,11 +67,11 @@ namespace Allafen.Construction
         {
             if (stock != null)
             {
-                Allafen.Cache.SupplierWrapper d = (Allafen.Cache.SupplierWrapper)Allafen.Cache.AllafenCache.getCache().AllafenWrapper.suppliers[this.stock.supplier];
+                Allafen.Cache.SupplierWrapper supplierWrapper = (Allafen.Cache.SupplierWrapper)Allafen.Cache.AllafenCache.getCache().AllafenWrapper.suppliers[this.stock.supplier];
 
-                if (d != null)
+                if (supplierWrapper != null)
                 {
-                    this.cb_supplier.Text = d.supplier.supplier_name;
+                    this.cb_supplier.Text = supplierWrapper.supplier.supplier_name;
                 }
 
                 
@@ -99,15 +99,15 @@ namespace Allafen.Construction
                 // This reverses the save-time split: price_at_0 minus commission and profit gives
                 // labour plus price. Example: (5 + 25) / (130 - 30) * 100 = 30%.
                 var totComm = this.stock.extra_commission + this.stock.profit;
-                var extracomm = stock.price_at_0 - totComm;
+                var basePrice = stock.price_at_0 - totComm;
 
-                if (extracomm != 0)
+                if (basePrice != 0)
                 {
                     // Values outside the control's Minimum and Maximum throw, and the catch then
                     // leaves the previous value in place.
                     try
                     {
-                        var perc = (totComm / extracomm) * 100;
+                        var perc = (totComm / basePrice) * 100;
                         this.nudProfitPercent.Value = (decimal)perc;
 
                     }
@@ -284,12 +284,12 @@ namespace Allafen.Construction
             // commission 5% gives commission 5, profit 25 and price 130. A commission above the
             // markup leaves no profit (commission 50% gives price 150), and a petrol amount is all
             // commission, as its stock price is saved as 0.
-            var p = (double)this.nudProfitPercent.Value;
-            var s = (double)this.nudCom.Value;
+            var profitPercent = (double)this.nudProfitPercent.Value;
+            var commissionPercent = (double)this.nudCom.Value;
 
             var price_orig = Convert.ToDouble(this.tb_Rlabour.Text) + Convert.ToDouble(this.tb_price.Text);
-            var profit = (price_orig / 100) * (p - s);
-            var commission = (price_orig / 100) * s;
+            var profit = (price_orig / 100) * (profitPercent - commissionPercent);
+            var commission = (price_orig / 100) * commissionPercent;
             var price = (this.cbIsPetrol.Checked ? 0 : price_orig) + commission + Math.Max(profit, 0);
 
             if (profit < 0)
@@ -297,7 +297,7 @@ namespace Allafen.Construction
                 profit = 0;
             }
 
-            if (price == 0 && p == 100 && price_orig == 0)
+            if (price == 0 && profitPercent == 100 && price_orig == 0)
             {
                 price = 1;
                 profit = 1;
