@@ -1006,36 +1006,36 @@ namespace Allafen.LeadsView
 
                     // The picker gets this form so a chosen client can be passed back through
                     // setclient.
-                    LeadsFolder.Client sl = new LeadsFolder.Client(this);
-                    sl.setclients(clients);
-                    sl.ShowDialog();
+                    LeadsFolder.Client picker = new LeadsFolder.Client(this);
+                    picker.setclients(clients);
+                    picker.ShowDialog();
                 }
             }
         }
-        public void setclient(object cla)
+        public void setclient(object record)
         {
-            Allafen.Objects.Client s = (Allafen.Objects.Client)cla;
-            cb_title.Text = s.title;
-            tb_name.Text = s.name;
-            tb_number.Text = s.number;
-            tb_address.Text = s.address;
-            tb_complex_name.Text = s.complex;
-            tb_email.Text = s.email;
-            tb_street.Text = s.street;
-            tb_surname.Text = s.surname;
-            tb_tel_cell.Text = s.telc;
-            tb_tel_home.Text = s.telh;
-            tb_tel_work.Text = s.telw;
-            tb_vat_number.Text = s.vat;
-            cb_home_type.Text = s.home_type;
-            cb_residential_or_commercial.Text = s.residential_commercial;
-            cb_suburb.Text = s.area;
+            Allafen.Objects.Client stored = (Allafen.Objects.Client)record;
+            cb_title.Text = stored.title;
+            tb_name.Text = stored.name;
+            tb_number.Text = stored.number;
+            tb_address.Text = stored.address;
+            tb_complex_name.Text = stored.complex;
+            tb_email.Text = stored.email;
+            tb_street.Text = stored.street;
+            tb_surname.Text = stored.surname;
+            tb_tel_cell.Text = stored.telc;
+            tb_tel_home.Text = stored.telh;
+            tb_tel_work.Text = stored.telw;
+            tb_vat_number.Text = stored.vat;
+            cb_home_type.Text = stored.home_type;
+            cb_residential_or_commercial.Text = stored.residential_commercial;
+            cb_suburb.Text = stored.area;
             // The town is set after the area because picking an area refills the town list.
-            cb_town.Text = s.suburb;
-            cb_street_type.Text = s.street_type;
+            cb_town.Text = stored.suburb;
+            cb_street_type.Text = stored.street_type;
             // Keeping the picked record means its id is above 0, so the next save updates that
             // client instead of offering to create one.
-            client = s;
+            client = stored;
         }
 
         /// <summary>
