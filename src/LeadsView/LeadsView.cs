@@ -966,8 +966,8 @@ namespace Allafen.LeadsView
                                       oSheet.Cells[40, 9]);
             range1.Select();
             range1.HorizontalAlignment = XlHAlign.xlHAlignLeft;
-            range1.Borders.Weight = 2;
-            range1.Borders.LineStyle = 1;
+            range1.Borders.Weight = XlBorderWeight.xlThin;
+            range1.Borders.LineStyle = XlLineStyle.xlContinuous;
             range1.MergeCells = true;
             range1.Cells.EntireColumn.AutoFit();
             range1.HorizontalAlignment = XlHAlign.xlHAlignLeft;
