@@ -978,11 +978,11 @@ namespace Allafen.Orders
 
             // Lists this supplier's rows on the job card that are not removed, not ordered and not
             // deleted.
-            ArrayList order = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND `remove_from_stock_to_order` = 0 AND ordered = 0 AND deleted = 'no' AND order_id = " + globalOrder.order_id);
+            ArrayList stockOrders = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND `remove_from_stock_to_order` = 0 AND ordered = 0 AND deleted = 'no' AND order_id = " + globalOrder.order_id);
 
             if (globalOrder.supplier == "EXTRAS")
             {
-                 order = new ArrayList();
+                 stockOrders = new ArrayList();
                 // For the EXTRAS supplier the form lists every checked row in the list, whatever
                 // its supplier, instead of the query result. This only works while checkboxes are
                 // on; Override turns them off.
@@ -990,27 +990,27 @@ namespace Allafen.Orders
                 {
                     if (lvi.Checked)
                     {
-                        order.Add(lvi.Tag);
+                        stockOrders.Add(lvi.Tag);
                     }
                 }
             }
 
 
-            foreach (Order_Stock orders in order)
+            foreach (Order_Stock stockOrder in stockOrders)
             {
 
                 OrderWrapper ow = (OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[this.order.id];
                 isRubble = false;
                 if (ow == null)
                 {
-                    if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id]).stock.rubble == 1)
+                    if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id]).stock.rubble == 1)
                     {
                         isRubble = true;
                     }
                 }
                 else
                 {
-                    if (((stock_as_is)ow.stock[orders.job_id]).rubble == 1)
+                    if (((stock_as_is)ow.stock[stockOrder.job_id]).rubble == 1)
                     {
                         isRubble = true;
                     }
@@ -1018,23 +1018,23 @@ namespace Allafen.Orders
 
                 // A rubble row prints only when it is the row the user picked; every other row
                 // prints.
-                if ((isRubble && orders.id == globalOrder.id) || !isRubble)
+                if ((isRubble && stockOrder.id == globalOrder.id) || !isRubble)
                 {
-                    oSheet.Cells[row, 1] = orders.stockName;
+                    oSheet.Cells[row, 1] = stockOrder.stockName;
                     double bricks = 0;
                     if (ow == null)
                     {
-                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
+                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id];
                         if (sw.stock.brick_price_type == "Per 1000 bricks")
                         {
-                            bricks = orders.quantity * sw.stock.bricks_per_square_metre;
+                            bricks = stockOrder.quantity * sw.stock.bricks_per_square_metre;
                             oSheet.Cells[row, 2] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(bricks.ToString());
                         }
                         else
                         {
                             if (sw.stock.rubble == 0)
                             {
-                                oSheet.Cells[row, 2] = orders.quantity;
+                                oSheet.Cells[row, 2] = stockOrder.quantity;
                             }
                             else
                             {
@@ -1047,23 +1047,23 @@ namespace Allafen.Orders
                             // Each printed rubble form counts as one more load ordered and is
                             // saved at once. Printing the same row again adds another load, and
                             // "Minus one load" takes one back.
-                            orders.rubble_order++;
-                            AllafenCache.getCache().connect.save(orders);
+                            stockOrder.rubble_order++;
+                            AllafenCache.getCache().connect.save(stockOrder);
                         }
                     }
                     else
                     {
-                        stock_as_is sa = (stock_as_is)ow.stock[orders.job_id];
+                        stock_as_is sa = (stock_as_is)ow.stock[stockOrder.job_id];
                         if (sa.brick_price_type == "Per 1000 bricks")
                         {
-                            bricks = orders.quantity * sa.bricks_per_square_metre;
+                            bricks = stockOrder.quantity * sa.bricks_per_square_metre;
                             oSheet.Cells[row, 2] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(bricks.ToString());
                         }
                         else
                         {
                             if (sa.rubble == 0)
                             {
-                                oSheet.Cells[row, 2] = orders.quantity;
+                                oSheet.Cells[row, 2] = stockOrder.quantity;
                             }
                             else
                             {
@@ -1073,66 +1073,66 @@ namespace Allafen.Orders
 
                         if (sa.rubble == 1)
                         {
-                            orders.rubble_order++;
-                            AllafenCache.getCache().connect.save(orders);
+                            stockOrder.rubble_order++;
+                            AllafenCache.getCache().connect.save(stockOrder);
                         }
                     }
                     
 
-                    oSheet.Cells[row, 3] = orders.cartage;
+                    oSheet.Cells[row, 3] = stockOrder.cartage;
 
                     if (ow == null)
                     {
-                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
+                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id];
                         if (sw != null)
                         {
                             if (sw.stock.rubble == 0)
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
                                 // Non-rubble rows add price plus cartage, e.g. 3240 + 500 = 3740.
-                                total += orders.price + orders.cartage;
+                                total += stockOrder.price + stockOrder.cartage;
                             }
                             else
                             {
                                 // Rubble shows price per load as price / quantity, e.g. 1800 over
                                 // 6 loads gives 300. The total adds one load, (price + cartage) /
                                 // quantity, not the whole row.
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price / orders.quantity).ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((orders.price + orders.cartage) / orders.quantity).ToString());
-                                total += (orders.price + orders.cartage) / orders.quantity;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price / stockOrder.quantity).ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((stockOrder.price + stockOrder.cartage) / stockOrder.quantity).ToString());
+                                total += (stockOrder.price + stockOrder.cartage) / stockOrder.quantity;
                             }
                         }
                         else
                         {
-                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                            total += orders.price + orders.cartage;
+                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                            total += stockOrder.price + stockOrder.cartage;
                         }
                     }
                     else
                     {
-                        stock_as_is sa = (stock_as_is)ow.stock[orders.job_id];
+                        stock_as_is sa = (stock_as_is)ow.stock[stockOrder.job_id];
                         if (sa != null)
                         {
                             if (sa.rubble == 0)
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                                total += orders.price + orders.cartage;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                                total += stockOrder.price + stockOrder.cartage;
                             }
                             else
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price / orders.quantity).ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((orders.price + orders.cartage) / orders.quantity).ToString());
-                                total += (orders.price + orders.cartage) / orders.quantity;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price / stockOrder.quantity).ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((stockOrder.price + stockOrder.cartage) / stockOrder.quantity).ToString());
+                                total += (stockOrder.price + stockOrder.cartage) / stockOrder.quantity;
                             }
                         }
                         else
                         {
-                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                            total += orders.price + orders.cartage;
+                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                            total += stockOrder.price + stockOrder.cartage;
                         }
 
 
