@@ -700,14 +700,12 @@ namespace Allafen.Orders
                             // completed, and a row is flagged ordered only when it is still shown
                             // in listView1.
                             ArrayList listofStock = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND deleted = 'no' AND order_id = " + globalOrder.order_id + " order by supplier ASC");
-                            // Inside this loop "order" is the Order_Stock row from the query and
-                            // hides the Jobcard field of the same name.
-                            foreach (Order_Stock order in listofStock)
+                            foreach (Order_Stock stockOrder in listofStock)
                             {
-                                if (order.remove_from_stock_to_order == 1) continue;
+                                if (stockOrder.remove_from_stock_to_order == 1) continue;
                                 foreach (Jobs job2 in jobs)
                                 {
-                                    foreach (string jb in order.jobs.Split(';'))
+                                    foreach (string jb in stockOrder.jobs.Split(';'))
                                     {
                                         int ids = 0;
                                         int.TryParse(jb, out ids);
@@ -720,12 +718,12 @@ namespace Allafen.Orders
 
                                                 foreach (ListViewItem item in listView1.Items)
                                                 {
-                                                    if (((Order_Stock)item.Tag).id == order.id)
+                                                    if (((Order_Stock)item.Tag).id == stockOrder.id)
                                                     {
                                                         listView1.Items.Remove(item);
 
-                                                        order.ordered = 1;
-                                                        AllafenCache.getCache().connect.save(order);
+                                                        stockOrder.ordered = 1;
+                                                        AllafenCache.getCache().connect.save(stockOrder);
                                                     }
                                                 }
 
