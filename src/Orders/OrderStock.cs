@@ -1260,18 +1260,18 @@ namespace Allafen.Orders
         public void setExtraQuantity(double amount)
         {
 
-            stock_as_is sawp = (stock_as_is)((OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[order.id]).stock[selectedOrderStock.job_id];
-            double mil = 0;
-            double bricks = 0;
-            double pricefore = 0;
-            if (sawp != null)
+            stock_as_is stockAsIs = (stock_as_is)((OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[order.id]).stock[selectedOrderStock.job_id];
+            double brickCount = 0;
+            double bricksPerM2 = 0;
+            double pricePerM2 = 0;
+            if (stockAsIs != null)
             {
 
-                if (sawp.brick_price_type == "Per 1000 bricks")
+                if (stockAsIs.brick_price_type == "Per 1000 bricks")
                 {
-                    mil = amount;
-                    bricks = sawp.bricks_per_square_metre;
-                    pricefore = sawp.rands_brick;
+                    brickCount = amount;
+                    bricksPerM2 = stockAsIs.bricks_per_square_metre;
+                    pricePerM2 = stockAsIs.rands_brick;
                 }
                 else
                 {
@@ -1284,7 +1284,7 @@ namespace Allafen.Orders
                 return;
             }
 
-            double quantity = mil / bricks;
+            double quantity = brickCount / bricksPerM2;
 
             // The new quantity must stay within 5 m2 of the current one. At 20 m2 and 50 bricks
             // per m2, 1300 bricks (26 m2) is rejected and 1200 (24 m2) is kept.
@@ -1299,12 +1299,12 @@ namespace Allafen.Orders
                 return;
             }
 
-            selectedOrderStock.quantity = mil / bricks;
+            selectedOrderStock.quantity = brickCount / bricksPerM2;
 
             
             // The price goes through the rand formatter before storing, so it is kept at displayed
             // precision.
-            selectedOrderStock.price = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((pricefore * selectedOrderStock.quantity).ToString()));
+            selectedOrderStock.price = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((pricePerM2 * selectedOrderStock.quantity).ToString()));
 
 
             AllafenCache.getCache().connect.save(selectedOrderStock);
@@ -1312,7 +1312,7 @@ namespace Allafen.Orders
             {
                 ListViewItem item = listView1.SelectedItems[0];
 
-                item.SubItems[2].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((selectedOrderStock.quantity * bricks).ToString()) + "/" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.quantity.ToString()) + "m2";
+                item.SubItems[2].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((selectedOrderStock.quantity * bricksPerM2).ToString()) + "/" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.quantity.ToString()) + "m2";
                 item.SubItems[3].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.price.ToString());
             }
         }
