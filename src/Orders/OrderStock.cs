@@ -35,11 +35,11 @@ namespace Allafen.Orders
         /// <summary>
         /// pouplate runs before ow is assigned, so it must not use this.ow.
         /// </summary>
-        public OrderStock(OrderWindow ow, ArrayList jobs, object Jobcard)
+        public OrderStock(OrderWindow ow, ArrayList jobs, object jobcard)
         {
             InitializeComponent();
             this.jobs = jobs;
-            this.order = (Jobcard)Jobcard;
+            this.order = (Jobcard)jobcard;
             pouplate(false);
             this.ow = ow;
 
@@ -118,8 +118,8 @@ namespace Allafen.Orders
 
                     case 3:
                         //set price per load
-                        SetRubblePerLoad clr = new SetRubblePerLoad(this);
-                        clr.ShowDialog();
+                        SetRubblePerLoad setRubblePerLoad = new SetRubblePerLoad(this);
+                        setRubblePerLoad.ShowDialog();
                         break;
 
                     case 4:
@@ -665,8 +665,8 @@ namespace Allafen.Orders
                                 pouplate(false);
                                 return;
                             }
-                            EmailOrderTo emailOtfo = new EmailOrderTo(this,(Order_Stock)or);
-                            emailOtfo.ShowDialog();
+                            EmailOrderTo emailOrderTo = new EmailOrderTo(this,(Order_Stock)or);
+                            emailOrderTo.ShowDialog();
 
                             // EmailAddressToSendTo was cleared above, so empty here means the
                             // dialog gave no address through setEmailAddress.
@@ -1427,8 +1427,8 @@ namespace Allafen.Orders
 
         private void btnSandOrder_Click(object sender, EventArgs e)
         {
-           AddSand ws =  new AddSand(order);
-           ws.ShowDialog();
+           AddSand addSand =  new AddSand(order);
+           addSand.ShowDialog();
 
            // Same rendering as the sand list in pouplate; keep the two in step.
            ArrayList sandOrders = AllafenCache.getCache().connect.retrieveAll(new Sand(), "WHERE deleted = 'no' AND jobcard = " + order.id);
