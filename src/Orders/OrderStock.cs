@@ -665,7 +665,7 @@ namespace Allafen.Orders
                                 pouplate(false);
                                 return;
                             }
-                            EmailOrderTo emailOrderTo = new EmailOrderTo(this,(Order_Stock)or);
+                            EmailOrderTo emailOrderTo = new EmailOrderTo(this,or);
                             emailOrderTo.ShowDialog();
 
                             // EmailAddressToSendTo was cleared above, so empty here means the
@@ -954,7 +954,7 @@ namespace Allafen.Orders
                 column = 1;
             }
 
-            Excel.Range oRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
+            Excel.Range oRange = oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
             oRange.Font.Bold = true;
             oRange.Font.Bold = true;
 
@@ -1655,7 +1655,7 @@ namespace Allafen.Orders
                 column = 1;
             }
 
-            Excel.Range oRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
+            Excel.Range oRange = oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
             oRange.Font.Bold = true;
             oRange.Font.Bold = true;
 
