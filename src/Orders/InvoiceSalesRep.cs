@@ -156,34 +156,34 @@ namespace Allafen.Orders
                 ArrayList jobcards = AllafenCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE deleted = 'no' AND sales_rep_invoiced = 0 AND allocated_to = '" + MySqlHelper.EscapeString(selected.text ?? string.Empty) + "'");
                 if (jobcards.Count > 0)
                 {
-                    foreach (Jobcard jobs in jobcards)
+                    foreach (Jobcard jobcard in jobcards)
                     {
-                        ArrayList jobMaterials = AllafenCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '" + jobs.id + "' AND deleted = 'no'");
+                        ArrayList jobMaterials = AllafenCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '" + jobcard.id + "' AND deleted = 'no'");
                         foreach (Jobs job in jobMaterials)
                         {
                             // Only the first petrol-bearing job under a card is paid. Saving
                             // petrol_paid = 1 makes later jobs on the same card fail this test,
                             // and the flag is written to the database while the sheet is still
                             // being built.
-                            if (job.petrol_amount > 0 && jobs.petrol_paid == 0)
+                            if (job.petrol_amount > 0 && jobcard.petrol_paid == 0)
                             {
-                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobs.id;
+                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                                 oSheet.Cells[row, 2] = "R" + job.rands_commission;
                                 Total = Total + job.rands_commission;
                                 row++;
-                                jobs.petrol_paid = 1;
-                                AllafenCache.getCache().connect.save(jobs);
+                                jobcard.petrol_paid = 1;
+                                AllafenCache.getCache().connect.save(jobcard);
                             }
                             else if (job.petrol_amount == 0 && job.rands_commission > 0)
                             {
-                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobs.id;
+                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                                 oSheet.Cells[row, 2] = "R" + job.rands_commission;
                                 Total = Total + job.rands_commission;
                                 row++;
                             }
-                            if (job.rands_over > 0 && job.discount > 0 && jobs.extra_approved == 1)
+                            if (job.rands_over > 0 && job.discount > 0 && jobcard.extra_approved == 1)
                             {
-                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobs.id;
+                                oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
                                 // This over-quote share is floor(rands_over / 3), e.g. 100 gives
                                 // 33. It is printed but not added to Total.
                                 oSheet.Cells[row, 2] = "R" + Math.Floor(job.rands_over / 3);
@@ -192,9 +192,9 @@ namespace Allafen.Orders
                         }
                         // Every job card gets an over_quote_com row, even when it is zero, and it
                         // is always added to Total.
-                        oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobs.id;
-                        oSheet.Cells[row, 2] = "R" + jobs.over_quote_com;
-                        Total = Total + jobs.over_quote_com;
+                        oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + jobcard.id;
+                        oSheet.Cells[row, 2] = "R" + jobcard.over_quote_com;
+                        Total = Total + jobcard.over_quote_com;
                         row++;
                     }
                 }
