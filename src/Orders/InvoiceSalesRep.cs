@@ -128,7 +128,7 @@ namespace Allafen.Orders
             range2.Font.Bold = true;
             range2.Select();
             range2.HorizontalAlignment = XlHAlign.xlHAlignLeft;
-            range2.Borders.Weight = 2;
+            range2.Borders.Weight = XlBorderWeight.xlThin;
             range2.Borders.LineStyle = XlLineStyle.xlContinuous;
             range2.Cells.EntireColumn.AutoFit();
             // col drops to 0 and is reset to 1, so range3 is only column A of the header row.
@@ -343,7 +343,7 @@ namespace Allafen.Orders
             Range header = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 3]);
             header.Select();
             header.HorizontalAlignment = XlHAlign.xlHAlignLeft;
-            header.Borders.Weight = 2;
+            header.Borders.Weight = XlBorderWeight.xlThin;
             header.Borders.LineStyle = XlLineStyle.xlContinuous;
             header.Cells.EntireColumn.AutoFit();
             row++;
@@ -403,7 +403,7 @@ namespace Allafen.Orders
             Range content = oSheet.get_Range(oSheet.Cells[startRow, 1], oSheet.Cells[row, 3]);
             content.Select();
             content.HorizontalAlignment = XlHAlign.xlHAlignLeft;
-            content.Borders.Weight = 2;
+            content.Borders.Weight = XlBorderWeight.xlThin;
             content.Borders.LineStyle = XlLineStyle.xlContinuous;
             return row;
         }
