@@ -9,10 +9,10 @@ namespace Allafen.Orders
         public object tag;
         public string text;
 
-        public ComboBoxItem(int id, object obj, string text)
+        public ComboBoxItem(int id, object tag, string text)
         {
             this.id = id;
-            this.tag = obj;
+            this.tag = tag;
             this.text = text;
         }
 
