@@ -35,11 +35,11 @@ namespace Allafen.Orders
         /// <summary>
         /// pouplate runs before ow is assigned, so it must not use this.ow.
         /// </summary>
-        public OrderStock(OrderWindow ow, ArrayList jobs, object Jobcard)
+        public OrderStock(OrderWindow ow, ArrayList jobs, object jobcard)
         {
             InitializeComponent();
             this.jobs = jobs;
-            this.order = (Jobcard)Jobcard;
+            this.order = (Jobcard)jobcard;
             pouplate(false);
             this.ow = ow;
 
@@ -118,8 +118,8 @@ namespace Allafen.Orders
 
                     case 3:
                         //set price per load
-                        SetRubblePerLoad clr = new SetRubblePerLoad(this);
-                        clr.ShowDialog();
+                        SetRubblePerLoad setRubblePerLoad = new SetRubblePerLoad(this);
+                        setRubblePerLoad.ShowDialog();
                         break;
 
                     case 4:
@@ -665,8 +665,8 @@ namespace Allafen.Orders
                                 pouplate(false);
                                 return;
                             }
-                            EmailOrderTo emailOtfo = new EmailOrderTo(this,(Order_Stock)or);
-                            emailOtfo.ShowDialog();
+                            EmailOrderTo emailOrderTo = new EmailOrderTo(this,or);
+                            emailOrderTo.ShowDialog();
 
                             // EmailAddressToSendTo was cleared above, so empty here means the
                             // dialog gave no address through setEmailAddress.
@@ -700,14 +700,12 @@ namespace Allafen.Orders
                             // completed, and a row is flagged ordered only when it is still shown
                             // in listView1.
                             ArrayList listofStock = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND deleted = 'no' AND order_id = " + globalOrder.order_id + " order by supplier ASC");
-                            // Inside this loop "order" is the Order_Stock row from the query and
-                            // hides the Jobcard field of the same name.
-                            foreach (Order_Stock order in listofStock)
+                            foreach (Order_Stock stockOrder in listofStock)
                             {
-                                if (order.remove_from_stock_to_order == 1) continue;
+                                if (stockOrder.remove_from_stock_to_order == 1) continue;
                                 foreach (Jobs job2 in jobs)
                                 {
-                                    foreach (string jb in order.jobs.Split(';'))
+                                    foreach (string jb in stockOrder.jobs.Split(';'))
                                     {
                                         int ids = 0;
                                         int.TryParse(jb, out ids);
@@ -720,12 +718,12 @@ namespace Allafen.Orders
 
                                                 foreach (ListViewItem item in listView1.Items)
                                                 {
-                                                    if (((Order_Stock)item.Tag).id == order.id)
+                                                    if (((Order_Stock)item.Tag).id == stockOrder.id)
                                                     {
                                                         listView1.Items.Remove(item);
 
-                                                        order.ordered = 1;
-                                                        AllafenCache.getCache().connect.save(order);
+                                                        stockOrder.ordered = 1;
+                                                        AllafenCache.getCache().connect.save(stockOrder);
                                                     }
                                                 }
 
@@ -956,7 +954,7 @@ namespace Allafen.Orders
                 column = 1;
             }
 
-            Excel.Range oRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
+            Excel.Range oRange = oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
             oRange.Font.Bold = true;
             oRange.Font.Bold = true;
 
@@ -978,11 +976,11 @@ namespace Allafen.Orders
 
             // Lists this supplier's rows on the job card that are not removed, not ordered and not
             // deleted.
-            ArrayList order = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND `remove_from_stock_to_order` = 0 AND ordered = 0 AND deleted = 'no' AND order_id = " + globalOrder.order_id);
+            ArrayList stockOrders = AllafenCache.getCache().connect.retrieveAll(new Order_Stock(), "WHERE supplier = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(globalOrder.supplier ?? "") + "' AND `remove_from_stock_to_order` = 0 AND ordered = 0 AND deleted = 'no' AND order_id = " + globalOrder.order_id);
 
             if (globalOrder.supplier == "EXTRAS")
             {
-                 order = new ArrayList();
+                 stockOrders = new ArrayList();
                 // For the EXTRAS supplier the form lists every checked row in the list, whatever
                 // its supplier, instead of the query result. This only works while checkboxes are
                 // on; Override turns them off.
@@ -990,27 +988,27 @@ namespace Allafen.Orders
                 {
                     if (lvi.Checked)
                     {
-                        order.Add(lvi.Tag);
+                        stockOrders.Add(lvi.Tag);
                     }
                 }
             }
 
 
-            foreach (Order_Stock orders in order)
+            foreach (Order_Stock stockOrder in stockOrders)
             {
 
                 OrderWrapper ow = (OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[this.order.id];
                 isRubble = false;
                 if (ow == null)
                 {
-                    if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id]).stock.rubble == 1)
+                    if (((StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id]).stock.rubble == 1)
                     {
                         isRubble = true;
                     }
                 }
                 else
                 {
-                    if (((stock_as_is)ow.stock[orders.job_id]).rubble == 1)
+                    if (((stock_as_is)ow.stock[stockOrder.job_id]).rubble == 1)
                     {
                         isRubble = true;
                     }
@@ -1018,23 +1016,23 @@ namespace Allafen.Orders
 
                 // A rubble row prints only when it is the row the user picked; every other row
                 // prints.
-                if ((isRubble && orders.id == globalOrder.id) || !isRubble)
+                if ((isRubble && stockOrder.id == globalOrder.id) || !isRubble)
                 {
-                    oSheet.Cells[row, 1] = orders.stockName;
+                    oSheet.Cells[row, 1] = stockOrder.stockName;
                     double bricks = 0;
                     if (ow == null)
                     {
-                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
+                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id];
                         if (sw.stock.brick_price_type == "Per 1000 bricks")
                         {
-                            bricks = orders.quantity * sw.stock.bricks_per_square_metre;
+                            bricks = stockOrder.quantity * sw.stock.bricks_per_square_metre;
                             oSheet.Cells[row, 2] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(bricks.ToString());
                         }
                         else
                         {
                             if (sw.stock.rubble == 0)
                             {
-                                oSheet.Cells[row, 2] = orders.quantity;
+                                oSheet.Cells[row, 2] = stockOrder.quantity;
                             }
                             else
                             {
@@ -1047,23 +1045,23 @@ namespace Allafen.Orders
                             // Each printed rubble form counts as one more load ordered and is
                             // saved at once. Printing the same row again adds another load, and
                             // "Minus one load" takes one back.
-                            orders.rubble_order++;
-                            AllafenCache.getCache().connect.save(orders);
+                            stockOrder.rubble_order++;
+                            AllafenCache.getCache().connect.save(stockOrder);
                         }
                     }
                     else
                     {
-                        stock_as_is sa = (stock_as_is)ow.stock[orders.job_id];
+                        stock_as_is sa = (stock_as_is)ow.stock[stockOrder.job_id];
                         if (sa.brick_price_type == "Per 1000 bricks")
                         {
-                            bricks = orders.quantity * sa.bricks_per_square_metre;
+                            bricks = stockOrder.quantity * sa.bricks_per_square_metre;
                             oSheet.Cells[row, 2] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(bricks.ToString());
                         }
                         else
                         {
                             if (sa.rubble == 0)
                             {
-                                oSheet.Cells[row, 2] = orders.quantity;
+                                oSheet.Cells[row, 2] = stockOrder.quantity;
                             }
                             else
                             {
@@ -1073,66 +1071,66 @@ namespace Allafen.Orders
 
                         if (sa.rubble == 1)
                         {
-                            orders.rubble_order++;
-                            AllafenCache.getCache().connect.save(orders);
+                            stockOrder.rubble_order++;
+                            AllafenCache.getCache().connect.save(stockOrder);
                         }
                     }
                     
 
-                    oSheet.Cells[row, 3] = orders.cartage;
+                    oSheet.Cells[row, 3] = stockOrder.cartage;
 
                     if (ow == null)
                     {
-                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[orders.stock_id];
+                        StockWrapper sw = (StockWrapper)AllafenCache.getCache().AllafenWrapper.Stock[stockOrder.stock_id];
                         if (sw != null)
                         {
                             if (sw.stock.rubble == 0)
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
                                 // Non-rubble rows add price plus cartage, e.g. 3240 + 500 = 3740.
-                                total += orders.price + orders.cartage;
+                                total += stockOrder.price + stockOrder.cartage;
                             }
                             else
                             {
                                 // Rubble shows price per load as price / quantity, e.g. 1800 over
                                 // 6 loads gives 300. The total adds one load, (price + cartage) /
                                 // quantity, not the whole row.
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price / orders.quantity).ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((orders.price + orders.cartage) / orders.quantity).ToString());
-                                total += (orders.price + orders.cartage) / orders.quantity;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price / stockOrder.quantity).ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((stockOrder.price + stockOrder.cartage) / stockOrder.quantity).ToString());
+                                total += (stockOrder.price + stockOrder.cartage) / stockOrder.quantity;
                             }
                         }
                         else
                         {
-                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                            total += orders.price + orders.cartage;
+                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                            total += stockOrder.price + stockOrder.cartage;
                         }
                     }
                     else
                     {
-                        stock_as_is sa = (stock_as_is)ow.stock[orders.job_id];
+                        stock_as_is sa = (stock_as_is)ow.stock[stockOrder.job_id];
                         if (sa != null)
                         {
                             if (sa.rubble == 0)
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                                total += orders.price + orders.cartage;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                                total += stockOrder.price + stockOrder.cartage;
                             }
                             else
                             {
-                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price / orders.quantity).ToString());
-                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((orders.price + orders.cartage) / orders.quantity).ToString());
-                                total += (orders.price + orders.cartage) / orders.quantity;
+                                oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price / stockOrder.quantity).ToString());
+                                oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((stockOrder.price + stockOrder.cartage) / stockOrder.quantity).ToString());
+                                total += (stockOrder.price + stockOrder.cartage) / stockOrder.quantity;
                             }
                         }
                         else
                         {
-                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(orders.price.ToString());
-                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((orders.price + orders.cartage).ToString());
-                            total += orders.price + orders.cartage;
+                            oSheet.Cells[row, 4] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(stockOrder.price.ToString());
+                            oSheet.Cells[row, 5] = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((stockOrder.price + stockOrder.cartage).ToString());
+                            total += stockOrder.price + stockOrder.cartage;
                         }
 
 
@@ -1262,18 +1260,18 @@ namespace Allafen.Orders
         public void setExtraQuantity(double amount)
         {
 
-            stock_as_is sawp = (stock_as_is)((OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[order.id]).stock[selectedOrderStock.job_id];
-            double mil = 0;
-            double bricks = 0;
-            double pricefore = 0;
-            if (sawp != null)
+            stock_as_is stockAsIs = (stock_as_is)((OrderWrapper)AllafenCache.getCache().AllafenWrapper.Orders[order.id]).stock[selectedOrderStock.job_id];
+            double brickCount = 0;
+            double bricksPerM2 = 0;
+            double pricePerM2 = 0;
+            if (stockAsIs != null)
             {
 
-                if (sawp.brick_price_type == "Per 1000 bricks")
+                if (stockAsIs.brick_price_type == "Per 1000 bricks")
                 {
-                    mil = amount;
-                    bricks = sawp.bricks_per_square_metre;
-                    pricefore = sawp.rands_brick;
+                    brickCount = amount;
+                    bricksPerM2 = stockAsIs.bricks_per_square_metre;
+                    pricePerM2 = stockAsIs.rands_brick;
                 }
                 else
                 {
@@ -1286,7 +1284,7 @@ namespace Allafen.Orders
                 return;
             }
 
-            double quantity = mil / bricks;
+            double quantity = brickCount / bricksPerM2;
 
             // The new quantity must stay within 5 m2 of the current one. At 20 m2 and 50 bricks
             // per m2, 1300 bricks (26 m2) is rejected and 1200 (24 m2) is kept.
@@ -1301,12 +1299,12 @@ namespace Allafen.Orders
                 return;
             }
 
-            selectedOrderStock.quantity = mil / bricks;
+            selectedOrderStock.quantity = brickCount / bricksPerM2;
 
             
             // The price goes through the rand formatter before storing, so it is kept at displayed
             // precision.
-            selectedOrderStock.price = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((pricefore * selectedOrderStock.quantity).ToString()));
+            selectedOrderStock.price = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((pricePerM2 * selectedOrderStock.quantity).ToString()));
 
 
             AllafenCache.getCache().connect.save(selectedOrderStock);
@@ -1314,7 +1312,7 @@ namespace Allafen.Orders
             {
                 ListViewItem item = listView1.SelectedItems[0];
 
-                item.SubItems[2].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((selectedOrderStock.quantity * bricks).ToString()) + "/" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.quantity.ToString()) + "m2";
+                item.SubItems[2].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands((selectedOrderStock.quantity * bricksPerM2).ToString()) + "/" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.quantity.ToString()) + "m2";
                 item.SubItems[3].Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(selectedOrderStock.price.ToString());
             }
         }
@@ -1429,8 +1427,8 @@ namespace Allafen.Orders
 
         private void btnSandOrder_Click(object sender, EventArgs e)
         {
-           AddSand ws =  new AddSand(order);
-           ws.ShowDialog();
+           AddSand addSand =  new AddSand(order);
+           addSand.ShowDialog();
 
            // Same rendering as the sand list in pouplate; keep the two in step.
            ArrayList sandOrders = AllafenCache.getCache().connect.retrieveAll(new Sand(), "WHERE deleted = 'no' AND jobcard = " + order.id);
@@ -1657,7 +1655,7 @@ namespace Allafen.Orders
                 column = 1;
             }
 
-            Excel.Range oRange = (Excel.Range)oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
+            Excel.Range oRange = oSheet.get_Range(oSheet.Cells[row, collum2++], oSheet.Cells[row, column]);
             oRange.Font.Bold = true;
             oRange.Font.Bold = true;
 
