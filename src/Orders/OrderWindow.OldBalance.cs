@@ -20,7 +20,7 @@ namespace Allafen.Orders
 		{            
 			
 			timer1.Stop();
-			bool x = (bool)cbApproveExtraPercent.Checked;
+			bool approvedBefore = cbApproveExtraPercent.Checked;
 			cbApproveExtraPercent.Enabled = true;
 			btnbalance.BackColor = Color.Transparent;
 			double extraTotal = 0d;
@@ -368,26 +368,26 @@ namespace Allafen.Orders
 									string[] priceString = (string[])eObjects[i];
 
 
-									double calcPrice = Convert.ToDouble((string)priceString[1]);
+									double calcPrice = Convert.ToDouble(priceString[1]);
 									calcPrice = calcPrice * job.quantity;
 
 
 									// A row is taken only if its total price fits within the job's
 									// current price plus the amount still left to balance.
-									if ((double) calcPrice <= ((double)job.balanced_to_new_job_price + amountToBalance))
+									if (calcPrice <= (job.balanced_to_new_job_price + amountToBalance))
 									{
 										//if it is the same discount dont process
-										if (((int)job.discount == 5 && (string)priceString[0] == "5%") || ((int)job.discount == 10 && (string)priceString[0] == "10%") || ((int)job.discount == 15 && (string)priceString[0] == "15%"))
+										if (((int)job.discount == 5 && priceString[0] == "5%") || ((int)job.discount == 10 && priceString[0] == "10%") || ((int)job.discount == 15 && priceString[0] == "15%"))
 											break;
 
 										diff = (decimal)calcPrice - (decimal)job.balanced_to_new_job_price;
 										job.balanced_to_new_job_price = calcPrice;
 
-										job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[10]) * job.quantity).ToString()));
+										job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[10]) * job.quantity).ToString()));
 
-										job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[8]) * job.quantity).ToString()));
+										job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[8]) * job.quantity).ToString()));
 
-										job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[9]) * job.quantity).ToString()));
+										job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[9]) * job.quantity).ToString()));
 
 
 
@@ -499,10 +499,10 @@ namespace Allafen.Orders
 									string[] priceString = (string[])eObjects[i];
 
 
-									double calcPrice = Convert.ToDouble((string)priceString[1]);
+									double calcPrice = Convert.ToDouble(priceString[1]);
 									calcPrice = calcPrice * job.quantity;
 
-									if ((double) calcPrice <= ((double)job.balanced_to_new_job_price + amountToBalance)) 
+									if (calcPrice <= (job.balanced_to_new_job_price + amountToBalance)) 
                                 {
                                     if (amountToBalance < 0)
                                     {
@@ -511,15 +511,15 @@ namespace Allafen.Orders
                                         // put back, and the new one is taken off, so each change
                                         // counts once.
                                         amountToBalance += (double)diff;
-                                        diff = (decimal)(double)calcPrice - (decimal)job.actual_sold_at;
+                                        diff = (decimal)calcPrice - (decimal)job.actual_sold_at;
 
                                         job.balanced_to_new_job_price = calcPrice;
 
-                                        job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[10]) * job.quantity).ToString()));
+                                        job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[10]) * job.quantity).ToString()));
 
-                                        job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[8]) * job.quantity).ToString()));
+                                        job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[8]) * job.quantity).ToString()));
 
-                                        job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[9]) * job.quantity).ToString()));
+                                        job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[9]) * job.quantity).ToString()));
 
 
                                         if (i == 1)
@@ -550,15 +550,15 @@ namespace Allafen.Orders
 								{
 									job.balanced_to_new_job_price = calcPrice;
 
-									job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[10]) * job.quantity).ToString()));
+									job.actual_profit = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[10]) * job.quantity).ToString()));
 
-									job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[8]) * job.quantity).ToString()));
+									job.actual_comm = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[8]) * job.quantity).ToString()));
 
-									job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[9]) * job.quantity).ToString()));
+									job.actual_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[9]) * job.quantity).ToString()));
 
 
 									amountToBalance += (double)diff;
-									diff = (decimal)(double)calcPrice - (decimal)job.actual_sold_at;
+									diff = (decimal)calcPrice - (decimal)job.actual_sold_at;
 									amountToBalance -= (double)diff;
 									job.balanced_to_percent = 15;
 								}
@@ -640,9 +640,9 @@ namespace Allafen.Orders
 
 				// Over-quote is split in half between commission and profit. For example, 1001
 				// gives floor(500.5) = 500 each.
-				repComm += Math.Floor((double)(amountToBalance / 2));
-				profit += Math.Floor((double)(amountToBalance / 2));
-				lblOverQuote.Text = (AllafenCache.getCache().AllafenWrapper.returnPriceInRands(Math.Floor((double)(amountToBalance / 2)).ToString()));				
+				repComm += Math.Floor(amountToBalance / 2);
+				profit += Math.Floor(amountToBalance / 2);
+				lblOverQuote.Text = (AllafenCache.getCache().AllafenWrapper.returnPriceInRands(Math.Floor(amountToBalance / 2).ToString()));				
 				lblExtraPercent.Text = "0";
 			}
 			else
@@ -650,7 +650,7 @@ namespace Allafen.Orders
 				lblOverQuote.Text = "0";
 				// In the other case the remainder is split into thirds. For example, 1000 gives
 				// 333 each to commission, override and profit, and the odd rand is dropped.
-				lblExtraPercent.Text = (AllafenCache.getCache().AllafenWrapper.returnPriceInRands(Math.Floor((double)(amountToBalance / 3)).ToString()));
+				lblExtraPercent.Text = (AllafenCache.getCache().AllafenWrapper.returnPriceInRands(Math.Floor(amountToBalance / 3).ToString()));
 				if(amountToBalance < 0)
 				{
 					/* Alert user and auto check extra percent */
@@ -662,9 +662,9 @@ namespace Allafen.Orders
 				if (cbApproveExtraPercent.Checked)
 				{
 					// Add the money back into profit, override and commission
-					repComm += Math.Floor((double)(amountToBalance / 3));
-					override_var += Math.Floor((double)(amountToBalance / 3));
-					profit += Math.Floor((double)(amountToBalance / 3));
+					repComm += Math.Floor(amountToBalance / 3);
+					override_var += Math.Floor(amountToBalance / 3);
+					profit += Math.Floor(amountToBalance / 3);
 				}
 				else
 				{
@@ -706,7 +706,7 @@ namespace Allafen.Orders
 			totalP = (totalP - totalRandPrice) / totalRandPrice * 100;
 			// Profit is expressed as metres at the zero-discount residential rate, and the
 			// difference shows how far that is from the metres actually paved.
-			salvageMtr = (double)(profit / AllafenCache.getCache().AllafenWrapper.profit.residential_percent_zero);
+			salvageMtr = profit / AllafenCache.getCache().AllafenWrapper.profit.residential_percent_zero;
 			difference = salvageMtr - actualSQmetres;
 
 			lblSalvageMetres.Text = (AllafenCache.getCache().AllafenWrapper.returnPriceInRands(salvageMtr.ToString()));
@@ -812,18 +812,18 @@ namespace Allafen.Orders
 
 
 
-								double calcPrice = Convert.ToDouble((string)priceString[1]);
+								double calcPrice = Convert.ToDouble(priceString[1]);
 								calcPrice = calcPrice * job.quantity;
 
 
-								if ((double)calcPrice <= ((double)job.total_price + amounttobalance))
+								if (calcPrice <= (job.total_price + amounttobalance))
 								{
 									diff += (decimal)calcPrice - (decimal)job.total_price;
 
 
 									job.total_price = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands(calcPrice.ToString()));
-									job.rands_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[9]) * job.quantity).ToString()));
-									job.rands_commission = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble((string)priceString[8]) * job.quantity).ToString()));
+									job.rands_override = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[9]) * job.quantity).ToString()));
+									job.rands_commission = Convert.ToDouble(AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(priceString[8]) * job.quantity).ToString()));
 
 									if (arrayCount == 0)
 									{
@@ -892,7 +892,7 @@ namespace Allafen.Orders
             extraPercent += Convert.ToDouble(this.lblExtraPercent.Text);
             // If no snapshot is found, actMtr stays 0 and the division gives infinity or NaN, not
             // an exception.
-            lblRepSMetres.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((double)((profit + extraProfit + extraPercent) / actMtr)).ToString());
+            lblRepSMetres.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((profit + extraProfit + extraPercent) / actMtr).ToString());
 		}
 
 		/// <summary>
