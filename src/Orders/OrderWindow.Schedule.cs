@@ -30,17 +30,16 @@ namespace Allafen.Orders
                 {
                     DateTime expecteddate = Convert.ToDateTime(this.tbPendingUntil.Text);
                     DateTime finishingdate = Convert.ToDateTime(this.tbDueDate.Text);
-                    foreach (object Item in this.listView1.Items)
+                    foreach (ListViewItem item in this.listView1.Items)
                     {
-                        ListViewItem item = (ListViewItem)Item;
                         Employee employee = (Employee)item.Tag;
                         // Every live row of this builder on this order is marked deleted, by
                         // storing today's date instead of "no", as the rows below replace them.
                         string wh = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND order_id = " + this.order.id + " ORDER by start_time asc";
-                        foreach (Builder_Schedule obj in AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), wh))
+                        foreach (Builder_Schedule sched in AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), wh))
                         {
-                            obj.deleted = DateTime.Now.ToString("yyyy-MM-dd");
-                            AllafenCache.getCache().connect.save(obj);
+                            sched.deleted = DateTime.Now.ToString("yyyy-MM-dd");
+                            AllafenCache.getCache().connect.save(sched);
                         }
                         Builder_Schedule jsch = new Builder_Schedule();
                         String exp = expecteddate.ToString("yyyy-MM-dd");
@@ -93,9 +92,9 @@ namespace Allafen.Orders
                         {
                             // The strict comparisons leave out rows that start exactly at
                             // selectedRange or end exactly seven days later.
-                            String Y = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND start_time >'" + this.selectedRange.ToString("yyyy-MM-dd HH:mm") + "' AND end_time < '" + this.selectedRange.AddDays(7).ToString("yyyy-MM-dd HH:mm") + "'";
-                            ArrayList J = AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), Y);
-                            this.builderScheduleGrid1.setList(J, employee.id);
+                            String weekWhere = "WHERE builder_id = " + employee.id + " AND deleted = 'no' AND start_time >'" + this.selectedRange.ToString("yyyy-MM-dd HH:mm") + "' AND end_time < '" + this.selectedRange.AddDays(7).ToString("yyyy-MM-dd HH:mm") + "'";
+                            ArrayList weekSchedules = AllafenCache.getCache().connect.retrieveAll(new Builder_Schedule(), weekWhere);
+                            this.builderScheduleGrid1.setList(weekSchedules, employee.id);
                         }
                     }
                 }
@@ -135,10 +134,10 @@ namespace Allafen.Orders
             }
             if (!found)
             {
-                ListViewItem item2 = new ListViewItem(new string[] {
+                ListViewItem areaItem = new ListViewItem(new string[] {
 					this.cb_area_to_pave.Text});
-                item2.Tag = this.cb_area_to_pave.Text;
-                this.listViewClean.Items.Add(item2);
+                areaItem.Tag = this.cb_area_to_pave.Text;
+                this.listViewClean.Items.Add(areaItem);
             }
         }
 
@@ -155,11 +154,11 @@ namespace Allafen.Orders
                 this.order.vat_included = 1;
                 // The contract price includes VAT, so the excluding price is price/114*100 at 14%
                 // or price/115*100 otherwise. For example, 1150 at 15% gives 1000.00.
-                double D = (double)((Convert.ToDouble(this.lblContractPrice.Text) / (double)((AllafenCache.getCache().AllafenWrapper.returnVAT(this.order) == 14) ? 114 : 115)) * 100.0);
-                double ino = Convert.ToDouble(this.lblContractPrice.Text);
-                D = Math.Round(D, 2, MidpointRounding.AwayFromZero);
-                this.order.payment_due = (double)Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_made;
-                this.lblDSalePrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(D.ToString());
+                double salePrice = (Convert.ToDouble(this.lblContractPrice.Text) / (double)((AllafenCache.getCache().AllafenWrapper.returnVAT(this.order) == 14) ? 114 : 115)) * 100.0;
+                double contractPrice = Convert.ToDouble(this.lblContractPrice.Text);
+                salePrice = Math.Round(salePrice, 2, MidpointRounding.AwayFromZero);
+                this.order.payment_due = Convert.ToDouble(this.lblContractPrice.Text) - this.order.payment_made;
+                this.lblDSalePrice.Text = AllafenCache.getCache().AllafenWrapper.returnPriceInRands(salePrice.ToString());
                 // VAT is the contract price minus the excluding price, for example 1150 − 1000 =
                 // 150.
                 this.lblVAT.Text = (Convert.ToDouble(Convert.ToDouble(this.lblContractPrice.Text) - Convert.ToDouble(this.lblDSalePrice.Text))).ToString();
