@@ -337,7 +337,7 @@ namespace Allafen.Orders
 
             range1.Cells.EntireColumn.AutoFit();
             row++;
-            int num = row;
+            int rowstart = row;
             if (this.order != null)
             {
                 oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + this.order.id;
@@ -347,7 +347,7 @@ namespace Allafen.Orders
                 oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands((Convert.ToDouble(this.lblTotalOverride.Text) - Convert.ToDouble(this.lblDeductions.Text)).ToString());
             }
 
-            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[num, 1], oSheet.Cells[row, 2]);
+            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[rowstart, 1], oSheet.Cells[row, 2]);
             range.Select();
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
             range.Borders.Weight = 2;
@@ -475,7 +475,7 @@ namespace Allafen.Orders
 
             range1.Cells.EntireColumn.AutoFit();
             row++;
-            int num = row;
+            int rowstart = row;
             if (this.order != null)
             {
                 oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + this.order.id;
@@ -484,7 +484,7 @@ namespace Allafen.Orders
                 // give "2850.5".
                 oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((decimal)this.construction + (decimal)this.order.balanced_remaining).ToString());
             }
-            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[num, 1], oSheet.Cells[row, 2]);
+            Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[rowstart, 1], oSheet.Cells[row, 2]);
             range.Select();
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
             range.Borders.Weight = 2;

@@ -531,7 +531,7 @@ namespace Allafen.Orders
                 // order's VAT rate: 114 for 14%, otherwise 115. Example: 1150.00 at 15% gives 1150
                 // / 115 * 100 = 1000.00 net, so the VAT label shows 150.
                 double price = this.cbVatIncl.Checked ? (double)(nudContractPrice.Value / (AllafenCache.getCache().AllafenWrapper.returnVAT(order) == 14 ? 114 : 115)) * 100 : (double)nudContractPrice.Value;
-                double vat = (double)nudContractPrice.Value;
+                double contractPrice = (double)nudContractPrice.Value;
                 price = Math.Round(price, 2, MidpointRounding.AwayFromZero);
                 // payment_due is the new contract total less what has been paid.
                 order.payment_due = Convert.ToDouble((double)nudContractPrice.Value) - order.payment_made;
@@ -598,7 +598,7 @@ namespace Allafen.Orders
             rp.deleted = "no";
             this.priceCalculator.returnObjectsToGridForStock(stock);
             //setting the quantity
-            rp.squares_sold = Convert.ToDouble(quantity) + ((double)(quantity) / (double)100) * stock.wastage;
+            rp.squares_sold = Convert.ToDouble(quantity) + (quantity / (double)100) * stock.wastage;
             rp.wastage_quantity = rp.squares_sold - quantity;
             rp.sold_at = stock.rands_brick;
 
