@@ -157,8 +157,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             range1.Select();
             range1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            // A border weight of 2 is the thin line, matching the box drawn below.
-            range1.Borders.Weight = 2;
+            range1.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range1.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
 
             range1.Cells.EntireColumn.AutoFit();
@@ -200,7 +199,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[rowstart, 1], oSheet.Cells[row, 2]);
             range.Select();
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
 
             return row;
@@ -332,7 +331,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             range1.Select();
             range1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range1.Borders.Weight = 2;
+            range1.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range1.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
 
             range1.Cells.EntireColumn.AutoFit();
@@ -350,7 +349,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[rowstart, 1], oSheet.Cells[row, 2]);
             range.Select();
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             return row;
         }
@@ -470,7 +469,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             range1.Select();
             range1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range1.Borders.Weight = 2;
+            range1.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range1.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
 
             range1.Cells.EntireColumn.AutoFit();
@@ -487,7 +486,7 @@ namespace Allafen.Orders
             Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[rowstart, 1], oSheet.Cells[row, 2]);
             range.Select();
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             return row;
         }
@@ -520,14 +519,14 @@ namespace Allafen.Orders
             oSheet.Cells[row, 2] = "FUNDS";
             Microsoft.Office.Interop.Excel.Range range1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             range1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range1.Borders.Weight = 2;
+            range1.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range1.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             row++;
             oSheet.Cells[row, 1] = AllafenCache.getCache().AllafenWrapper.glob.region + this.order.id;
             oSheet.Cells[row, 2] = "R" + AllafenCache.getCache().AllafenWrapper.returnPriceInRands(((decimal)this.funds + (decimal)this.order.balanced_remaining).ToString());
             Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous;
             return row;
         }

@@ -334,7 +334,7 @@ namespace Allafen.Orders
             h1.Font.Bold = true;
             h1.Select();
             h1.HorizontalAlignment = Excel.Constants.xlLeft;
-            h1.Borders.Weight = 2;
+            h1.Borders.Weight = Excel.XlBorderWeight.xlThin;
             h1.Borders.LineStyle = Excel.Constants.xlContinuous;
             h1.Cells.EntireColumn.AutoFit();
 
@@ -487,7 +487,7 @@ namespace Allafen.Orders
             Excel.Range r = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, col - 1]);
             r.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
             r.Font.Bold = true;
-            r.Borders.Weight = 2;
+            r.Borders.Weight = Excel.XlBorderWeight.xlThin;
             r.Borders.LineStyle = Excel.Constants.xlContinuous;
             row++;
             ArrayList a = stockInOrderGrid.getObjectsForPrintAllDetails();
@@ -527,7 +527,7 @@ namespace Allafen.Orders
             Excel.Range r1 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, col - 1]);
             r1.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
             r1.Font.Bold = true;
-            r1.Borders.Weight = 2;
+            r1.Borders.Weight = Excel.XlBorderWeight.xlThin;
             r1.Borders.LineStyle = Excel.Constants.xlContinuous;
             row++;
             // The extras table has four columns, A to D. Its sale price column comes from
