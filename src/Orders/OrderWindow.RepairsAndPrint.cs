@@ -250,7 +250,7 @@ namespace Allafen.Orders
             Excel._Worksheet oSheet;
             //start excel and turn off alerts, 
             oXL = new Excel.Application();
-            oWB = (Excel.Workbook)oXL.Workbooks.Add(Type.Missing);
+            oWB = oXL.Workbooks.Add(Type.Missing);
             oSheet = (Excel._Worksheet)oWB.ActiveSheet;
             try
             {

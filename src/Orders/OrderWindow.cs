@@ -825,7 +825,7 @@ namespace Allafen.Orders
             timer1.Start();
             ArrayList objectsToGrid = new ArrayList();
             double actualQuantity = quantity;
-            double actualPrice = (double)price;
+            double actualPrice = price;
             int actualDiscount = 0;
             double outstanding_r=0;
             decimal WQuantityDec;
@@ -857,11 +857,11 @@ namespace Allafen.Orders
                 }
                 
                 TotalmtoPave = TotalmtoPave + actualQuantity;
-                TotalRtotalExl = TotalRtotalExl + (double)actualPrice;
+                TotalRtotalExl = TotalRtotalExl + actualPrice;
                 // returnVAT is used as a percentage. With a value of 15, a 1000 line adds 1000 to
                 // the exclusive total and 1150 to the inclusive total and the outstanding figure.
-                TotalRtotalInc = TotalRtotalInc + ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
-                outstanding_r += ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                TotalRtotalInc = TotalRtotalInc + (actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                outstanding_r += (actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
                 Jobs job = new Jobs();
                 if (fu == 1)
                 {
@@ -881,7 +881,7 @@ namespace Allafen.Orders
                 // it 21. If price_at_0 is zero the quotient is infinite or NaN, and the decimal
                 // cast throws.
                 decimal squares_sold = (decimal)(actualPrice / stockSelected.price_at_0);
-                job.squares_sold = Convert.ToDouble(squares_sold) + ((double)(((double)squares_sold) / 100 * stockSelected.wastage));
+                job.squares_sold = Convert.ToDouble(squares_sold) + (((double)squares_sold) / 100 * stockSelected.wastage);
                 job.sold_at = stockSelected.rands_brick;
                 if (cb_street_type.Text == "Residential")
                 {
@@ -1054,7 +1054,7 @@ namespace Allafen.Orders
                     job.total_price = actualPrice;
                     job.stock_type = 1;
                     job.quantity = actualQuantity;
-                    job.wastage_quantity =  (actualQuantity * (double)stockSelected.wastage)/100;
+                    job.wastage_quantity =  (actualQuantity * stockSelected.wastage)/100;
                     if (fu == 1)
                     {
                         job.fu = 1;
@@ -1092,9 +1092,9 @@ namespace Allafen.Orders
                     TotalextraPrice = TotalextraPrice + actualPrice;
                 }
                 TotalextraQ = TotalextraQ + actualQuantity;
-                TotalRtotalExl = TotalRtotalExl + (double)actualPrice;
-                TotalRtotalInc = TotalRtotalInc + ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
-                outstanding_r += ((double)actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                TotalRtotalExl = TotalRtotalExl + actualPrice;
+                TotalRtotalInc = TotalRtotalInc + (actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
+                outstanding_r += (actualPrice / 100 * (double)AllafenCache.getCache().AllafenWrapper.returnVAT(order)) + actualPrice;
                 Jobs job = new Jobs();
                 if (fu == 1)
                 {
